@@ -4,7 +4,6 @@ using System.Data.SqlClient;
 using System.Data;
 using CrystalDecisions.CrystalReports.Engine;
 using CrystalDecisions.Shared;
-using POS.BAL;
 
 namespace POS
 {

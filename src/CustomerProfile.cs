@@ -10,10 +10,7 @@ using Microsoft.SqlServer.Management.Common;
 using System.IO;
 using System.Text.RegularExpressions;
 using System.Linq;
-using DataAccess;
-using Edge;
 using System.Management;
-using EdgePOS;
 namespace POS
 {
     public partial class CustomerProfile : Form

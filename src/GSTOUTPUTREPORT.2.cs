@@ -9,7 +9,6 @@ using CrystalDecisions.CrystalReports.Engine;
 using System.IO;
 using CrystalDecisions.Shared;
 using CrystalDecisions.Windows.Forms;
-using CrystalReport;
 using System.Data.OleDb;
 
 namespace POS

@@ -5,7 +5,6 @@ using System.Data.SqlClient;
 using Microsoft.Win32.SafeHandles;
 using CrystalDecisions.Shared;
 using CrystalDecisions.CrystalReports.Engine;
-using POS.Common.Functions;
 
 namespace POS
 {

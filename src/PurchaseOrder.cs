@@ -1,7 +1,5 @@
 using ClosedXML.Excel;
-using EM;
 using ExcelDataReader;
-using Message;
 using OpenQA.Selenium;
 using OpenQA.Selenium.Chrome;
 using System;

@@ -1,4 +1,3 @@
-using DLLCom;
 using System;
 using System.Data;
 using System.Data.SqlClient;

@@ -5,7 +5,6 @@ using System.Net.Mail;
 using System.Security.Cryptography;
 using System.Web;
 using System.Windows.Forms;
-using DLLCom;
 
 namespace POS.Class
 {
