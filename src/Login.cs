@@ -25,6 +25,18 @@ namespace POS
             Text = "POS -- " + session + " ->" + firm + "-@- " + date;
             MainMenuStrip = menu;
             Controls.Add(menu);
+
+            // reports
+
+            // lookup
+
+            // customer
+
+            // items
+
+            // gst
+
+            // messages
         }
 
         /// <summary>Adds a menu item that opens a screen.</summary>
