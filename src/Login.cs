@@ -37,6 +37,7 @@ namespace POS
             // gst
 
             // messages
+            Item("Messages", "Send Service Reminder", () => new SendServiceReminder().Show(this));
         }
 
         /// <summary>Adds a menu item that opens a screen.</summary>

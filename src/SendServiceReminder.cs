@@ -119,6 +119,10 @@ namespace POS
                     // The file type combo stays disabled for any other message type, so it keeps
                     // "Text".
                     cmbFileType.Enabled = true;
+                    // The automation senders drive the browser this opens (saved WhatsApp Web
+                    // profile); it is closed with the form.
+                    Class.WHATSAPPAUTOMATION.initializewhatsapp("Default");
+                    this.FormClosed += (o, a) => Class.WHATSAPPAUTOMATION.disposewhatsapp();
                 }
 
                 // These run after firm is parsed, because both the template lookup and the
