@@ -23,5 +23,86 @@ GO
 GO
 
 -- ==== messages ====
+-- Service reminders (SendServiceReminder) and the message senders of src/Class.
+CREATE TABLE APOS_Customer (Cust_Code varchar(20), Cust_Name varchar(100), Cust_MobileNo varchar(15), Cust_Gender varchar(10), Cust_Status varchar(10))
+CREATE TABLE APOS_Billing (Cust_Code varchar(20), Item_Description varchar(200), NSDATE datetime, Type varchar(10), Bill_Status varchar(20), Firm varchar(100))
+-- Message settings: the message types (DefMsg '1' marks the default), the message templates per type and
+-- firm, and the gateway URL templates per type (@MobileNo, @Message, @ImageLink, @PdfLink, @filetype are
+-- filled by the code; for "Whats App Automation" the "SMS WhatsApp" row is the chat link the number is appended to).
+CREATE TABLE APOS_MessageType (MessageType varchar(50), DefMsg varchar(1))
+CREATE TABLE APOS_SMSText (MessageType varchar(50), SMSType varchar(50), SMSText varchar(520), SMSStatus varchar(10), SMSFirm varchar(100))
+CREATE TABLE APOS_SMSAPI (MessageType varchar(50), APIType varchar(50), SMSAPI varchar(1050), IsEnabled varchar(1))
+-- FTP and backup settings per machine; FtpPwd and Active are kept encrypted (EDLicense).
+CREATE TABLE APOS_FTPInfo (ServerName varchar(50), Session varchar(10), Firm varchar(100), UserId varchar(50), Password varchar(135),
+  DatabaseName varchar(50), FtpHost varchar(50), FtpPath varchar(50), FtpUid varchar(50), FtpPwd varchar(135), ReceiverMailId varchar(150),
+  SenderMailId varchar(150), SenderPassword varchar(150), BackupPath varchar(80), PathLink varchar(110), BackupTime int, Active varchar(135))
+-- WhatsApp messages queued for the server-side sender ("S2S").
+CREATE TABLE APOS_SendWappSMSLog (LogId int IDENTITY(1,1), Action varchar(10), MobileNo varchar(15), ReceiverCode varchar(20), ReceiverName varchar(100),
+  ReceiverAddress varchar(200), ReceiverGender varchar(10), MessageType varchar(20), ServiceName varchar(200), DaysSinceLastVisit varchar(10),
+  MessageText varchar(520), ImagePdfPath varchar(260), Amount varchar(20), Firm varchar(100), SMSType varchar(20), LogDate datetime DEFAULT GETDATE())
 
+INSERT INTO APOS_MessageType (MessageType, DefMsg) VALUES ('Whats App API', '1'), ('Whats App Automation', '0')
+INSERT INTO APOS_SMSText (MessageType, SMSType, SMSText, SMSStatus, SMSFirm) VALUES
+('Whats App API', 'SMS Job Reminder', 'Dear {CustomerName}, your next {ServiceNameNext} is due. We look forward to seeing you. - {Firm}', 'Active', 'Main Branch'),
+('Whats App API', 'SMS Bill Amount', 'Dear {CustomerName}, thank you for bill {Bill/Job/AppointNo} of Rs. {Bill/Job/AppointAmount}. - {Firm}', 'Active', 'Main Branch'),
+('Whats App API', 'SMS Job Amount', 'Dear {CustomerName}, thank you for job {Bill/Job/AppointNo} of Rs. {Bill/Job/AppointAmount}. - {Firm}', 'Active', 'Main Branch'),
+('Whats App API', 'SMS Appoint Amount', 'Dear {CustomerName}, your appointment {Bill/Job/AppointNo} of Rs. {Bill/Job/AppointAmount} is booked. - {Firm}', 'Active', 'Main Branch'),
+('Whats App API', 'SMS Bill Amount(Admin)', 'Bill {Bill/Job/AppointNo} of {CustomerName}: Rs. {Bill/Job/AppointAmount}. - {Firm}', 'Active', 'Main Branch'),
+('Whats App API', 'SMS Job Amount(Admin)', 'Job {Bill/Job/AppointNo} of {CustomerName}: Rs. {Bill/Job/AppointAmount}. - {Firm}', 'Active', 'Main Branch'),
+('Whats App API', 'SMS Appoint Amount(Admin)', 'Appointment {Bill/Job/AppointNo} of {CustomerName}: Rs. {Bill/Job/AppointAmount}. - {Firm}', 'Active', 'Main Branch'),
+('Whats App API', 'SMS Bill Modify Amount(Admin)', 'Bill {Bill/Job/AppointNo} of {CustomerName} changed from Rs. {Bill/Job/AppointOldAmount} to Rs. {Bill/Job/AppointNewAmount}. - {Firm}', 'Active', 'Main Branch'),
+('Whats App API', 'SMS Job Modify Amount(Admin)', 'Job {Bill/Job/AppointNo} of {CustomerName} changed from Rs. {Bill/Job/AppointOldAmount} to Rs. {Bill/Job/AppointNewAmount}. - {Firm}', 'Active', 'Main Branch'),
+('Whats App API', 'SMS Appoint Modify Amount(Admin)', 'Appointment {Bill/Job/AppointNo} of {CustomerName} changed from Rs. {Bill/Job/AppointOldAmount} to Rs. {Bill/Job/AppointNewAmount}. - {Firm}', 'Active', 'Main Branch'),
+('Whats App API', 'SMS Bill Cancel Amount(Admin)', 'Bill {Bill/Job/AppointNo} of {CustomerName} for Rs. {Bill/Job/AppointCancelAmount} cancelled. - {Firm}', 'Active', 'Main Branch'),
+('Whats App API', 'SMS Job Cancel Amount(Admin)', 'Job {Bill/Job/AppointNo} of {CustomerName} for Rs. {Bill/Job/AppointCancelAmount} cancelled. - {Firm}', 'Active', 'Main Branch'),
+('Whats App API', 'SMS Appoint Cancel Amount(Admin)', 'Appointment {Bill/Job/AppointNo} of {CustomerName} for Rs. {Bill/Job/AppointCancelAmount} cancelled. - {Firm}', 'Active', 'Main Branch'),
+('Whats App API', 'SMS Enquiry', 'Dear {CustomerName}, thank you for your enquiry on {Date} at {Time}. - {Firm}', 'Active', 'Main Branch'),
+('Whats App API', 'SMS Point', 'Dear {CustomerName}, you have earned {Point} points. - {Firm}', 'Active', 'Main Branch'),
+('Whats App API', 'SMS Redeem Point', 'Dear {CustomerName}, {RdmPoint} points are redeemed. - {Firm}', 'Active', 'Main Branch'),
+('Whats App API', 'SMS Wallet Amount(Added)', 'Dear {CustomerName}, Rs. {WalletValueAdded} is added to your wallet ({WalletTransactionNo}); balance Rs. {WalletAmount}. - {Firm}', 'Active', 'Main Branch'),
+('Whats App API', 'SMS Wallet Amount(Added Admin)', 'Wallet {WalletTransactionNo} of {CustomerName}: Rs. {WalletValueAdded} added; balance Rs. {WalletAmount}. - {Firm}', 'Active', 'Main Branch'),
+('Whats App API', 'SMS Employee Incentive', 'Incentive {IncentiveDate}: services Rs. {SERVICEAMT(WT)} less {SERVICEDISCOUNT}, products Rs. {COMPAMT(WT)} less {COMPDISCOUNT}, total Rs. {TOTALAMT(WOT)}, incentive Rs. {INCENTIVE}. - {Firm}', 'Active', 'Main Branch')
+INSERT INTO APOS_SMSText (MessageType, SMSType, SMSText, SMSStatus, SMSFirm) SELECT 'Whats App Automation', SMSType, SMSText, SMSStatus, SMSFirm FROM APOS_SMSText
+-- every SMS gateway URL goes to the gateway stand-in (stubs/SmsGateway) on this machine
+INSERT INTO APOS_SMSAPI (MessageType, APIType, SMSAPI, IsEnabled) SELECT MessageType, SMSType, 'http://127.0.0.1:18080/sms?mobile=@MobileNo&text=@Message', '1' FROM APOS_SMSText
+INSERT INTO APOS_SMSAPI (MessageType, APIType, SMSAPI, IsEnabled) VALUES
+('Whats App API', 'SMS Bulk', 'http://127.0.0.1:18080/sms?mobile=@MobileNo&text=@Message', '1'),
+('Whats App Automation', 'SMS Bulk', 'http://127.0.0.1:18080/sms?mobile=@MobileNo&text=@Message', '1'),
+('Whats App API', 'SMS WhatsApp', 'http://127.0.0.1:18080/wapp?mobile=@MobileNo&text=@Message&file=@filetype&image=@ImageLink&pdf=@PdfLink', '1'),
+('Whats App Automation', 'SMS WhatsApp', 'http://127.0.0.1:18080/wa/send?phone=', '1')
+GO
+CREATE PROCEDURE CALLDEFAULTMSGTYPE @DefMsg varchar(1), @DEFMSGTYPE varchar(50) OUTPUT
+AS
+SELECT @DEFMSGTYPE = MessageType FROM APOS_MessageType WHERE DefMsg = @DefMsg
+GO
+-- The service reminder screen leaves out @MessageType: then the template of any type is taken.
+CREATE PROCEDURE CALLSMSTEXT @MessageType varchar(50) = NULL, @SMSType varchar(50), @SMSStatus varchar(10), @SMSFirm varchar(100), @SMSText varchar(520) OUTPUT
+AS
+SELECT @SMSText = SMSText FROM APOS_SMSText
+WHERE (@MessageType IS NULL OR MessageType = @MessageType) AND SMSType = @SMSType AND SMSStatus = @SMSStatus AND SMSFirm = @SMSFirm
+GO
+CREATE PROCEDURE CALLSMSAPI @MessageType varchar(50), @APIType varchar(50), @IsEnabled varchar(1), @SMSAPI varchar(1050) OUTPUT
+AS
+SELECT @SMSAPI = SMSAPI FROM APOS_SMSAPI WHERE MessageType = @MessageType AND APIType = @APIType AND IsEnabled = @IsEnabled
+GO
+CREATE PROCEDURE CALLFTPINFO @ServerName varchar(50), @Session varchar(10), @Firm varchar(100), @UserId varchar(50) OUTPUT, @Password varchar(135) OUTPUT,
+  @DatabaseName varchar(50) OUTPUT, @FtpHost varchar(50) OUTPUT, @FtpPath varchar(50) OUTPUT, @FtpUid varchar(50) OUTPUT, @FtpPwd varchar(135) OUTPUT,
+  @ReceiverMailId varchar(150) OUTPUT, @SenderMailId varchar(150) OUTPUT, @SenderPassword varchar(150) OUTPUT, @BackupPath varchar(80) OUTPUT,
+  @PathLink varchar(110) OUTPUT, @BackupTime int OUTPUT, @Active varchar(135) OUTPUT, @TEXTRETURN varchar(35) OUTPUT
+AS
+SET @TEXTRETURN = 'FTP DETAILS NOT FOUND'
+SELECT @UserId = UserId, @Password = Password, @DatabaseName = DatabaseName, @FtpHost = FtpHost, @FtpPath = FtpPath, @FtpUid = FtpUid,
+  @FtpPwd = FtpPwd, @ReceiverMailId = ReceiverMailId, @SenderMailId = SenderMailId, @SenderPassword = SenderPassword, @BackupPath = BackupPath,
+  @PathLink = PathLink, @BackupTime = BackupTime, @Active = Active, @TEXTRETURN = ''
+FROM APOS_FTPInfo WHERE ServerName = @ServerName AND Session = @Session AND Firm = @Firm
+GO
+CREATE PROCEDURE SP_SENDWAPPSMSLOG @Action varchar(10), @MobileNo varchar(15), @ReceiverCode varchar(20), @ReceiverName varchar(100),
+  @ReceiverAddress varchar(200), @ReceiverGender varchar(10), @MessageType varchar(20), @ServiceName varchar(200), @DaysSinceLastVisit varchar(10),
+  @MessageText varchar(520), @ImagePdfPath varchar(260), @Amount varchar(20), @Firm varchar(100), @SMSType varchar(20)
+AS
+IF @Action = 'R-WAPP'
+  INSERT INTO APOS_SendWappSMSLog (Action, MobileNo, ReceiverCode, ReceiverName, ReceiverAddress, ReceiverGender, MessageType, ServiceName,
+    DaysSinceLastVisit, MessageText, ImagePdfPath, Amount, Firm, SMSType)
+  VALUES (@Action, @MobileNo, @ReceiverCode, @ReceiverName, @ReceiverAddress, @ReceiverGender, @MessageType, @ServiceName,
+    @DaysSinceLastVisit, @MessageText, @ImagePdfPath, @Amount, @Firm, @SMSType)
 GO

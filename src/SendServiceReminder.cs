@@ -1030,11 +1030,11 @@ namespace POS
                 tosms = "";
                 btnSEND.Image = Image.FromFile("C:\\SLNREPORTS\\whatsappimage.jpg");
                 rbtnWAPPToday.Checked = true;
+                // GETRESET empties txtWMessage on this tab, so it runs before the template is
+                // loaded into the box.
+                GETRESET();
                 GETCALLWAPPTEXT();
                 BINDWCUST();
-                // GETRESET runs last here. On this tab it sets txtWMessage to empty, so the
-                // template GETCALLWAPPTEXT just loaded does not stay in the box.
-                GETRESET();
             }
         }
 

@@ -6,6 +6,7 @@
 #   button; Enter or the click GETs /wa/sent?phone=N&text=..., which is logged the same way;
 # - the internet probe (WebClient on http://www.google.com) when the program runs with
 #   http_proxy=http://127.0.0.1:<port>: a proxied GET is answered 200 and logged as well.
+# GET /log answers with the log so far (and is not logged itself): that is how the tests read it.
 # Usage: python3 gateway.py <port> <logfile>
 import sys
 from http.server import BaseHTTPRequestHandler, ThreadingHTTPServer
@@ -28,9 +29,14 @@ document.getElementById('send').addEventListener('click', sent);
 
 class Handler(BaseHTTPRequestHandler):
     def do_GET(self):
-        with open(sys.argv[2], "a", encoding="utf-8") as log:
-            log.write(self.requestline + "\n")
-        body = (PAGE % self.path if self.path.startswith("/wa/send") else "OK").encode("utf-8")
+        if self.path == "/log":
+            with open(sys.argv[2], "a+", encoding="utf-8") as log:
+                log.seek(0)
+                body = log.read().encode("utf-8")
+        else:
+            with open(sys.argv[2], "a", encoding="utf-8") as log:
+                log.write(self.requestline + "\n")
+            body = (PAGE % self.path if self.path.startswith("/wa/send") else "OK").encode("utf-8")
         self.send_response(200)
         self.send_header("Content-Type", "text/html; charset=utf-8")
         self.send_header("Content-Length", str(len(body)))
