@@ -27,7 +27,7 @@ GO
 CREATE TABLE APOS_Customer (Cust_Code varchar(20), Cust_Name varchar(100), Cust_MobileNo varchar(15), Cust_Gender varchar(10), Cust_Status varchar(10))
 CREATE TABLE APOS_Billing (Cust_Code varchar(20), Item_Description varchar(200), NSDATE datetime, Type varchar(10), Bill_Status varchar(20), Firm varchar(100))
 -- Message settings: the message types (DefMsg '1' marks the default), the message templates per type and
--- firm, and the gateway URL templates per type (@MobileNo, @Message, @ImageLink, @PdfLink, @filetype are
+-- firm, and the gateway URL templates per type (@MobileNo, @Message and, where used, @ImageLink, @PdfLink, @filetype are
 -- filled by the code; for "Whats App Automation" the "SMS WhatsApp" row is the chat link the number is appended to).
 CREATE TABLE APOS_MessageType (MessageType varchar(50), DefMsg varchar(1))
 CREATE TABLE APOS_SMSText (MessageType varchar(50), SMSType varchar(50), SMSText varchar(520), SMSStatus varchar(10), SMSFirm varchar(100))
@@ -68,7 +68,7 @@ INSERT INTO APOS_SMSAPI (MessageType, APIType, SMSAPI, IsEnabled) SELECT Message
 INSERT INTO APOS_SMSAPI (MessageType, APIType, SMSAPI, IsEnabled) VALUES
 ('Whats App API', 'SMS Bulk', 'http://127.0.0.1:18080/sms?mobile=@MobileNo&text=@Message', '1'),
 ('Whats App Automation', 'SMS Bulk', 'http://127.0.0.1:18080/sms?mobile=@MobileNo&text=@Message', '1'),
-('Whats App API', 'SMS WhatsApp', 'http://127.0.0.1:18080/wapp?mobile=@MobileNo&text=@Message&file=@filetype&image=@ImageLink&pdf=@PdfLink', '1'),
+('Whats App API', 'SMS WhatsApp', 'http://127.0.0.1:18080/wapp?mobile=@MobileNo&text=@Message', '1'),
 ('Whats App Automation', 'SMS WhatsApp', 'http://127.0.0.1:18080/wa/send?phone=', '1')
 GO
 CREATE PROCEDURE CALLDEFAULTMSGTYPE @DefMsg varchar(1), @DEFMSGTYPE varchar(50) OUTPUT

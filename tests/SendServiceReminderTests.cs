@@ -10,12 +10,16 @@ using Xunit;
 namespace POS.Tests
 {
     /// <summary>
-    /// What the gateway stand-in (stubs/SmsGateway, 127.0.0.1:18080) recorded. The program reaches the internet
-    /// probe (http://www.google.com) through it as the HTTP proxy, as the start does.
+    /// What the gateway stand-in (stubs/SmsGateway, 127.0.0.1:18080) recorded.
     /// </summary>
     static class Gateway
     {
-        /// <summary>Sets the proxy before the first web request of the process (Mono keeps the first one).</summary>
+        /// <summary>
+        /// Before the first web request of the process: the program reaches the internet probe (http://www.google.com)
+        /// through the stand-in as HTTP proxy, as the start does (Mono keeps the first proxy setting). Mono's System.Web,
+        /// in xunit's AppDomain, swaps out App.config on its first UrlEncode unless the encoder is set beforehand. The
+        /// runner starts in the test assembly's folder; the settings folder C:/SLNREPORTS is in src.
+        /// </summary>
         public static void Proxy()
         {
             if (Environment.GetEnvironmentVariable("http_proxy") == null)
@@ -23,6 +27,10 @@ namespace POS.Tests
                 Environment.SetEnvironmentVariable("http_proxy", "http://127.0.0.1:18080");
                 Environment.SetEnvironmentVariable("no_proxy", "127.0.0.1,localhost");
             }
+            Type encoder = Type.GetType("System.Web.Util.HttpEncoder, System.Web, Version=4.0.0.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a");
+            encoder.GetProperty("Current").SetValue(null, Activator.CreateInstance(encoder));
+            if (!System.IO.Directory.Exists("C:/SLNREPORTS"))
+                Environment.CurrentDirectory = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../src");
         }
 
         static string[] Log()
@@ -54,7 +62,10 @@ namespace POS.Tests
     {
         static SendServiceReminderTests() { Gateway.Proxy(); }
 
-        static readonly string Today = "Dear {0}, your next {1} is due. We look forward to seeing you. - Main Branch";
+        static string Reminder(string name, string service, string firm = "Main Branch")
+        {
+            return "Dear " + name + ", your next " + service + " is due. We look forward to seeing you. - " + firm;
+        }
 
         /// <summary>Customers MSG-(mobile) with a completed JOB bill of this firm due in the given days.</summary>
         static void Seed(params (string mobile, string name, string gender, string status, string service, int days, string billStatus)[] rows)
@@ -101,7 +112,7 @@ namespace POS.Tests
                 SendServiceReminder f = Open();
                 Assert.Empty(Ui.Messages);
                 Assert.Equal("Whats App API", Ui.Get<string>(f, "defmsgtype"));
-                Assert.Equal(string.Format(Today, "{CustomerName}", "{ServiceNameNext}"), Ui.Get<TextBox>(f, "txtMESSAGE").Text);
+                Assert.Equal(Reminder("{CustomerName}", "{ServiceNameNext}", "{Firm}"), Ui.Get<TextBox>(f, "txtMESSAGE").Text);
                 var grid = Ui.Get<DataGridView>(f, "dgvCust");
                 List<string> due = Mobiles(grid);
                 Assert.Contains("9000010001", due);
@@ -125,13 +136,13 @@ namespace POS.Tests
                 Tick(Ui.Get<DataGridView>(f, "dgvCust"), "9000010011");
                 var sms = Assert.Single(Send(f, "/sms"));
                 Assert.Equal("9000010011", sms["mobile"]);
-                Assert.Equal(string.Format(Today, "Esha", "Hair Spa"), sms["text"]);
+                Assert.Equal(Reminder("Esha", "Hair Spa"), sms["text"]);
                 Assert.Equal(new[] { "SMS SEND SUCCESSFULLY" }, Ui.Messages);
 
                 Ui.Get<CheckBox>(f, "chkINRANGE").Checked = true;
                 var all = Send(f, "/sms");
                 Assert.Contains(all, r => r["mobile"] == "9000010011");
-                Assert.Equal(string.Format(Today, "Farah", "Facial"), all.Single(r => r["mobile"] == "9000010012")["text"]);
+                Assert.Equal(Reminder("Farah", "Facial"), all.Single(r => r["mobile"] == "9000010012")["text"]);
             });
         }
 
@@ -158,11 +169,11 @@ namespace POS.Tests
             {
                 SendServiceReminder f = Open();
                 Ui.Get<TabControl>(f, "tabSMS").SelectedIndex = 1;
-                Assert.Equal(string.Format(Today, "{CustomerName}", "{ServiceNameNext}"), Ui.Get<TextBox>(f, "txtWMessage").Text);
+                Assert.Equal(Reminder("{CustomerName}", "{ServiceNameNext}", "{Firm}"), Ui.Get<TextBox>(f, "txtWMessage").Text);
                 DataGridViewRow row = Tick(Ui.Get<DataGridView>(f, "dgvWCust"), "9000010031");
                 var sent = Assert.Single(Send(f, "/wapp"));
                 Assert.Equal("9000010031", sent["mobile"]);
-                Assert.Equal(string.Format(Today, "Gita", "Manicure"), sent["text"]);
+                Assert.Equal(Reminder("Gita", "Manicure"), sent["text"]);
                 Assert.Equal("SMS SEND", row.Cells[4].Value);
                 Assert.Equal(new[] { "WHATSAPP SMS SEND SUCCESSFULLY" }, Ui.Messages);
             });
@@ -188,7 +199,7 @@ namespace POS.Tests
                     DataGridViewRow row = Tick(Ui.Get<DataGridView>(f, "dgvWCust"), "9000010041");
                     var typed = Assert.Single(Send(f, "/wa/sent"));
                     Assert.Equal("9000010041", typed["phone"]);
-                    Assert.Equal(string.Format(Today, "Hema", "Pedicure"), typed["text"]);
+                    Assert.Equal(Reminder("Hema", "Pedicure"), typed["text"]);
                     Assert.Equal("Success", row.Cells[4].Value);
 
                     Ui.Get<TextBox>(f, "txtWMOBILENO").Text = "9000010042";
