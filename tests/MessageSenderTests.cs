@@ -13,7 +13,7 @@ namespace POS.Tests
     /// </summary>
     public class MessageSenderTests
     {
-        static MessageSenderTests() { Gateway.Proxy(); }
+        static MessageSenderTests() { Gateway.Setup(); }
 
         static Dictionary<string, string> Sent(Func<string> send)
         {

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Net;
-using System.Reflection;
 using System.Text;
 using System.Windows.Forms;
 using Xunit;
@@ -20,7 +19,7 @@ namespace POS.Tests
         /// in xunit's AppDomain, swaps out App.config on its first UrlEncode unless the encoder is set beforehand. The
         /// runner starts in the test assembly's folder; the settings folder C:/SLNREPORTS is in src.
         /// </summary>
-        public static void Proxy()
+        public static void Setup()
         {
             if (Environment.GetEnvironmentVariable("http_proxy") == null)
             {
@@ -60,7 +59,7 @@ namespace POS.Tests
 
     public class SendServiceReminderTests
     {
-        static SendServiceReminderTests() { Gateway.Proxy(); }
+        static SendServiceReminderTests() { Gateway.Setup(); }
 
         static string Reminder(string name, string service, string firm = "Main Branch")
         {
