@@ -119,6 +119,10 @@ namespace POS
                     // The file type combo stays disabled for any other message type, so it keeps
                     // "Text".
                     cmbFileType.Enabled = true;
+                    // The automation senders drive the browser this opens (saved WhatsApp Web
+                    // profile); it is closed with the form.
+                    Class.WHATSAPPAUTOMATION.initializewhatsapp("Default");
+                    this.FormClosed += (o, a) => Class.WHATSAPPAUTOMATION.disposewhatsapp();
                 }
 
                 // These run after firm is parsed, because both the template lookup and the
@@ -1026,11 +1030,11 @@ namespace POS
                 tosms = "";
                 btnSEND.Image = Image.FromFile("C:\\SLNREPORTS\\whatsappimage.jpg");
                 rbtnWAPPToday.Checked = true;
+                // GETRESET empties txtWMessage on this tab, so it runs before the template is
+                // loaded into the box.
+                GETRESET();
                 GETCALLWAPPTEXT();
                 BINDWCUST();
-                // GETRESET runs last here. On this tab it sets txtWMessage to empty, so the
-                // template GETCALLWAPPTEXT just loaded does not stay in the box.
-                GETRESET();
             }
         }
 
