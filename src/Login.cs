@@ -27,6 +27,38 @@ namespace POS
             Controls.Add(menu);
 
             // reports
+            // The report forms' criteria screens are not in the source: each opens on the session's dates up to the
+            // working date, the first POS / location / order / employee in the database and the first option of a type.
+            string[] ReportsFirst(string sql)
+            {
+                var dl = new DataLAccess();
+                dl.CreateConnection();
+                var da = new System.Data.SqlClient.SqlDataAdapter(sql, dl.SqlCon);
+                da.SelectCommand.Parameters.AddWithValue("@Session", session);
+                da.SelectCommand.Parameters.AddWithValue("@Firm", firm);
+                var t = new System.Data.DataTable();
+                da.Fill(t);
+                var row = new string[t.Columns.Count];
+                for (int i = 0; i < row.Length; i++) row[i] = t.Rows.Count > 0 ? t.Rows[0][i].ToString() : "";
+                return row;
+            }
+            string ReportsPos() { return ReportsFirst("select POS_Code from APOS_SaleInfo where Firm=@Firm")[0]; }
+            string ReportsLocation() { return ReportsFirst("select Location from APOS_LocationAssign where Firm=@Firm")[0]; }
+            ComboBox ReportsCombo(string text) { return new ComboBox { Text = text }; }
+            TextBox ReportsText(string text) { return new TextBox { Text = text }; }
+            DateTimePicker ReportsPicker(string text) { return new DateTimePicker { Value = DateTime.ParseExact(text, "dd/MM/yyyy", null) }; }
+            string rfrom = "01/04/" + session.Substring(0, 4);
+            Item("Reports", "Appointment Status", () => { var f = new Report.APPOINTSTATUS(); f.GETDATA(session, firm, rfrom, date, "CONFIRMED", ReportsPos(), "", "", "OR"); Child(f); });
+            Item("Reports", "Category Wise Service", () => { var f = new Report.CategoryWiseServiceSummaryDetailedForm(); f.GETDATA(ReportsCombo(ReportsPos()), ReportsCombo(""), ReportsCombo(""), rfrom, date, ReportsCombo("Summary"), session, firm, "Y"); Child(f); });
+            Item("Reports", "Group Wise Service", () => { var f = new Report.GroupWiseServiceSummaryDetailedForm(); f.GETDATA(ReportsCombo(ReportsPos()), ReportsCombo(""), ReportsCombo(""), rfrom, date, ReportsCombo("Summary"), session, firm, "Y"); Child(f); });
+            Item("Reports", "Customer Package Booking", () => { var f = new Report.CustomerPackageBookingForm(); f.PACKBOOKDATA("PB", ReportsCombo(ReportsPos()), ReportsText(""), ReportsText(""), rfrom, date, session, firm); Child(f); });
+            Item("Reports", "Group Wise Item Purchase", () => { var f = new Report.GroupWiseItemPurchaseReportForm(); f.GroupData(ReportsCombo(ReportsLocation()), ReportsPicker(rfrom), ReportsPicker(date), ReportsCombo(""), ReportsCombo(""), ReportsCombo("Summary"), session, firm, "Y"); Child(f); });
+            Item("Reports", "Item Used In Service", () => { var f = new Report.ItemServiceUsedSummaryForm(); f.SummaryData(ReportsPos(), rfrom, date, "", "", session, firm); Child(f); });
+            Item("Reports", "Job Service Item Utilization", () => { var f = new Report.JobServiceItemUtilizationForm(); f.IUData(ReportsPos(), ReportsCombo(""), ReportsCombo(""), rfrom, date, "", session, firm, "Y"); Child(f); });
+            Item("Reports", "Order Reprint", () => { var o = ReportsFirst("select POS_Code, Bill_No from APOS_BillPrint where Sett_Type='ORDER' and Session=@Session and Firm=@Firm order by Bill_No"); var f = new Report.ORDERREPRINTFORM(); f.GETDATA(o[0], ReportsCombo(o[1]), "GT3-J1", "GA5-A2-PR", "True", session, firm); Child(f); });
+            Item("Reports", "Salary Voucher", () => { var e = ReportsFirst("select Employee_Id, Employee_Name from AUTO_Employee where Status='Active' order by Employee_Id"); int m = int.Parse(date.Substring(3, 2)); var f = new Report.SALARYVOUCHERREPORT(); f.DATA(date, ReportsText(e[1]), ReportsText(e[0]), "", m.ToString(), ReportsCombo(System.Globalization.CultureInfo.InvariantCulture.DateTimeFormat.GetMonthName(m)), ReportsCombo(date.Substring(6)), ReportsText(""), "", session, firm); Child(f); });
+            Item("Reports", "Top Service", () => { var f = new Report.TopServiceForm(); f.TOPData(ReportsCombo(ReportsPos()), ReportsCombo(""), rfrom, date, session, firm, "Y"); Child(f); });
+            Item("Reports", "Transfer Issue Transaction", () => { var f = new Report.TransferIssueTransactionForm(); f.TRIData("Summary", ReportsLocation(), "", "", "Transaction Date", "", "", rfrom, date, session, firm); Child(f); });
 
             // lookup
 

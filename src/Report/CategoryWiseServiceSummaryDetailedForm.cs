@@ -289,7 +289,6 @@ namespace POS.Report
             this.Controls.Add(this.crystalReportViewer1);
             this.Font = new Font("Tahoma", 9F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
-            this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
             this.KeyPreview = true;
             this.Name = "CategoryWiseServiceSummaryDetailedForm";
             this.Text = "CATEGORY WISE SERVICE SUMMARY/DETAILED REPORT";

@@ -219,7 +219,6 @@ namespace POS.Report
             this.Controls.Add(this.crystalReportViewer1);
             this.Font = new Font("Tahoma", 9F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
             this.FormBorderStyle = FormBorderStyle.FixedDialog;
-            this.Icon = ((Icon)(resources.GetObject("$this.Icon")));
             this.KeyPreview = true;
             this.Name = "CustomerPackageBookingForm";
             this.Text = "Customer Package Booking Report";
