@@ -46,7 +46,8 @@ namespace POS
             string ReportsLocation() { return ReportsFirst("select Location from APOS_LocationAssign where Firm=@Firm")[0]; }
             ComboBox ReportsCombo(string text) { return new ComboBox { Text = text }; }
             TextBox ReportsText(string text) { return new TextBox { Text = text }; }
-            DateTimePicker ReportsPicker(string text) { return new DateTimePicker { Value = DateTime.ParseExact(text, "dd/MM/yyyy", null) }; }
+            // Mono's DateTimePicker has its Text only once its control exists.
+            DateTimePicker ReportsPicker(string text) { var p = new DateTimePicker { Value = DateTime.ParseExact(text, "dd/MM/yyyy", null) }; p.CreateControl(); return p; }
             string rfrom = "01/04/" + session.Substring(0, 4);
             Item("Reports", "Appointment Status", () => { var f = new Report.APPOINTSTATUS(); f.GETDATA(session, firm, rfrom, date, "CONFIRMED", ReportsPos(), "", "", "OR"); Child(f); });
             Item("Reports", "Category Wise Service", () => { var f = new Report.CategoryWiseServiceSummaryDetailedForm(); f.GETDATA(ReportsCombo(ReportsPos()), ReportsCombo(""), ReportsCombo(""), rfrom, date, ReportsCombo("Summary"), session, firm, "Y"); Child(f); });

@@ -183,6 +183,8 @@ namespace POS.Tests
                 var f = Ui.Open<GroupWiseItemPurchaseReportForm>(Ui.Start(), "Group Wise Item Purchase");
                 var d1 = new DateTimePicker { Value = new DateTime(2026, 4, 1) };
                 var d2 = new DateTimePicker { Value = Today };
+                d1.CreateControl();
+                d2.CreateControl();
 
                 f.GroupData(Cb("RPTL"), d1, d2, Cb(""), Cb(""), Cb("Summary"), S, F, "Y");
                 var rd = Run(f, "GroupWiseItemPurchaseReportForm_Load");
