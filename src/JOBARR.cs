@@ -456,7 +456,6 @@ namespace POS
         {
             DataGridViewCellStyle dataGridViewCellStyle1 = new DataGridViewCellStyle();
             DataGridViewCellStyle dataGridViewCellStyle2 = new DataGridViewCellStyle();
-            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(JOBARR));
             this.label14 = new Label();
             this.label13 = new Label();
             this.label10 = new Label();
@@ -1007,7 +1006,6 @@ namespace POS
             this.Controls.Add(this.label1);
             this.Font = new Font("Tahoma", 9F, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
             this.FormBorderStyle = FormBorderStyle.FixedDialog;
-            this.Icon = ((Icon)(resources.GetObject("$this.Icon")));
             this.MaximizeBox = false;
             this.MinimizeBox = false;
             this.Name = "JOBARR";

@@ -35,6 +35,12 @@ namespace POS
             // items
 
             // gst
+            Func<string, string> gstfirst = sql => { var dl = new DataLAccess(); dl.CreateConnection(); var t = new System.Data.DataTable(); var a = new System.Data.SqlClient.SqlDataAdapter(sql, dl.SqlCon); a.SelectCommand.Parameters.AddWithValue("@Firm", firm); a.Fill(t); return t.Rows.Count > 0 ? t.Rows[0][0].ToString() : ""; };
+            string gstpos = "select POS_Code from APOS_SaleInfo where Firm=@Firm", gstfrom = "01/04/" + session.Substring(0, 4);
+            Item("GST", "GSTR1 Export", () => Child(new GSTOUTPUTREPORT()));
+            Item("GST", "GSTR1 Report", () => { var f = new POS.Report.GSTB2B(); f.DATA(gstfrom, date, new ComboBox { Text = "Bill" }, "B2B", session, firm, gstfirst(gstpos), "Y", "1"); Child(f); });
+            Item("GST", "GSTR3B Report", () => { var f = new POS.Report.GSTR3BFORM(); f.DATA(gstfrom, date, new ComboBox { Text = "Bill" }, "OS", session, firm, gstfirst(gstpos), "Y"); Child(f); });
+            Item("JOB", "Customer JOB Bills", () => { var f = new JOBARR(); string pos = gstfirst(gstpos); f.JOBBILL(new ComboBox { Text = pos }, pos, new TextBox { Text = gstfirst("select top 1 Cust_Code from APOS_Customer order by Cust_Code") }, session, firm); Child(f); });
 
             // messages
         }

@@ -481,7 +481,6 @@ namespace POS.Report
         /// </summary>
         private void InitializeComponent()
         {
-            ComponentResourceManager resources = new ComponentResourceManager(typeof(GSTR3BFORM));
             this.crystalReportViewer1 = new CrystalReportViewer();
             base.SuspendLayout();
             this.crystalReportViewer1.ActiveViewIndex = -1;
@@ -504,7 +503,6 @@ namespace POS.Report
             base.Controls.Add(this.crystalReportViewer1);
             this.Font = new System.Drawing.Font("Tahoma", 9f, FontStyle.Regular, GraphicsUnit.Point, 0);
             base.FormBorderStyle = FormBorderStyle.FixedDialog;
-            base.Icon = (Icon)resources.GetObject("$this.Icon");
             base.KeyPreview = true;
             base.Name = "GSTR3BFORM";
             this.Text = "GSTR3B REPORT";
