@@ -17,7 +17,7 @@ namespace POS
         string def = "Y";
         string hsnfrmt = "1";
         string reportpath = @"C:\SLNREPORTS\";
-        string path = @"C:\GST\";
+        string path = "C:/GST/";
 
         public GSTOUTPUTREPORT()
         {
@@ -63,8 +63,9 @@ namespace POS
         /// </summary>
         private void MCSVICSV()
         {
+            string log = Directory.CreateDirectory(Path.Combine(path, "Log")).FullName;
             foreach (string file in Directory.GetFiles(path, "*.csv"))
-                File.Copy(file, path + @"Log\" + DateTime.Now.ToString("yyyyMMddHHmmss") + Path.GetFileName(file), true);
+                File.Copy(file, Path.Combine(log, DateTime.Now.ToString("yyyyMMddHHmmss") + Path.GetFileName(file)), true);
         }
     }
 }
