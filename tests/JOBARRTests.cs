@@ -12,6 +12,7 @@ namespace POS.Tests
         public void ShowsCustomersJobBillsAndTheChosenBill()
         {
             const string Pos = GstTests.Pos, Firm = GstTests.Firm;
+            GstTests.InSrc();
             Ui.Exec("delete from APOS_BillPrint where POS_Code=@p0 and Bill_No like 'GJB%'", Pos);
             Ui.Exec("delete from APOS_Billing where POS_Code=@p0 and Bill_No like 'GJB%'", Pos);
             Ui.Exec("delete from APOS_DayBook_Management where POS_Code=@p0 and Narration like 'GJB%'", Pos);
@@ -42,7 +43,7 @@ namespace POS.Tests
                 Assert.Equal(new[] { "GJB9", "GJB10", "GJB11" }, list.Items.Cast<DataRowView>().Select(r => r["Bill_No"].ToString()));
                 list.SelectedIndex = 1;
                 Ui.Pump();
-                Assert.Equal(new[] { "200.00", "50.00", "01/06/2026", "Confirmed", "0", "300.00", "100.00" },
+                Assert.Equal(new[] { "200.00", "50.00", new DateTime(2026, 6, 1).ToString("dd/MM/yyyy"), "Confirmed", "0", "300.00", "100.00" },
                     new[] { "label6", "label8", "label14", "label17", "label19", "label3", "label11" }.Select(label));
                 var grid = Ui.Get<DataGridView>(f, "dgvJOB");
                 Assert.Equal(new[] { "Hair Spa", "Facial" }, grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[0].Value.ToString()));
