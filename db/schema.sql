@@ -17,48 +17,169 @@ CREATE TABLE APOS_AllHeader (
     POS_Code nvarchar(200), FIRM nvarchar(200), Report_Header nvarchar(200)
 );
 CREATE TABLE APOS_SaleInfo (
-    POS_Code nvarchar(200), Firm nvarchar(200), Bill_Text nvarchar(200), Bill_SubText nvarchar(200),
-    Bill_Header nvarchar(200), Bill_Footer nvarchar(200), PrintImage nvarchar(200), Background_Image nvarchar(200)
+    POS_Code nvarchar(200),
+    Firm nvarchar(200),
+    Bill_Text nvarchar(200),
+    Bill_SubText nvarchar(200),
+    Bill_Header nvarchar(200),
+    Bill_Footer nvarchar(200),
+    PrintImage nvarchar(200),
+    Background_Image varbinary(max),
+    Company_Name nvarchar(200),
+    Company_Code nvarchar(50),
+    Other_Info nvarchar(max)
 );
 CREATE TABLE APOS_LocationAssign (
-    Location nvarchar(200), POS_Code nvarchar(200), Firm nvarchar(200)
+    Location nvarchar(200),
+    POS_Code nvarchar(200),
+    Firm nvarchar(200)
 );
 CREATE TABLE AUTO_BILLTITLE (
     Title nvarchar(200)
 );
 CREATE TABLE AUTO_Firm (
-    Company_Name nvarchar(200), Address nvarchar(200), Address1 nvarchar(200), TIN_No nvarchar(200),
-    CST_No nvarchar(200), Office_PhoneNo nvarchar(200), City nvarchar(200), State nvarchar(200),
-    Country nvarchar(200), PinCode nvarchar(200), Email nvarchar(200), CS_Name nvarchar(200)
+    Company_Name nvarchar(200),
+    Address nvarchar(200),
+    Address1 nvarchar(200),
+    TIN_No nvarchar(200),
+    CST_No nvarchar(200),
+    Office_PhoneNo nvarchar(200),
+    City nvarchar(200),
+    State nvarchar(200),
+    Country nvarchar(200),
+    PinCode nvarchar(200),
+    Email nvarchar(200),
+    CS_Name nvarchar(200)
 );
 CREATE TABLE APOS_Customer (
-    Cust_Code nvarchar(200), Title nvarchar(200), Cust_Name nvarchar(200), Cust_Address nvarchar(200),
-    Cust_City nvarchar(200), Cust_Locality nvarchar(200), Cust_State nvarchar(200), Cust_StateCode nvarchar(200),
-    Cust_PhoneNo nvarchar(200), Cust_MobileNo nvarchar(200)
+    Cust_Code nvarchar(200),
+    Title nvarchar(200),
+    Cust_Name nvarchar(200),
+    Cust_Address nvarchar(200),
+    Cust_City nvarchar(200),
+    Cust_Locality nvarchar(200),
+    Cust_State nvarchar(200),
+    Cust_StateCode nvarchar(200),
+    Cust_PhoneNo nvarchar(200),
+    Cust_MobileNo nvarchar(200),
+    Cust_StateType nvarchar(10),
+    Cust_Country nvarchar(50),
+    Cust_EmailId nvarchar(100),
+    Cust_Identifier nvarchar(50),
+    Cust_TINNO nvarchar(25),
+    Cust_GRT nvarchar(20),
+    Cust_CT nvarchar(20),
+    Cust_Gender varchar(10),
+    Cust_Status varchar(10)
 );
 CREATE TABLE APOS_BillPrint (
-    Bill_No nvarchar(200), POS_Code nvarchar(200), Session nvarchar(200), Firm nvarchar(200),
-    Sett_Type nvarchar(200), Date datetime, Cust_Code nvarchar(200), MobileNo nvarchar(200), Amount nvarchar(200),
-    Paid_Amt nvarchar(200), Bal_Amt nvarchar(200), Bill_Status nvarchar(200), Sett_Mode nvarchar(200),
-    DiscCoupon nvarchar(200), DiscCouponCode nvarchar(200), Special_DiscAmt nvarchar(200),
-    Round_Value nvarchar(200), OD nvarchar(200), EndDate datetime, SPLPCKG nvarchar(200), PackageAmt nvarchar(200),
-    PackageExpiry datetime, PckServiceAmt nvarchar(200), PckCompSerAmt nvarchar(200), PckBalSerAmt nvarchar(200),
-    Cash nvarchar(200), Cheque nvarchar(200), Credit_Card nvarchar(200), Transfer_Amt nvarchar(200),
-    Paytm nvarchar(200), GPAY nvarchar(200), PHONEPE nvarchar(200), UPI nvarchar(200), Cust_Credit nvarchar(200)
+    Bill_No nvarchar(200),
+    POS_Code nvarchar(200),
+    Session nvarchar(200),
+    Firm nvarchar(200),
+    Sett_Type nvarchar(200),
+    Date datetime,
+    Cust_Code nvarchar(200),
+    MobileNo nvarchar(200),
+    Amount nvarchar(200),
+    Paid_Amt decimal(18,2),
+    Bal_Amt decimal(18,2),
+    Bill_Status nvarchar(200),
+    Sett_Mode nvarchar(200),
+    DiscCoupon nvarchar(200),
+    DiscCouponCode nvarchar(200),
+    Special_DiscAmt decimal(18,2),
+    Round_Value decimal(18,2),
+    OD nvarchar(200),
+    EndDate datetime,
+    SPLPCKG nvarchar(200),
+    PackageAmt nvarchar(200),
+    PackageExpiry datetime,
+    PckServiceAmt nvarchar(200),
+    PckCompSerAmt nvarchar(200),
+    PckBalSerAmt nvarchar(200),
+    Cash nvarchar(200),
+    Cheque nvarchar(200),
+    Credit_Card nvarchar(200),
+    Transfer_Amt nvarchar(200),
+    Paytm nvarchar(200),
+    GPAY nvarchar(200),
+    PHONEPE nvarchar(200),
+    UPI nvarchar(200),
+    Cust_Credit nvarchar(200),
+    DPOS nvarchar(15),
+    SubTotal decimal(18,2),
+    VAT decimal(18,2),
+    Taxable_Amt decimal(18,2),
+    Discount decimal(18,2),
+    Sale_Person nvarchar(50),
+    Tender_Amt decimal(18,2),
+    Billing_Time nvarchar(20),
+    Sett_BillAmt decimal(18,2),
+    RCM nvarchar(5),
+    Special_Discount decimal(18,2),
+    PointAmt_Discount decimal(18,2),
+    PS nvarchar(20)
 );
 CREATE TABLE APOS_Billing (
-    Bill_No nvarchar(200), POS_Code nvarchar(200), Session nvarchar(200), Firm nvarchar(200), Date datetime,
-    Bill_Status nvarchar(200), Item_Description nvarchar(200), Item_Rate nvarchar(200), Quantity nvarchar(200),
-    Type nvarchar(200), BookingDate datetime, Staff nvarchar(200), ServiceStatus nvarchar(200),
-    FromTime nvarchar(200), ToTime nvarchar(200), SubTotal nvarchar(200), Taxable_Amt nvarchar(200),
-    NonTax_Amt nvarchar(200), Discount nvarchar(200), VAT_Percentage nvarchar(200), VAT nvarchar(200),
-    Tax_Code nvarchar(200), ST nvarchar(200), ST_Value nvarchar(200), VT nvarchar(200), VT_Value nvarchar(200),
-    ServiceType nvarchar(200), ODPER nvarchar(200), ODDISC nvarchar(200), PNTPER nvarchar(200),
-    PNTDISC nvarchar(200), BOJPackageNo nvarchar(200), BOJPackageSsn nvarchar(200)
+    Bill_No nvarchar(200),
+    POS_Code nvarchar(200),
+    Session nvarchar(200),
+    Firm nvarchar(200),
+    Date datetime,
+    Bill_Status nvarchar(200),
+    Item_Description nvarchar(200),
+    Item_Rate decimal(18,2),
+    Quantity decimal(18,2),
+    Type nvarchar(200),
+    BookingDate datetime,
+    Staff nvarchar(200),
+    ServiceStatus nvarchar(200),
+    FromTime nvarchar(200),
+    ToTime nvarchar(200),
+    SubTotal decimal(18,2),
+    Taxable_Amt decimal(18,2),
+    NonTax_Amt decimal(18,2),
+    Discount decimal(18,2),
+    VAT_Percentage decimal(18,2),
+    VAT decimal(18,2),
+    Tax_Code nvarchar(200),
+    ST nvarchar(200),
+    ST_Value decimal(18,2),
+    VT nvarchar(200),
+    VT_Value decimal(18,2),
+    ServiceType nvarchar(200),
+    ODPER decimal(18,2),
+    ODDISC decimal(18,2),
+    PNTPER decimal(18,2),
+    PNTDISC decimal(18,2),
+    BOJPackageNo nvarchar(200),
+    BOJPackageSsn nvarchar(200),
+    DPOS nvarchar(15),
+    Cust_Code nvarchar(20),
+    Item_Code nvarchar(30),
+    MRP decimal(18,2),
+    Rate decimal(18,2),
+    NetAmount decimal(18,2),
+    Discount_Percentage decimal(18,2),
+    CessPer decimal(18,2),
+    CessAmt decimal(18,2),
+    ITYPE nvarchar(2),
+    Sett_Type nvarchar(10),
+    Location nvarchar(50),
+    NSDATE datetime
 );
 CREATE TABLE APOS_DayBook_Management (
-    POS_Code nvarchar(200), Session nvarchar(200), Firm nvarchar(200), Narration nvarchar(200), Date datetime,
-    Amount nvarchar(200), Reference_No nvarchar(200), Settlement_Mode nvarchar(200)
+    POS_Code nvarchar(200),
+    Session nvarchar(200),
+    Firm nvarchar(200),
+    Narration nvarchar(200),
+    Date datetime,
+    Amount nvarchar(200),
+    Reference_No nvarchar(200),
+    Settlement_Mode nvarchar(200),
+    Tender_Amt decimal(18,2),
+    Balance_Amt decimal(18,2)
 );
 CREATE TABLE AUTO_SPECIALPACKAGE (
     PACKAGENO nvarchar(200), Cust_Code nvarchar(200), POS_Code nvarchar(200), SESSION nvarchar(200),
@@ -66,7 +187,11 @@ CREATE TABLE AUTO_SPECIALPACKAGE (
     BALANCE_AMT nvarchar(200), SERVICEAMT nvarchar(200), PCKBOOKINGDATE datetime, PCKEXPIRY datetime
 );
 CREATE TABLE AUTO_Service (
-    Service nvarchar(200), ServiceGroup nvarchar(200), ServiceCategory nvarchar(200)
+    Service nvarchar(200),
+    ServiceGroup nvarchar(200),
+    ServiceCategory nvarchar(200),
+    HSN nvarchar(20),
+    UOM nvarchar(20)
 );
 CREATE TABLE AUTO_EMPINCENTIVE (
     OJNo nvarchar(200), POS_Code nvarchar(200), DPOS nvarchar(200), Session nvarchar(200), Firm nvarchar(200),
@@ -75,12 +200,28 @@ CREATE TABLE AUTO_EMPINCENTIVE (
     Employee_Id nvarchar(200), BookingDate datetime, ServiceType nvarchar(200), Type nvarchar(200)
 );
 CREATE TABLE APOS_PurchaseMaster (
-    Item_Code nvarchar(200), Location nvarchar(200), Firm nvarchar(200), Item_Description nvarchar(200),
-    Item_Group nvarchar(200), HSN nvarchar(200)
+    Item_Code nvarchar(200),
+    Location nvarchar(200),
+    Firm nvarchar(200),
+    Item_Description nvarchar(200),
+    Item_Group nvarchar(200),
+    HSN nvarchar(200),
+    UOM nvarchar(20),
+    Pair nvarchar(20),
+    Carton nvarchar(20)
 );
 CREATE TABLE APOS_PurchaseEntry (
-    Item_Code nvarchar(200), Location nvarchar(200), Firm nvarchar(200), Session nvarchar(200), Date datetime,
-    PESTATUS nvarchar(200), Quantity nvarchar(200), Amount nvarchar(200)
+    Item_Code nvarchar(200),
+    Location nvarchar(200),
+    Firm nvarchar(200),
+    Session nvarchar(200),
+    Date datetime,
+    PESTATUS nvarchar(200),
+    Quantity nvarchar(200),
+    Amount decimal(18,2),
+    Reference_No nvarchar(30),
+    Supplier_Code nvarchar(20),
+    Tax nvarchar(10)
 );
 CREATE TABLE AUTO_OJUSEPRODUCT (
     Bill_No nvarchar(200), POS_Code nvarchar(200), DPOS nvarchar(200), Session nvarchar(200), Firm nvarchar(200),
@@ -128,19 +269,9 @@ GO
 
 -- ==== gst ====
 -- JOBARR (customer's JOB bills) and the GST reports (GSTOUTPUTREPORT, GSTB2B, GSTR3BFORM).
-CREATE TABLE AUTO_Firm (Company_Name nvarchar(200), TIN_No nvarchar(25));
-CREATE TABLE APOS_SaleInfo (POS_Code nvarchar(15), Company_Name nvarchar(200), Company_Code nvarchar(50), Bill_Header nvarchar(max), Bill_Footer nvarchar(max), Other_Info nvarchar(max), Background_Image varbinary(max), Firm nvarchar(200));
-CREATE TABLE APOS_LocationAssign (Location nvarchar(50), POS_Code nvarchar(15), Firm nvarchar(200));
-CREATE TABLE APOS_Customer (Cust_Code nvarchar(20), Title nvarchar(10), Cust_Name nvarchar(100), Cust_Address nvarchar(200), Cust_City nvarchar(50), Cust_Locality nvarchar(50), Cust_State nvarchar(50), Cust_StateCode nvarchar(10), Cust_StateType nvarchar(10), Cust_Country nvarchar(50), Cust_MobileNo nvarchar(20), Cust_EmailId nvarchar(100), Cust_Identifier nvarchar(50), Cust_TINNO nvarchar(25), Cust_GRT nvarchar(20), Cust_CT nvarchar(20));
-CREATE TABLE APOS_BillPrint (Bill_No nvarchar(20), POS_Code nvarchar(15), DPOS nvarchar(15), Date datetime, Cust_Code nvarchar(20), Amount nvarchar(20), SubTotal decimal(18,2), VAT decimal(18,2), Round_Value decimal(18,2), Taxable_Amt decimal(18,2), Discount decimal(18,2), Sale_Person nvarchar(50), Tender_Amt decimal(18,2), Bal_Amt decimal(18,2), Paid_Amt decimal(18,2), Billing_Time nvarchar(20), Sett_Mode nvarchar(20), Sett_BillAmt decimal(18,2), Sett_Type nvarchar(10), Bill_Status nvarchar(20), RCM nvarchar(5), Special_Discount decimal(18,2), Special_DiscAmt decimal(18,2), PointAmt_Discount decimal(18,2), PS nvarchar(20), Session nvarchar(10), Firm nvarchar(200));
-CREATE TABLE APOS_Billing (Bill_No nvarchar(20), POS_Code nvarchar(15), DPOS nvarchar(15), Date datetime, Cust_Code nvarchar(20), Item_Code nvarchar(30), Item_Description nvarchar(150), Item_Rate decimal(18,2), MRP decimal(18,2), SubTotal decimal(18,2), Quantity decimal(18,2), Rate decimal(18,2), NetAmount decimal(18,2), ST nvarchar(10), VT nvarchar(10), ST_Value decimal(18,2), VT_Value decimal(18,2), Discount_Percentage decimal(18,2), Discount decimal(18,2), VAT_Percentage decimal(18,2), VAT decimal(18,2), Tax_Code nvarchar(10), Taxable_Amt decimal(18,2), NonTax_Amt decimal(18,2), CessPer decimal(18,2), CessAmt decimal(18,2), ODPER decimal(18,2), ODDISC decimal(18,2), PNTPER decimal(18,2), PNTDISC decimal(18,2), ITYPE nvarchar(2), Type nvarchar(10), Sett_Type nvarchar(10), Bill_Status nvarchar(20), Location nvarchar(50), Session nvarchar(10), Firm nvarchar(200));
 CREATE TABLE APOS_CreditPrint (Bill_No nvarchar(20), POS_Code nvarchar(15), DPOS nvarchar(15), Date datetime, Cust_Code nvarchar(20), Amount decimal(18,2), SubTotal decimal(18,2), OInvoice nvarchar(20), OInvDate datetime, OInvAmt decimal(18,2), RID nvarchar(20), Sett_Mode nvarchar(20), Round_Value decimal(18,2), Bill_Status nvarchar(20), Session nvarchar(10), Firm nvarchar(200));
 CREATE TABLE APOS_Credit (Bill_No nvarchar(20), POS_Code nvarchar(15), Date datetime, Cust_Code nvarchar(20), Item_Code nvarchar(30), Item_Description nvarchar(150), Quantity decimal(18,2), SubTotal decimal(18,2), Discount_Percentage decimal(18,2), Rate decimal(18,2), VAT_Percentage decimal(18,2), Discount decimal(18,2), Item_Rate decimal(18,2), VAT decimal(18,2), Taxable_Amt decimal(18,2), NonTax_Amt decimal(18,2), NetAmount decimal(18,2), Tax_Code nvarchar(10), VT nvarchar(10), CessAmt decimal(18,2), VT_Value decimal(18,2), ST nvarchar(10), ST_Value decimal(18,2), MRP decimal(18,2), ITYPE nvarchar(2), Bill_Status nvarchar(20), Location nvarchar(50), Session nvarchar(10), Firm nvarchar(200));
-CREATE TABLE APOS_PurchaseMaster (Item_Code nvarchar(30), Location nvarchar(50), Firm nvarchar(200), HSN nvarchar(20), UOM nvarchar(20), Pair nvarchar(20), Carton nvarchar(20));
 CREATE TABLE APOS_Item_Master (Item_Code nvarchar(30), POS_Code nvarchar(15), Rate decimal(18,2));
-CREATE TABLE AUTO_Service (Service nvarchar(150), HSN nvarchar(20), UOM nvarchar(20));
-CREATE TABLE APOS_DayBook_Management (Narration nvarchar(100), Tender_Amt decimal(18,2), Balance_Amt decimal(18,2), POS_Code nvarchar(15), Session nvarchar(10), Firm nvarchar(200));
-CREATE TABLE APOS_PurchaseEntry (Location nvarchar(50), Reference_No nvarchar(30), Date datetime, Supplier_Code nvarchar(20), Amount decimal(18,2), Tax nvarchar(10), Session nvarchar(10), Firm nvarchar(200));
 CREATE TABLE APOS_PETotal (Location nvarchar(50), Reference_No nvarchar(30), VT1 decimal(18,2), VT4 decimal(18,2), ST1 decimal(18,2), VT12 decimal(18,2), ST2 decimal(18,2), VT5 decimal(18,2), VT14 decimal(18,2), ST14 decimal(18,2), IGST5 decimal(18,2), IGST12 decimal(18,2), IGST18 decimal(18,2), IGST28 decimal(18,2), TaxableAmt decimal(18,2), CESS decimal(18,2), TaxPayable nvarchar(1), Session nvarchar(10), Firm nvarchar(200));
 CREATE TABLE APOS_Supplier_Master (Supplier_Code nvarchar(20), StateType nvarchar(10), RegType nvarchar(20));
 
@@ -148,8 +279,6 @@ GO
 
 -- ==== messages ====
 -- Service reminders (SendServiceReminder) and the message senders of src/Class.
-CREATE TABLE APOS_Customer (Cust_Code varchar(20), Cust_Name varchar(100), Cust_MobileNo varchar(15), Cust_Gender varchar(10), Cust_Status varchar(10))
-CREATE TABLE APOS_Billing (Cust_Code varchar(20), Item_Description varchar(200), NSDATE datetime, Type varchar(10), Bill_Status varchar(20), Firm varchar(100))
 -- Message settings: the message types (DefMsg '1' marks the default), the message templates per type and
 -- firm, and the gateway URL templates per type (@MobileNo, @Message and, where used, @ImageLink, @PdfLink, @filetype are
 -- filled by the code; for "Whats App Automation" the "SMS WhatsApp" row is the chat link the number is appended to).
