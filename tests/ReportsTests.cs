@@ -196,7 +196,7 @@ namespace POS.Tests
                 f.GroupData(Cb("RPTL"), d1, d2, Cb("RPTA"), Cb("RPTB"), Cb("Detailed"), S, F, "Y");
                 rd = Run(f, "GroupWiseItemPurchaseReportForm_Load");
                 Assert.Equal(@"C:\SLNREPORTS\GroupWiseItemPurchaseDetailedReport.rpt", rd.FileName);
-                Assert.Equal(new[] { "400" }, Col(rd, "Amount"));
+                Assert.Equal(new[] { "400.00" }, Col(rd, "Amount"));
             });
         }
 
