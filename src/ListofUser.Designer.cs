@@ -403,7 +403,7 @@ namespace POS
                         dgvHELP.Columns[1].Name = "Code";
                         dgvHELP.Columns[1].HeaderText = "Code";
                         dgvHELP.Columns[1].DataPropertyName ="Cust_Code";
-                        dgvHELP.Columns[1].Name = "Description";
+                        dgvHELP.Columns[2].Name = "Description";
                         dgvHELP.Columns[2].HeaderText = "Description";
                         dgvHELP.Columns[2].DataPropertyName = "Cust_Name";
                         dgvHELP.DataSource = dt;
@@ -422,7 +422,7 @@ namespace POS
                         dgvHELP.Columns[1].Name = "Code";
                         dgvHELP.Columns[1].HeaderText = "Code";
                         dgvHELP.Columns[1].DataPropertyName ="Cust_Code";
-                        dgvHELP.Columns[1].Name = "Description";
+                        dgvHELP.Columns[2].Name = "Description";
                         dgvHELP.Columns[2].HeaderText = "Description";
                         dgvHELP.Columns[2].DataPropertyName = "Cust_Name";
                         dgvHELP.DataSource = dt;

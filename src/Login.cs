@@ -29,6 +29,8 @@ namespace POS
             // reports
 
             // lookup
+            Item("Transactions", "Order Booking", () => Child(new OrderBooking()));
+            Item("Transactions", "Transfer Internal", () => { var f = new Transfer_Internal(); f.LevelDATA(userlevel, userid); f.SNMDATA(username); Child(f); });
 
             // customer
 
