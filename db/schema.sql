@@ -10,6 +10,7 @@ GO
 -- Lookup dialog (ListofUser), Order Booking item entry, Transfer Internal.
 CREATE TABLE APOS_Attributes (Attributes varchar(100), Active varchar(10), Machine_Name varchar(100), Firm varchar(100))
 CREATE TABLE APOS_UserHelp (User_Help varchar(20))
+CREATE TABLE APOS_Customer (Cust_Code varchar(50), Cust_Name varchar(100), Cust_Identifier varchar(50), Cust_Status varchar(20))
 CREATE TABLE APOS_Item_Master (Item_Code varchar(50), Description varchar(200), POS_Code varchar(50), Firm varchar(100), Active char(1),
     BarCode varchar(50), Short_Code varchar(50), EANCode varchar(50), Open_Rate char(1), UOM varchar(20), Expiry_Date datetime, Expire char(1), Tax varchar(20))
 CREATE TABLE AUTO_Employee (Employee_Id varchar(50), Employee_Name varchar(100), Status varchar(20))

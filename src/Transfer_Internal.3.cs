@@ -618,11 +618,12 @@ namespace POS
                     txtUOM.Text = dgvTI[2, modrowIndex].Value.ToString();
                     txtMRP.Focus();
                     // The grid layout fixes these positions: rate is column 10, quantity 4, amount
-                    // 5, tax code 7, MRP 19. A change to grid column order must be matched here.
+                    // 5, tax code 6, remark 7, MRP 19. A change to grid column order must be matched here.
                     txtRate.Text = dgvTI[10, modrowIndex].Value.ToString();
                     numericUpDown1.Value = Convert.ToDecimal(dgvTI[4, modrowIndex].Value.ToString());
                     txtAmount.Text = dgvTI[5, modrowIndex].Value.ToString();
-                    cmbTSCode.Text = dgvTI[7, modrowIndex].Value.ToString();
+                    cmbTSCode.Text = dgvTI[6, modrowIndex].Value.ToString();
+                    txtIRemark.Text = dgvTI[7, modrowIndex].Value.ToString();
                     txtMRP.Text = dgvTI[19, modrowIndex].Value.ToString();
                     txtMRP.Select(0, txtMRP.Text.Trim().ToString().Length);
                 }
