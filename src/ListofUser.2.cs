@@ -55,8 +55,8 @@ namespace POS
         private void ListofUser_KeyDown(object sender, System.Windows.Forms.KeyEventArgs e)
         {
             // Enter moves focus to the next control instead of being handled by the focused
-            // control.
-            if (e.KeyCode == Keys.Enter)
+            // control; on the grid it is left to dgvHELP_KeyDown, where Enter picks the row.
+            if (e.KeyCode == Keys.Enter && !dgvHELP.Focused)
             {
                 // Stops the Enter keystroke from also reaching the focused control, which would
                 // otherwise beep or act on it.

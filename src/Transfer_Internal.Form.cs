@@ -113,7 +113,9 @@ namespace POS
         internal TextBox txtRefNo, txtICode;
         TextBox txtIDescription, txtUOM, txtMRP, txtRate, txtAmount, txtIRemark, txtSTotal, txtDiscount, txtNONTAX, txtTAXAMT,
             txtGST, txtCESS, txtGTotal, txtTOTITEM, txtTIQTY, txtSTax, txtExcise, txtOthers, txtReceived, txtRecByName;
-        DateTimePicker dateTransferInternal;
+        // Only its Text is used (set from Login's title and from a saved transfer's date, read by
+        // Convert.ToDateTime); Mono's DateTimePicker takes Text only in its own display format.
+        TextBox dateTransferInternal;
         NumericUpDown numericUpDown1;
         RadioButton rbtnNEW, rbtnMODIFY;
         Button btnOk, btnReset, btnClose, btnGETotal;
@@ -155,7 +157,7 @@ namespace POS
             txtRefNo = Add(new TextBox(), "", 154, 62, 120);
             cmbRefNo = Add(new ComboBox(), "", 280, 62, 80);
             pbTIHELP = Add(new PictureBox { BorderStyle = BorderStyle.FixedSingle, Height = 21 }, "", 366, 62, 21);
-            dateTransferInternal = Add(new DateTimePicker { Format = DateTimePickerFormat.Short }, "", 393, 62, 110);
+            dateTransferInternal = Add(new TextBox(), "", 393, 62, 110);
             txtICode = Add(new TextBox(), "", 12, 89, 100);
             pictureBox4 = Add(new PictureBox { BorderStyle = BorderStyle.FixedSingle, Height = 21 }, "", 114, 89, 21);
             txtIDescription = Add(new TextBox(), "", 141, 89, 180);

@@ -74,10 +74,10 @@ namespace POS.Tests
             Ui.Run(() =>
             {
                 OrderBooking ob = Open();
-                Ui.Answer = DialogResult.Cancel;
+                Ui.Answer = DialogResult.No;    // Ui answers an OK/Cancel box with Cancel for No, OK for Yes
                 LK.Press(Ui.Get<TextBox>(ob, "txtCode"), Keys.Escape);
                 Assert.False(ob.IsDisposed);
-                Ui.Answer = DialogResult.OK;
+                Ui.Answer = DialogResult.Yes;
                 LK.Press(Ui.Get<TextBox>(ob, "txtCode"), Keys.Escape);
                 Assert.True(ob.IsDisposed);
                 Assert.Equal(new[] { "Do You want to Close ?", "Do You want to Close ?" }, Ui.Messages.ToArray());

@@ -171,7 +171,7 @@ namespace POS.Tests
                 C<NumericUpDown>(f, "numericUpDown1").Value = 6;
                 C<Button>(f, "btnGETotal").PerformClick();
                 Ui.Call(f, "btnOk_Click", f, EventArgs.Empty);
-                Assert.Equal(new[] { "Record Saved Successfully" }, Ui.Messages.ToArray());
+                Assert.Equal(new[] { "What you want to do ?", "Record Saved Successfully" }, Ui.Messages.ToArray());
                 var rows = Ui.Query("select Item_Code,Quantity,Amount,To_Location from APOS_Transfer_Internal where Reference_No='LKT9' and Firm=@p0", LK.Firm);
                 Assert.Equal(1, rows.Rows.Count);
                 Assert.Equal(new object[] { "LK1", 6.0, 180.0, LK.To }, rows.Rows[0].ItemArray);
