@@ -409,7 +409,7 @@ namespace POS
 
                         Close();
                     }
-                    if (Text == "Help for Transfer Internal")
+                    if (Text == "Help for Transfer Internal" || Text == "Received Help for Transfer Internal")
                     {
                         Owner.Enabled = true;
                         ownerForm22.txtICode.Focus();

@@ -288,7 +288,7 @@ namespace POS
                     this.ownerForm21.textBox1.Focus();
                     this.Close();
                 }
-                if (Text == "Help for Transfer Internal")
+                if (Text == "Help for Transfer Internal" || Text == "Received Help for Transfer Internal")
                 {
                     this.Owner.Enabled = true;
                     this.ownerForm22.txtICode.Focus();

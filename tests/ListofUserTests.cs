@@ -136,6 +136,15 @@ namespace POS.Tests
                     Assert.Equal("", Ui.Get<TextBox>(ob, "txtCode").Text);
                     ob.Close();
                 }
+                // the received-by list of Transfer Internal (employees) ends the same way
+                Ui.Exec("delete from AUTO_Employee where Employee_Id='LKE1'");
+                Ui.Exec("insert into AUTO_Employee(Employee_Id,Employee_Name,Status) values('LKE1','LK Clerk','Active')");
+                var ti = Ui.Open<Transfer_Internal>(LK.Start(), "Transfer Internal");
+                Ui.Call(ti, "pictureBox3_Click", ti, EventArgs.Empty);
+                ListofUser rec = LK.Form<ListofUser>();
+                Assert.Contains("LKE1", LK.Column(Ui.Get<DataGridView>(rec, "dgvHELP"), 0));
+                LK.Press(Ui.Get<TextBox>(rec, "txtSearch"), Keys.Escape);
+                Assert.True(rec.IsDisposed);
             });
         }
 
