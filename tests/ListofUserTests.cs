@@ -114,7 +114,7 @@ namespace POS.Tests
                     grid.Rows[1].Selected = true;
                     if (way == "Select") Ui.Get<Button>(lu, "btnSelect").PerformClick();
                     if (way == "Enter") LK.Press(grid, Keys.Return);
-                    if (way == "DoubleClick") Ui.Call(lu, "dgvHELP_CellDoubleClick", grid, new DataGridViewCellEventArgs(0, 1));
+                    if (way == "DoubleClick") typeof(DataGridView).GetMethod("OnCellDoubleClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(grid, new object[] { new DataGridViewCellEventArgs(0, 1) });
                     Assert.Equal("LK2", Ui.Get<TextBox>(ob, "txtCode").Text);
                     Assert.True(lu.IsDisposed, way);
                     ob.Close();
