@@ -62,6 +62,8 @@ namespace POS
             Item("Reports", "Transfer Issue Transaction", () => { var f = new Report.TransferIssueTransactionForm(); f.TRIData("Summary", ReportsLocation(), "", "", "Transaction Date", "", "", rfrom, date, session, firm); Child(f); });
 
             // lookup
+            Item("Transactions", "Order Booking", () => Child(new OrderBooking()));
+            Item("Transactions", "Transfer Internal", () => { var f = new Transfer_Internal(); f.LevelDATA(userlevel, userid); f.SNMDATA(username); Child(f); });
 
             // customer
 
