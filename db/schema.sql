@@ -208,7 +208,18 @@ CREATE TABLE APOS_PurchaseMaster (
     HSN nvarchar(200),
     UOM nvarchar(20),
     Pair nvarchar(20),
-    Carton nvarchar(20)
+    Carton nvarchar(20),
+    BarCode varchar(50),
+    Short_Code varchar(50),
+    Active char(1),
+    QOH float,
+    FQOH float,
+    Free_Qty float,
+    Purchase_Cost float,
+    MRP float,
+    CessPer float,
+    Expire char(1),
+    Expiry_Date datetime
 );
 CREATE TABLE APOS_PurchaseEntry (
     Item_Code nvarchar(200),
@@ -233,7 +244,9 @@ CREATE TABLE AUTO_OJUSEPRODUCT (
     Tax_Code nvarchar(200), ST nvarchar(200), ST_Value nvarchar(200), VT nvarchar(200), VT_Value nvarchar(200)
 );
 CREATE TABLE AUTO_Employee (
-    Employee_Id nvarchar(200), Employee_Name nvarchar(200), Status nvarchar(200)
+    Employee_Id nvarchar(200),
+    Employee_Name nvarchar(200),
+    Status nvarchar(200)
 );
 CREATE TABLE AUTO_EMPSS (
     SalEmp_Id nvarchar(200), Sal_MonthDigit nvarchar(200), Sal_Year nvarchar(200), Sal_Date datetime,
@@ -259,16 +272,25 @@ GO
 -- Lookup dialog (ListofUser), Order Booking item entry, Transfer Internal.
 CREATE TABLE APOS_Attributes (Attributes varchar(100), Active varchar(10), Machine_Name varchar(100), Firm varchar(100))
 CREATE TABLE APOS_UserHelp (User_Help varchar(20))
-CREATE TABLE APOS_Customer (Cust_Code varchar(50), Cust_Name varchar(100), Cust_Identifier varchar(50), Cust_Status varchar(20))
-CREATE TABLE APOS_Item_Master (Item_Code varchar(50), Description varchar(200), POS_Code varchar(50), Firm varchar(100), Active char(1),
-    BarCode varchar(50), Short_Code varchar(50), EANCode varchar(50), Open_Rate char(1), UOM varchar(20), Expiry_Date datetime, Expire char(1), Tax varchar(20))
-CREATE TABLE AUTO_Employee (Employee_Id varchar(50), Employee_Name varchar(100), Status varchar(20))
+CREATE TABLE APOS_Item_Master (
+    Item_Code varchar(50),
+    Description varchar(200),
+    POS_Code varchar(50),
+    Firm varchar(100),
+    Active char(1),
+    BarCode varchar(50),
+    Short_Code varchar(50),
+    EANCode varchar(50),
+    Open_Rate char(1),
+    UOM varchar(20),
+    Expiry_Date datetime,
+    Expire char(1),
+    Tax varchar(20),
+    Rate decimal(18,2)
+);
 CREATE TABLE AUTO_UOM (UOM_Code varchar(20), Description varchar(100), Decimal_Place int)
 CREATE TABLE APOS_TempRate (Item_Code varchar(50), Location varchar(50), Firm varchar(100), MRP float, Rate_F float, Rate_S float, Rate_T float, QOH float, Free_Qty float)
-CREATE TABLE APOS_PurchaseMaster (Item_Code varchar(50), Location varchar(50), Firm varchar(100), Item_Description varchar(200), BarCode varchar(50), Short_Code varchar(50),
-    Active char(1), QOH float, FQOH float, Free_Qty float, Purchase_Cost float, MRP float, CessPer float, Expire char(1), Expiry_Date datetime)
 CREATE TABLE APOS_DefaultLocation (Location varchar(50), Default_Set varchar(10), Firm varchar(100))
-CREATE TABLE APOS_LocationAssign (Location varchar(50), POS_Code varchar(50), Firm varchar(100))
 CREATE TABLE APOS_RoundOff (RoundOffTax float, RoundOffValue float, Tax_Type varchar(20), Value_Type varchar(20))
 CREATE TABLE APOS_Tax_Structure (Tax_Structure_Code varchar(20), Status varchar(20))
 CREATE TABLE APOS_Transfer_Internal (From_Location varchar(50), To_Location varchar(50), Reference_No varchar(30), Date datetime, Remark varchar(200),
@@ -336,7 +358,6 @@ GO
 -- JOBARR (customer's JOB bills) and the GST reports (GSTOUTPUTREPORT, GSTB2B, GSTR3BFORM).
 CREATE TABLE APOS_CreditPrint (Bill_No nvarchar(20), POS_Code nvarchar(15), DPOS nvarchar(15), Date datetime, Cust_Code nvarchar(20), Amount decimal(18,2), SubTotal decimal(18,2), OInvoice nvarchar(20), OInvDate datetime, OInvAmt decimal(18,2), RID nvarchar(20), Sett_Mode nvarchar(20), Round_Value decimal(18,2), Bill_Status nvarchar(20), Session nvarchar(10), Firm nvarchar(200));
 CREATE TABLE APOS_Credit (Bill_No nvarchar(20), POS_Code nvarchar(15), Date datetime, Cust_Code nvarchar(20), Item_Code nvarchar(30), Item_Description nvarchar(150), Quantity decimal(18,2), SubTotal decimal(18,2), Discount_Percentage decimal(18,2), Rate decimal(18,2), VAT_Percentage decimal(18,2), Discount decimal(18,2), Item_Rate decimal(18,2), VAT decimal(18,2), Taxable_Amt decimal(18,2), NonTax_Amt decimal(18,2), NetAmount decimal(18,2), Tax_Code nvarchar(10), VT nvarchar(10), CessAmt decimal(18,2), VT_Value decimal(18,2), ST nvarchar(10), ST_Value decimal(18,2), MRP decimal(18,2), ITYPE nvarchar(2), Bill_Status nvarchar(20), Location nvarchar(50), Session nvarchar(10), Firm nvarchar(200));
-CREATE TABLE APOS_Item_Master (Item_Code nvarchar(30), POS_Code nvarchar(15), Rate decimal(18,2));
 CREATE TABLE APOS_PETotal (Location nvarchar(50), Reference_No nvarchar(30), VT1 decimal(18,2), VT4 decimal(18,2), ST1 decimal(18,2), VT12 decimal(18,2), ST2 decimal(18,2), VT5 decimal(18,2), VT14 decimal(18,2), ST14 decimal(18,2), IGST5 decimal(18,2), IGST12 decimal(18,2), IGST18 decimal(18,2), IGST28 decimal(18,2), TaxableAmt decimal(18,2), CESS decimal(18,2), TaxPayable nvarchar(1), Session nvarchar(10), Firm nvarchar(200));
 CREATE TABLE APOS_Supplier_Master (Supplier_Code nvarchar(20), StateType nvarchar(10), RegType nvarchar(20));
 

@@ -71,7 +71,7 @@ namespace POS.Tests
                 string click = buttons == MessageBoxButtons.OK ? "OkClick"
                     : Answer == DialogResult.Yes || Answer == DialogResult.No ? (buttons == MessageBoxButtons.OKCancel ? (Answer == DialogResult.Yes ? "OkClick" : "CancelClick") : Answer + "Click")
                     : buttons == MessageBoxButtons.YesNo || buttons == MessageBoxButtons.YesNoCancel ? (Answer == DialogResult.Cancel ? (buttons == MessageBoxButtons.YesNo ? "NoClick" : "CancelClick") : "YesClick")
-                    : Answer + "Click";
+                    : (Answer == DialogResult.OK ? "Ok" : Answer.ToString()) + "Click";
                 t.GetMethod(click, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(f, new object[] { f, EventArgs.Empty });
             }
         }
