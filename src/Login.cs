@@ -33,6 +33,9 @@ namespace POS
             // customer
 
             // items
+            Item("Masters", "Item Master", () => { var f = new ItemMaster(); f.firm = firm; f.sname = username; f.suid = userid; f.date = date; f.dlcpos = "True"; Child(f); });
+            Item("Transactions", "Purchase Order", () => { var f = new PurchaseOrder(); f.firm = firm; f.session = session; Child(f); });
+            Item("Transactions", "Wastage", () => { var f = new Wastage(); f.firm = firm; f.session = session; Child(f); });
 
             // gst
 

@@ -46,11 +46,11 @@ namespace POS
                         idesc = dgvPRORDER[2, rowIndex].Value.ToString();
                     }
                 }
-                // The update path. Note that every grid write below uses modrowIndex, not the
-                // rowIndex found above, except for columns 1 to 3. The later writes therefore land
-                // on whatever row modrowIndex names at this point.
+                // The update path. The grid writes below use rowIndex for columns 1 to 3 and
+                // modrowIndex for the rest, so modrowIndex is pointed at the matched row first.
                 if (code == icode && idesc == fulldesc)
                 {
+                    modrowIndex = rowIndex;
                     // The first lookup reads only TaxOn to choose between the stacked ("On Tax")
                     // route and the single-factor route. If no row comes back, the item is treated
                     // as non-taxable with a factor of 0.
