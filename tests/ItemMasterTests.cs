@@ -34,6 +34,7 @@ namespace POS.Tests
         static ItemMaster Open()
         {
             Seed();
+            Ui.Answer = DialogResult.Yes; // OK on the OK/Cancel boxes (Ui's default answer OK names no button of them)
             return Ui.Open<ItemMaster>(Ui.Start(), "Item Master");
         }
 
