@@ -68,6 +68,9 @@ namespace POS
             // customer
 
             // items
+            Item("Masters", "Item Master", () => { var f = new ItemMaster(); f.firm = firm; f.sname = username; f.suid = userid; f.date = date; f.dlcpos = "True"; Child(f); });
+            Item("Transactions", "Purchase Order", () => { var f = new PurchaseOrder(); f.firm = firm; f.session = session; Child(f); });
+            Item("Transactions", "Wastage", () => { var f = new Wastage(); f.firm = firm; f.session = session; Child(f); });
 
             // gst
             Func<string, string> gstfirst = sql => { var dl = new DataLAccess(); dl.CreateConnection(); var t = new System.Data.DataTable(); var a = new System.Data.SqlClient.SqlDataAdapter(sql, dl.SqlCon); a.SelectCommand.Parameters.AddWithValue("@Firm", firm); a.Fill(t); return t.Rows.Count > 0 ? t.Rows[0][0].ToString() : ""; };
