@@ -219,7 +219,40 @@ CREATE TABLE APOS_PurchaseMaster (
     MRP float,
     CessPer float,
     Expire char(1),
-    Expiry_Date datetime
+    Expiry_Date datetime,
+    Item_PrintName varchar(200),
+    Alias_Name varchar(100),
+    Brand varchar(50),
+    Category varchar(50),
+    ActAltUOM bit,
+    AlterUOM varchar(20),
+    UnitConversion decimal(18,3),
+    BarCode_Print varchar(52),
+    Manufacturer varchar(100),
+    Tax varchar(30),
+    Purchase_CostLP varchar(20),
+    Opening_Balance varchar(20),
+    SerialNo bit,
+    SerialNoGrp bit,
+    TrackInv bit,
+    MFG_Date datetime,
+    ReOrder_Qty varchar(20),
+    ReOrder_Level varchar(20),
+    Minimum_Level varchar(20),
+    Maximum_Level varchar(20),
+    OpnRate varchar(1),
+    Disc_Type varchar(20),
+    IType varchar(20),
+    RackLocation varchar(50),
+    Supplier_Code varchar(20),
+    MRDDISC varchar(1),
+    MRD varchar(20),
+    PMRDDISC varchar(20),
+    PMRD varchar(20),
+    Item_Image varbinary(max),
+    Create_Date datetime,
+    CreateId varchar(20),
+    CreateName varchar(50)
 );
 CREATE TABLE APOS_PurchaseEntry (
     Item_Code nvarchar(200),
@@ -270,7 +303,12 @@ GO
 
 -- ==== lookup ====
 -- Lookup dialog (ListofUser), Order Booking item entry, Transfer Internal.
-CREATE TABLE APOS_Attributes (Attributes varchar(100), Active varchar(10), Machine_Name varchar(100), Firm varchar(100))
+CREATE TABLE APOS_Attributes (
+    Attributes varchar(100),
+    Active varchar(10),
+    Machine_Name varchar(100),
+    Firm varchar(100)
+);
 CREATE TABLE APOS_UserHelp (User_Help varchar(20))
 CREATE TABLE APOS_Item_Master (
     Item_Code varchar(50),
@@ -286,13 +324,91 @@ CREATE TABLE APOS_Item_Master (
     Expiry_Date datetime,
     Expire char(1),
     Tax varchar(20),
-    Rate decimal(18,2)
+    Rate decimal(18,2),
+    Item_Group varchar(50),
+    Purchase_Tax varchar(30),
+    Tax_Type varchar(30),
+    Alias_Name varchar(100),
+    Item_Category varchar(50),
+    Purchase_Cost varchar(20),
+    MRP varchar(20),
+    Brand varchar(50),
+    IMActAltUOM bit,
+    IMAlterUOM varchar(20),
+    IMUnitConversion decimal(18,3),
+    BarCode_Print varchar(52),
+    ReOrder_Qty varchar(20),
+    ReOrder_Level varchar(20),
+    Minimum_Level varchar(20),
+    Maximum_Level varchar(20),
+    Qty_SubItem varchar(1),
+    POS_Balance varchar(1),
+    QOH varchar(20),
+    Opening_Balance varchar(20),
+    Combo_Item varchar(1),
+    Pershiable_Item varchar(1),
+    No_Days varchar(10),
+    Combo_Type varchar(1),
+    MFG_Date datetime,
+    Free_Qty varchar(20),
+    Size varchar(30),
+    Color varchar(30),
+    FQOH varchar(20),
+    Second_Rate varchar(20),
+    HSN varchar(20),
+    Location varchar(50)
 );
-CREATE TABLE AUTO_UOM (UOM_Code varchar(20), Description varchar(100), Decimal_Place int)
-CREATE TABLE APOS_TempRate (Item_Code varchar(50), Location varchar(50), Firm varchar(100), MRP float, Rate_F float, Rate_S float, Rate_T float, QOH float, Free_Qty float)
-CREATE TABLE APOS_DefaultLocation (Location varchar(50), Default_Set varchar(10), Firm varchar(100))
+CREATE TABLE AUTO_UOM (
+    UOM_Code varchar(20),
+    Description varchar(100),
+    Decimal_Place int
+);
+CREATE TABLE APOS_TempRate (
+    Item_Code varchar(50),
+    Location varchar(50),
+    Firm varchar(100),
+    MRP float,
+    Rate_F float,
+    Rate_S float,
+    Rate_T float,
+    QOH float,
+    Free_Qty float,
+    Item_Description varchar(200),
+    MRDDISC varchar(1),
+    MRD varchar(20),
+    PMRDDISC varchar(20),
+    PMRD varchar(20),
+    Sale_Tax varchar(30),
+    Opn_Bal varchar(20),
+    MFG_Date datetime,
+    Expiry_Date datetime,
+    Pur_Cost varchar(20),
+    Pur_Tax varchar(30),
+    Pur_CostLP varchar(20),
+    TRSupplier_Code varchar(20),
+    CreateDate datetime,
+    ModifyDate datetime,
+    POS_Code varchar(20)
+);
+CREATE TABLE APOS_DefaultLocation (
+    Location varchar(50),
+    Default_Set varchar(10),
+    Firm varchar(100)
+);
 CREATE TABLE APOS_RoundOff (RoundOffTax float, RoundOffValue float, Tax_Type varchar(20), Value_Type varchar(20))
-CREATE TABLE APOS_Tax_Structure (Tax_Structure_Code varchar(20), Status varchar(20))
+CREATE TABLE APOS_Tax_Structure (
+    Tax_Structure_Code varchar(20),
+    Status varchar(20),
+    S_No int,
+    Tax_Code varchar(30),
+    Factor varchar(20),
+    STax varchar(20),
+    TaxOn varchar(20),
+    Tax_Serial_No varchar(10),
+    Cummulative_Type varchar(20),
+    Tax_Type varchar(30),
+    TaxOnDiscount varchar(10)
+);
 CREATE TABLE APOS_Transfer_Internal (From_Location varchar(50), To_Location varchar(50), Reference_No varchar(30), Date datetime, Remark varchar(200),
     Item_Code varchar(50), Item_Description varchar(200), UOM varchar(20), Rate float, Quantity float, Amount float, Tax_Code varchar(20), Item_Remark varchar(200),
     Cal_Vat float, Cal_Amt float, Pur_Cost float, Tax_Amt float, NonTax_Amt float, DiscPer float, DiscAmt float, VT varchar(20), VT_Value float, ST varchar(20),
@@ -330,20 +446,22 @@ END
 GO
 -- Plan limit: "Allow" only while the licensed number (@TN, decrypted from the licence by the
 -- caller) exceeds the records already made; without a licence @TN is 0 and nothing is allowed.
-CREATE PROCEDURE SP_CHECKDBCONFIG @Action varchar(30), @TN varchar(120) = NULL, @PLANTYPE varchar(120) = NULL, @DF varchar(120) = NULL,
+CREATE PROCEDURE SP_CHECKDBCONFIG @Action varchar(50), @TN varchar(120) = NULL, @PLANTYPE varchar(120) = NULL, @DF varchar(120) = NULL,
     @TranDate datetime = NULL, @Session varchar(20) = NULL, @Firm varchar(100) = NULL, @TEXTRETURN varchar(45) OUTPUT
 AS
 BEGIN
+    -- "Allow" only while the licensed count @TN is above the records already made.
     DECLARE @n int
     SET @n = 0
     IF @Action = 'Issue'
         SELECT @n = COUNT(*) FROM APOS_Transfer_Internal WHERE Session = @Session AND Firm = @Firm
+    IF @Action = 'Item'
+        SELECT @n = COUNT(*) FROM APOS_PurchaseMaster WHERE Firm = @Firm
     IF ISNUMERIC(@TN) = 1 AND CAST(@TN AS int) > @n
         SET @TEXTRETURN = 'Allow'
     ELSE
-        SET @TEXTRETURN = 'Limit reached'
+        SET @TEXTRETURN = 'Deny'
 END
-
 GO
 
 -- ==== customer ====
@@ -351,36 +469,12 @@ GO
 GO
 
 -- ==== items ====
-CREATE TABLE APOS_Item_Master (Item_Code varchar(20), Short_Code varchar(20), Item_Group varchar(50), Description varchar(200), Purchase_Tax varchar(30), Tax_Type varchar(30),
-  Alias_Name varchar(100), Item_Category varchar(50), Purchase_Cost varchar(20), MRP varchar(20), Brand varchar(50), UOM varchar(20), IMActAltUOM bit, IMAlterUOM varchar(20),
-  IMUnitConversion decimal(18,3), BarCode varchar(50), BarCode_Print varchar(52), EANCode varchar(50), ReOrder_Qty varchar(20), ReOrder_Level varchar(20), Minimum_Level varchar(20),
-  Maximum_Level varchar(20), Qty_SubItem varchar(1), POS_Balance varchar(1), Open_Rate varchar(1), QOH varchar(20), Opening_Balance varchar(20), Combo_Item varchar(1),
-  Pershiable_Item varchar(1), No_Days varchar(10), Combo_Type varchar(1), MFG_Date datetime, Active varchar(1), POS_Code varchar(20), Tax varchar(30), Rate varchar(20),
-  Expiry_Date datetime, Expire varchar(1), Free_Qty varchar(20), Size varchar(30), Color varchar(30), FQOH varchar(20), Second_Rate varchar(20), HSN varchar(20),
-  Location varchar(50), Firm varchar(100))
-CREATE TABLE APOS_PurchaseMaster (Item_Code varchar(20), Item_Description varchar(200), Item_PrintName varchar(200), Short_Code varchar(20), Alias_Name varchar(100), Brand varchar(50),
-  Category varchar(50), Item_Group varchar(50), HSN varchar(20), UOM varchar(20), ActAltUOM bit, AlterUOM varchar(20), UnitConversion decimal(18,3), BarCode varchar(50),
-  BarCode_Print varchar(52), Manufacturer varchar(100), Tax varchar(30), Purchase_Cost varchar(20), Purchase_CostLP varchar(20), Opening_Balance varchar(20), QOH varchar(20),
-  Free_Qty varchar(20), FQOH varchar(20), Expire varchar(1), SerialNo bit, SerialNoGrp bit, TrackInv bit, MFG_Date datetime, Expiry_Date datetime, ReOrder_Qty varchar(20),
-  ReOrder_Level varchar(20), Minimum_Level varchar(20), Maximum_Level varchar(20), MRP varchar(20), Active varchar(1), OpnRate varchar(1), CessPer varchar(20), Disc_Type varchar(20),
-  IType varchar(20), RackLocation varchar(50), Supplier_Code varchar(20), MRDDISC varchar(1), MRD varchar(20), PMRDDISC varchar(20), PMRD varchar(20), Item_Image varbinary(max),
-  Create_Date datetime, CreateId varchar(20), CreateName varchar(50), Location varchar(50), Firm varchar(100))
-CREATE TABLE APOS_TempRate (Item_Code varchar(20), Item_Description varchar(200), MRP varchar(20), MRDDISC varchar(1), MRD varchar(20), PMRDDISC varchar(20), PMRD varchar(20),
-  Rate_F varchar(20), Rate_S varchar(20), Rate_T varchar(20), Sale_Tax varchar(30), Opn_Bal varchar(20), QOH varchar(20), Free_Qty varchar(20), MFG_Date datetime, Expiry_Date datetime,
-  Pur_Cost varchar(20), Pur_Tax varchar(30), Pur_CostLP varchar(20), TRSupplier_Code varchar(20), CreateDate datetime, ModifyDate datetime, POS_Code varchar(20), Location varchar(50), Firm varchar(100))
 CREATE TABLE APOS_Discount_Master (POS_Code varchar(20), Discount_Code varchar(20), Description varchar(100), Type varchar(30), Discount_Type varchar(30), DiscRange_From varchar(20),
   DiscRange_To varchar(20), From_Date datetime, To_Date datetime, From_Time varchar(20), To_Time varchar(20), Discount varchar(20), DiscAmt varchar(20), Discount_Flag varchar(10),
   Discount_Status varchar(10), Days varchar(100), Applicable_On varchar(20), Code varchar(50), Billed varchar(20), Free_Qty varchar(20), Free_Item varchar(20), Happy_Rate varchar(20),
   Off_Billed varchar(20), Off_Discount varchar(20), Off_BilledS varchar(20), Off_DiscountS varchar(20), Firm varchar(100))
-CREATE TABLE APOS_Tax_Structure (S_No int, Tax_Structure_Code varchar(30), Tax_Code varchar(30), Factor varchar(20), STax varchar(20), TaxOn varchar(20), Tax_Serial_No varchar(10),
-  Cummulative_Type varchar(20), Tax_Type varchar(30), TaxOnDiscount varchar(10), Status varchar(10))
-CREATE TABLE APOS_SaleInfo (POS_Code varchar(20), Firm varchar(100))
-CREATE TABLE APOS_LocationAssign (Location varchar(50), POS_Code varchar(20), Firm varchar(100))
-CREATE TABLE APOS_DefaultLocation (Location varchar(50), Default_Set varchar(5), Firm varchar(100))
 CREATE TABLE APOS_Item_Category_Master (Item_Code varchar(50), Item_Description varchar(100), Firm varchar(100))
 CREATE TABLE APOS_Group_Master (GroupCode varchar(50), Firm varchar(100))
-CREATE TABLE AUTO_UOM (UOM_Code varchar(20), Description varchar(50))
-CREATE TABLE APOS_Attributes (Attributes varchar(100), Active varchar(20))
 CREATE TABLE APOS_Series (Transaction_Description varchar(50), Curr_No int, Firm varchar(100))
 CREATE TABLE APOS_DBConfig (TN varchar(120), PLANTYPE varchar(120), DF varchar(120), Firm varchar(100))
 CREATE TABLE APOS_PurchaseOrder (Reference_No varchar(20), Location varchar(50), Session varchar(20), Firm varchar(100))
@@ -404,19 +498,6 @@ BEGIN
 END
 GO
 -- "Allow" only while the firm holds fewer items than the licensed number @TN
-CREATE PROCEDURE SP_CHECKDBCONFIG @Action varchar(50), @TN varchar(120) = NULL, @PLANTYPE varchar(120) = NULL, @DF varchar(120) = NULL, @TranDate datetime = NULL,
-  @Session varchar(20) = NULL, @Firm varchar(100) = NULL, @TEXTRETURN varchar(45) OUTPUT
-AS
-BEGIN
-  DECLARE @N int
-  SET @TEXTRETURN = 'Deny'
-  IF @Action = 'Item' AND ISNUMERIC(@TN) = 1
-  BEGIN
-    SELECT @N = COUNT(*) FROM APOS_PurchaseMaster WHERE Firm = @Firm
-    IF @N < CAST(@TN AS int) SET @TEXTRETURN = 'Allow'
-  END
-END
-GO
 CREATE PROCEDURE GETITEMSERIES @Transaction_Description varchar(50), @Firm varchar(100), @CurrSeries varchar(30) OUTPUT
 AS
 BEGIN
