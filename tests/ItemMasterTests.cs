@@ -1,3 +1,4 @@
+using System;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -143,9 +144,9 @@ namespace POS.Tests
                 Ui.Get<TextBox>(f, "txtDisc").Text = "5";
                 Save(f);
                 Assert.Equal("ITEM SAVED SUCCESSFULLY. DO YOU WANT TO SAVE FOR ANOTHER POS ...PRESS CANCEL", Ui.Messages.Last());
-                Assert.Equal("60", Ui.Query("select Rate from APOS_Item_Master where Item_Code='89' and POS_Code='ITP1' and Location='ITLOC1' and Firm=@p0", Firm).Rows[0][0]);
+                Assert.Equal(60m, Convert.ToDecimal(Ui.Query("select Rate from APOS_Item_Master where Item_Code='89' and POS_Code='ITP1' and Location='ITLOC1' and Firm=@p0", Firm).Rows[0][0]));
                 Assert.Equal("IT Soap", Ui.Query("select Item_Description from APOS_PurchaseMaster where Item_Code='89' and Location='ITLOC1' and Firm=@p0", Firm).Rows[0][0]);
-                Assert.Equal("60", Ui.Query("select Rate_F from APOS_TempRate where Item_Code='89' and POS_Code='ITP1' and Location='ITLOC1' and Firm=@p0", Firm).Rows[0][0]);
+                Assert.Equal(60m, Convert.ToDecimal(Ui.Query("select Rate_F from APOS_TempRate where Item_Code='89' and POS_Code='ITP1' and Location='ITLOC1' and Firm=@p0", Firm).Rows[0][0]));
                 var disc = Ui.Query("select Discount_Code,Discount,Applicable_On from APOS_Discount_Master where Code='89' and Firm=@p0", Firm).Rows[0];
                 Assert.Equal(new object[] { "ITD10", "5", "Item" }, disc.ItemArray);
             });
@@ -163,9 +164,9 @@ namespace POS.Tests
                 Fill(f, "90", "IT Oil");
                 Save(f);
                 Assert.Equal("Item Code Already Exist.Do you want to Update", Ui.Messages.First());
-                Assert.Equal(new object[] { "60", "7" }, Ui.Query("select Rate,QOH from APOS_Item_Master where Item_Code='90' and Firm=@p0", Firm).Rows[0].ItemArray);
-                Assert.Equal(new object[] { "100", "7" }, Ui.Query("select MRP,QOH from APOS_PurchaseMaster where Item_Code='90' and Firm=@p0", Firm).Rows[0].ItemArray);
-                Assert.Equal(new object[] { "60", "100" }, Ui.Query("select Rate_F,MRP from APOS_TempRate where Item_Code='90' and Firm=@p0", Firm).Rows[0].ItemArray);
+                Assert.Equal(new[] { 60m, 7m }, Ui.Query("select Rate,QOH from APOS_Item_Master where Item_Code='90' and Firm=@p0", Firm).Rows[0].ItemArray.Select(Convert.ToDecimal));
+                Assert.Equal(new[] { 100m, 7m }, Ui.Query("select MRP,QOH from APOS_PurchaseMaster where Item_Code='90' and Firm=@p0", Firm).Rows[0].ItemArray.Select(Convert.ToDecimal));
+                Assert.Equal(new[] { 60m, 100m }, Ui.Query("select Rate_F,MRP from APOS_TempRate where Item_Code='90' and Firm=@p0", Firm).Rows[0].ItemArray.Select(Convert.ToDecimal));
             });
         }
     }
