@@ -29,25 +29,6 @@ namespace POS
             // reports
             // The report forms' criteria screens are not in the source: each opens on the session's dates up to the
             // working date, the first POS / location / order / employee in the database and the first option of a type.
-            string[] ReportsFirst(string sql)
-            {
-                var dl = new DataLAccess();
-                dl.CreateConnection();
-                var da = new System.Data.SqlClient.SqlDataAdapter(sql, dl.SqlCon);
-                da.SelectCommand.Parameters.AddWithValue("@Session", session);
-                da.SelectCommand.Parameters.AddWithValue("@Firm", firm);
-                var t = new System.Data.DataTable();
-                da.Fill(t);
-                var row = new string[t.Columns.Count];
-                for (int i = 0; i < row.Length; i++) row[i] = t.Rows.Count > 0 ? t.Rows[0][i].ToString() : "";
-                return row;
-            }
-            string ReportsPos() { return ReportsFirst("select POS_Code from APOS_SaleInfo where Firm=@Firm")[0]; }
-            string ReportsLocation() { return ReportsFirst("select Location from APOS_LocationAssign where Firm=@Firm")[0]; }
-            ComboBox ReportsCombo(string text) { return new ComboBox { Text = text }; }
-            TextBox ReportsText(string text) { return new TextBox { Text = text }; }
-            // Mono's DateTimePicker has its Text only once its control exists.
-            DateTimePicker ReportsPicker(string text) { var p = new DateTimePicker { Value = DateTime.ParseExact(text, "dd/MM/yyyy", null) }; p.CreateControl(); return p; }
             string rfrom = "01/04/" + session.Substring(0, 4);
             Item("Reports", "Appointment Status", () => { var f = new Report.APPOINTSTATUS(); f.GETDATA(session, firm, rfrom, date, "CONFIRMED", ReportsPos(), "", "", "OR"); Child(f); });
             Item("Reports", "Category Wise Service", () => { var f = new Report.CategoryWiseServiceSummaryDetailedForm(); f.GETDATA(ReportsCombo(ReportsPos()), ReportsCombo(""), ReportsCombo(""), rfrom, date, ReportsCombo("Summary"), session, firm, "Y"); Child(f); });
@@ -73,16 +54,36 @@ namespace POS
             Item("Transactions", "Wastage", () => { var f = new Wastage(); f.firm = firm; f.session = session; Child(f); });
 
             // gst
-            Func<string, string> gstfirst = sql => { var dl = new DataLAccess(); dl.CreateConnection(); var t = new System.Data.DataTable(); var a = new System.Data.SqlClient.SqlDataAdapter(sql, dl.SqlCon); a.SelectCommand.Parameters.AddWithValue("@Firm", firm); a.Fill(t); return t.Rows.Count > 0 ? t.Rows[0][0].ToString() : ""; };
-            string gstpos = "select POS_Code from APOS_SaleInfo where Firm=@Firm", gstfrom = "01/04/" + session.Substring(0, 4);
             Item("GST", "GSTR1 Export", () => Child(new GSTOUTPUTREPORT()));
-            Item("GST", "GSTR1 Report", () => { var f = new POS.Report.GSTB2B(); f.DATA(gstfrom, date, new ComboBox { Text = "Bill" }, "B2B", session, firm, gstfirst(gstpos), "Y", "1"); Child(f); });
-            Item("GST", "GSTR3B Report", () => { var f = new POS.Report.GSTR3BFORM(); f.DATA(gstfrom, date, new ComboBox { Text = "Bill" }, "OS", session, firm, gstfirst(gstpos), "Y"); Child(f); });
-            Item("JOB", "Customer JOB Bills", () => { var f = new JOBARR(); string pos = gstfirst(gstpos); f.JOBBILL(new ComboBox { Text = pos }, pos, new TextBox { Text = gstfirst("select top 1 Cust_Code from APOS_Customer order by Cust_Code") }, session, firm); Child(f); });
+            Item("GST", "GSTR1 Report", () => { var f = new POS.Report.GSTB2B(); f.DATA(rfrom, date, ReportsCombo("Bill"), "B2B", session, firm, ReportsPos(), "Y", "1"); Child(f); });
+            Item("GST", "GSTR3B Report", () => { var f = new POS.Report.GSTR3BFORM(); f.DATA(rfrom, date, ReportsCombo("Bill"), "OS", session, firm, ReportsPos(), "Y"); Child(f); });
+            Item("JOB", "Customer JOB Bills", () => { var f = new JOBARR(); string pos = ReportsPos(); f.JOBBILL(ReportsCombo(pos), pos, ReportsText(ReportsFirst("select top 1 Cust_Code from APOS_Customer order by Cust_Code")[0]), session, firm); Child(f); });
 
             // messages
             Item("Messages", "Send Service Reminder", () => new SendServiceReminder().Show(this));
         }
+
+        /// <summary>The first row of a query (its columns as text, empty when there is none), for a screen's plainest criteria.</summary>
+        string[] ReportsFirst(string sql)
+        {
+            var dl = new DataLAccess();
+            dl.CreateConnection();
+            var da = new System.Data.SqlClient.SqlDataAdapter(sql, dl.SqlCon);
+            da.SelectCommand.Parameters.AddWithValue("@Session", session);
+            da.SelectCommand.Parameters.AddWithValue("@Firm", firm);
+            var t = new System.Data.DataTable();
+            da.Fill(t);
+            var row = new string[t.Columns.Count];
+            for (int i = 0; i < row.Length; i++) row[i] = t.Rows.Count > 0 ? t.Rows[0][i].ToString() : "";
+            return row;
+        }
+
+        string ReportsPos() { return ReportsFirst("select POS_Code from APOS_SaleInfo where Firm=@Firm")[0]; }
+        string ReportsLocation() { return ReportsFirst("select Location from APOS_LocationAssign where Firm=@Firm")[0]; }
+        static ComboBox ReportsCombo(string text) { return new ComboBox { Text = text }; }
+        static TextBox ReportsText(string text) { return new TextBox { Text = text }; }
+        // Mono's DateTimePicker has its Text only once its control exists.
+        static DateTimePicker ReportsPicker(string text) { var p = new DateTimePicker { Value = DateTime.ParseExact(text, "dd/MM/yyyy", null) }; p.CreateControl(); return p; }
 
         /// <summary>Adds a menu item that opens a screen.</summary>
         void Item(string group, string text, Action open)

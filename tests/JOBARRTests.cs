@@ -12,7 +12,6 @@ namespace POS.Tests
         public void ShowsCustomersJobBillsAndTheChosenBill()
         {
             const string Pos = GstTests.Pos, Firm = GstTests.Firm;
-            GstTests.InSrc();
             Ui.Exec("delete from APOS_BillPrint where POS_Code=@p0 and Bill_No like 'GJB%'", Pos);
             Ui.Exec("delete from APOS_Billing where POS_Code=@p0 and Bill_No like 'GJB%'", Pos);
             Ui.Exec("delete from APOS_DayBook_Management where POS_Code=@p0 and Narration like 'GJB%'", Pos);

@@ -16,8 +16,7 @@ namespace POS.Tests
         /// <summary>
         /// Before the first web request of the process: the program reaches the internet probe (http://www.google.com)
         /// through the stand-in as HTTP proxy, as the start does (Mono keeps the first proxy setting). Mono's System.Web,
-        /// in xunit's AppDomain, swaps out App.config on its first UrlEncode unless the encoder is set beforehand. The
-        /// runner starts in the test assembly's folder; the settings folder C:/SLNREPORTS is in src.
+        /// in xunit's AppDomain, swaps out App.config on its first UrlEncode unless the encoder is set beforehand.
         /// </summary>
         public static void Setup()
         {
@@ -28,8 +27,6 @@ namespace POS.Tests
             }
             Type encoder = Type.GetType("System.Web.Util.HttpEncoder, System.Web, Version=4.0.0.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a");
             encoder.GetProperty("Current").SetValue(null, Activator.CreateInstance(encoder));
-            if (!System.IO.Directory.Exists("C:/SLNREPORTS"))
-                Environment.CurrentDirectory = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../src");
         }
 
         static string[] Log()

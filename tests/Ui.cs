@@ -30,6 +30,9 @@ namespace POS.Tests
         {
             if (thread == null)
             {
+                // The runner starts in the test assembly's folder; the settings folder C:/SLNREPORTS is in src.
+                if (!System.IO.Directory.Exists("C:/SLNREPORTS"))
+                    Environment.CurrentDirectory = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../src");
                 thread = new Thread(() => { foreach (Action a in work.GetConsumingEnumerable()) a(); });
                 thread.SetApartmentState(ApartmentState.STA);
                 thread.IsBackground = true;
