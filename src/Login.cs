@@ -21,6 +21,7 @@ namespace POS
         public Login()
         {
             IsMdiContainer = true;
+            ClientSize = new System.Drawing.Size(1000, 700);
             WindowState = FormWindowState.Maximized;
             Text = "POS -- " + session + " ->" + firm + "-@- " + date;
             MainMenuStrip = menu;
