@@ -11,7 +11,143 @@ GO
 GO
 
 -- ==== customer ====
-
+CREATE TABLE APOS_Customer (Cust_Code varchar(20), Cust_Source varchar(50), Title varchar(20), Cust_Name varchar(120), Cust_Address varchar(250),
+    Cust_Locality varchar(80), Cust_City varchar(80), Cust_State varchar(80), Cust_StateCode varchar(10), Cust_Country varchar(80), Cust_PinCode varchar(10),
+    Cust_PhoneNo varchar(20), Cust_MobileNo varchar(20), Cust_Route varchar(50), Cust_EmailId varchar(100), Cust_Identifier varchar(20), Cust_DOB datetime,
+    Cust_Gender varchar(1), Marital_Status varchar(20), Cust_SpouseName varchar(120), Cust_SpouseDOB datetime, Cust_MarriageDate datetime, Cust_Image image,
+    Cust_CreditRating varchar(20), Cust_InfoDate datetime, Cust_LoyalityEffDate datetime, Cust_Credit varchar(20), Cust_RateCard varchar(20),
+    Cust_Like varchar(500), Cust_Dislike varchar(500), Vehical_Type varchar(50), Vehical_No varchar(20), Cust_Company varchar(100),
+    Cust_Designation varchar(50), Cust_Profession varchar(50), Cust_Education varchar(50), FamilyMember decimal(18,0), LifeStyle varchar(100),
+    Personality varchar(100), Cust_PANNo varchar(20), Cust_Remark varchar(250), Cust_Comment varchar(1000), Loyality_Code varchar(20), POS_Code varchar(20),
+    Value varchar(20), Point varchar(20), Previous_Value varchar(20), PreviousPoint varchar(20), Member_Type varchar(25), Member_Status varchar(5),
+    Cust_TINNO varchar(20), Cust_GRT varchar(20), Cust_CT varchar(25), Cust_DOBTYPE varchar(5), Cust_StateType varchar(25), Cust_AADHAR varchar(20),
+    Cust_Status varchar(20), DefCust varchar(5), DueDays int, Cust_SMS bit, Cust_PMBNo bit, CMID varchar(50))
+CREATE TABLE APOS_Customer_Disc (Customer_Code varchar(20), Group_Code varchar(50), Discount varchar(20), Discount_Valid datetime, Valid_To datetime,
+    Active varchar(1), TaxActive varchar(1), TaxCode varchar(20), Firm varchar(100))
+CREATE TABLE APOS_Customer_Credit (Customer_Code varchar(20), Type varchar(20), Description varchar(100), Credit_Limit varchar(20), Status bit,
+    POS_Code varchar(20), Firm varchar(100))
+CREATE TABLE AUTO_CUSTMEMBER (Cust_Code varchar(20), MemReceipt varchar(30), MemAmount varchar(20), PmtDate datetime, SettMode varchar(30),
+    Status varchar(20), POS_Code varchar(20), Firm varchar(100), Session varchar(10))
+CREATE TABLE APOS_BillPrint (Bill_No varchar(30), Date datetime, Amount varchar(20), Bill_Status varchar(20), Sett_Type varchar(20), POS_Code varchar(20),
+    Session varchar(10), Cust_Code varchar(20), Firm varchar(100), Cash varchar(20), Credit_Card varchar(20), Cheque varchar(20), Cust_Credit varchar(20),
+    Transfer_Amt varchar(20))
+CREATE TABLE APOS_CustBill (Bill_No varchar(30), Cust_Code varchar(20), POS_Code varchar(20), Session varchar(10), Firm varchar(100))
+CREATE TABLE APOS_SaleInfo (POS_Code varchar(20), Firm varchar(100), Bill_Header varchar(250), Membership_Type varchar(50), Membership_Copies varchar(5),
+    Membership_Printing varchar(5), Background_Image image, PrintImage image, Bill_Footer varchar(250), Bill_Text varchar(250), Bill_SubText varchar(250),
+    Other_Info varchar(250))
+CREATE TABLE AUTO_City (City varchar(80))
+CREATE TABLE APOS_Title (Title varchar(20))
+CREATE TABLE APOS_DefaultTitle (Default_Title varchar(20))
+CREATE TABLE APOS_CustomerLevel (Member_Type varchar(25))
+CREATE TABLE APOS_CustomerType (Customer_Type varchar(25))
+CREATE TABLE AUTO_State (State varchar(80))
+CREATE TABLE AUTO_Country (Country varchar(80))
+CREATE TABLE APOS_Settlement_Master (Description varchar(30))
+CREATE TABLE AUTO_Firm (Company_Name varchar(100), TIN_No varchar(20), CST_No varchar(20), Office_PhoneNo varchar(20), CS_Name varchar(100))
+CREATE TABLE IXRORIO_INFO (User_Level varchar(20), Office_PhoneNo varchar(20), CPrintText varchar(100))
+CREATE TABLE AUTO_Location (Locality_Name varchar(80))
+CREATE TABLE APOS_Loyality (Loyality_Code varchar(20))
+CREATE TABLE APOS_Group_Master (GroupCode varchar(50), Firm varchar(100))
+CREATE TABLE APOS_Tax_Structure (Tax_Structure_Code varchar(20), Status varchar(20))
+CREATE TABLE APOS_Item_Category_Master (Item_Description varchar(100), Firm varchar(100))
+CREATE TABLE AUTO_PrinterSetup (PrinterName varchar(100), IsGeneric bit, PrintType varchar(23), PaperType varchar(13), MachineName varchar(100),
+    IsDefault bit, Firm varchar(100))
+CREATE TABLE APOS_Attributes (Attributes varchar(50), Machine_Name varchar(100), Active varchar(10), Firm varchar(100))
+CREATE TABLE APOS_OpeningBalance (OpnType varchar(20), OpnSCCode varchar(20), OpnBalType varchar(10), OpnBal decimal(15,2), OpnSession varchar(10),
+    OpnFirm varchar(100))
+CREATE TABLE AUTO_Series (Transaction_Description varchar(30), Transaction_Location varchar(20), Session varchar(10), Firm varchar(100),
+    Prefix varchar(10), CurrNo int)
+CREATE TABLE APOS_BillPaperType (BillType varchar(50), PaperType varchar(13), PrintType varchar(23))
+CREATE TABLE APOS_DBConfig (Action varchar(20), TN varchar(120), PLANTYPE varchar(120), DF varchar(120))
+INSERT INTO APOS_DBConfig (Action, TN, PLANTYPE, DF) VALUES ('Customer', '(encrypted licence count)', '', '')
+INSERT INTO AUTO_Series (Transaction_Description, Transaction_Location, Session, Firm, Prefix, CurrNo) VALUES ('Customer', '', '', 'Main Branch', 'C', 0)
+INSERT INTO APOS_Settlement_Master (Description) VALUES ('Cash')
+INSERT INTO APOS_Settlement_Master (Description) VALUES ('Card')
+INSERT INTO APOS_Settlement_Master (Description) VALUES ('UPI')
+INSERT INTO APOS_Tax_Structure (Tax_Structure_Code, Status) VALUES ('NT', 'A-Active')
+GO
+CREATE PROCEDURE ATTRIBUTESRECORD @Attributes varchar(50), @Machine_Name varchar(100), @Firm varchar(100)
+AS
+SELECT Active FROM APOS_Attributes WHERE Attributes=@Attributes AND Machine_Name=@Machine_Name AND Firm=@Firm
+GO
+CREATE PROCEDURE SP_DBCONFIGCHECK @Action varchar(20), @Session varchar(10), @Firm varchar(100),
+    @TN varchar(120) OUTPUT, @PLANTYPE varchar(120) OUTPUT, @DF varchar(120) OUTPUT
+AS
+SELECT @TN=TN, @PLANTYPE=PLANTYPE, @DF=DF FROM APOS_DBConfig WHERE Action=@Action
+GO
+-- Allows a new record only while the count stays under the licensed (decrypted) number in @TN.
+CREATE PROCEDURE SP_CHECKDBCONFIG @Action varchar(20), @TN varchar(120), @Session varchar(10), @Firm varchar(100), @TEXTRETURN varchar(45) OUTPUT
+AS
+DECLARE @CNT int
+SET @TEXTRETURN='Limit Reached'
+SELECT @CNT=COUNT(*) FROM APOS_Customer
+IF @Action='Customer' AND ISNUMERIC(@TN)=1
+BEGIN
+    IF @CNT < CONVERT(int, @TN) SET @TEXTRETURN='Allow'
+END
+GO
+CREATE PROCEDURE SP_OPNBAL_MASTER @Action varchar(5), @OpnType varchar(20), @OpnSCCode varchar(20), @OpnBalType varchar(10) = NULL,
+    @OpnBal decimal(15,2) = NULL, @OpnSession varchar(10), @OpnFirm varchar(100), @result varchar(50) OUTPUT
+AS
+DELETE FROM APOS_OpeningBalance WHERE OpnType=@OpnType AND OpnSCCode=@OpnSCCode AND OpnSession=@OpnSession AND OpnFirm=@OpnFirm
+SET @result='Deleted'
+IF @Action='1'
+BEGIN
+    INSERT INTO APOS_OpeningBalance (OpnType, OpnSCCode, OpnBalType, OpnBal, OpnSession, OpnFirm) VALUES (@OpnType, @OpnSCCode, @OpnBalType, @OpnBal, @OpnSession, @OpnFirm)
+    SET @result='Saved'
+END
+GO
+CREATE PROCEDURE OPNBALSEARCH @Action varchar(5), @OpnType varchar(20), @OpnSCCode varchar(20), @OpnSession varchar(10), @OpnFirm varchar(100),
+    @GBalType varchar(10) OUTPUT, @GBalAmt decimal(15,2) OUTPUT, @TEXTRETURN varchar(35) OUTPUT
+AS
+SET @GBalType='Dr'
+SET @GBalAmt=0
+SET @TEXTRETURN=''
+SELECT @GBalType=OpnBalType, @GBalAmt=OpnBal FROM APOS_OpeningBalance WHERE OpnType=@OpnType AND OpnSCCode=@OpnSCCode AND OpnSession=@OpnSession AND OpnFirm=@OpnFirm
+GO
+-- Finds a customer by mobile or card number, leaving out those whose status is @Cust_Status.
+CREATE PROCEDURE CUSTMOBILECARDSEARCH @Action varchar(20), @Cust_CardMobileNo varchar(20), @Cust_Status varchar(20),
+    @GTitle varchar(20) OUTPUT, @GCust_Name varchar(120) OUTPUT, @GCust_Code varchar(20) OUTPUT, @GCust_MobileNo varchar(20) OUTPUT,
+    @GCust_Identifier varchar(20) OUTPUT, @GCust_TINNO varchar(20) OUTPUT, @GCust_EmailId varchar(100) OUTPUT, @GCust_City varchar(80) OUTPUT,
+    @GValue varchar(20) OUTPUT, @GPoint varchar(20) OUTPUT, @GMember_Type varchar(25) OUTPUT, @GAD varchar(10) OUTPUT,
+    @GCust_StateType varchar(25) OUTPUT, @GCust_SalePerson varchar(60) OUTPUT, @TEXTRETURN varchar(35) OUTPUT
+AS
+SET @TEXTRETURN='Customer Not Found'
+IF @Action='CUSTMOBILE'
+BEGIN
+    SELECT @GTitle=Title, @GCust_Name=Cust_Name, @GCust_Code=Cust_Code, @GCust_MobileNo=Cust_MobileNo, @GCust_Identifier=Cust_Identifier,
+        @GCust_TINNO=Cust_TINNO, @GCust_EmailId=Cust_EmailId, @GCust_City=Cust_City, @GValue=Value, @GPoint=Point, @GMember_Type=Member_Type,
+        @GAD=Cust_DOBTYPE, @GCust_StateType=Cust_StateType, @GCust_SalePerson=CMID
+    FROM APOS_Customer WHERE (Cust_MobileNo=@Cust_CardMobileNo OR Cust_Identifier=@Cust_CardMobileNo) AND Cust_Status<>@Cust_Status
+    IF @GCust_Code IS NOT NULL SET @TEXTRETURN=''
+END
+GO
+-- The next customer code, shown for a new customer; the series moves on only in GETCUSTCURRSERIES.
+CREATE PROCEDURE GETCUSTSERIES @Transaction_Description varchar(30), @Firm varchar(100), @CurrNo varchar(30) OUTPUT
+AS
+SELECT @CurrNo=Prefix+CONVERT(varchar(20), CurrNo+1) FROM AUTO_Series WHERE Transaction_Description=@Transaction_Description AND Firm=@Firm
+GO
+CREATE PROCEDURE GETCUSTCURRSERIES @Transaction_Description varchar(30), @Firm varchar(100), @CurrNo varchar(30) OUTPUT
+AS
+UPDATE AUTO_Series SET CurrNo=CurrNo+1 WHERE Transaction_Description=@Transaction_Description AND Firm=@Firm
+SELECT @CurrNo=Prefix+CONVERT(varchar(20), CurrNo) FROM AUTO_Series WHERE Transaction_Description=@Transaction_Description AND Firm=@Firm
+GO
+-- Takes the next membership receipt number of the POS, session and firm; a new series starts at MR1.
+CREATE PROCEDURE GETMEMBERCURRSERIES @Transaction_Description varchar(30), @Transaction_Location varchar(20), @Session varchar(10), @Firm varchar(100),
+    @CurrNo varchar(30) OUTPUT
+AS
+SET @CurrNo=NULL
+SELECT @CurrNo=Prefix FROM AUTO_Series WHERE Transaction_Description=@Transaction_Description AND Transaction_Location=@Transaction_Location AND Session=@Session AND Firm=@Firm
+IF @CurrNo IS NULL
+    INSERT INTO AUTO_Series (Transaction_Description, Transaction_Location, Session, Firm, Prefix, CurrNo) VALUES (@Transaction_Description, @Transaction_Location, @Session, @Firm, 'MR', 0)
+UPDATE AUTO_Series SET CurrNo=CurrNo+1 WHERE Transaction_Description=@Transaction_Description AND Transaction_Location=@Transaction_Location AND Session=@Session AND Firm=@Firm
+SELECT @CurrNo=Prefix+CONVERT(varchar(20), CurrNo) FROM AUTO_Series WHERE Transaction_Description=@Transaction_Description AND Transaction_Location=@Transaction_Location AND Session=@Session AND Firm=@Firm
+GO
+CREATE PROCEDURE SP_BILLPAPERTYPE_MASTER @BillType varchar(50), @PaperType varchar(13) OUTPUT, @PrintType varchar(23) OUTPUT, @TEXTRETURN varchar(35) OUTPUT
+AS
+SET @TEXTRETURN='Paper Type Not Found'
+SELECT @PaperType=PaperType, @PrintType=PrintType FROM APOS_BillPaperType WHERE BillType=@BillType
+IF @PaperType IS NOT NULL SET @TEXTRETURN=''
 GO
 
 -- ==== items ====

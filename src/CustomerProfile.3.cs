@@ -639,12 +639,12 @@ namespace POS
                         itemflag2 = readerItem2 != null ? readerItem2.HasRows : false;
                         
                         con.Close();
-                        if (!itemflag)
+                        if (!itemflag2)
                         {
                             label6.Text = "";
                             label44.Text = "";
                         }
-                        if (itemflag)
+                        if (itemflag2)
                         {
                             string compare_query = "select Cust_Credit from APOS_Customer where Cust_Code=@Cust_Code and POS_Code=@POS_Code";
                             da = new SqlDataAdapter(compare_query, con);
@@ -824,8 +824,8 @@ namespace POS
             // Detach the event handler to prevent subscribing the event multiple times
             e.Control.KeyPress -= new KeyPressEventHandler(Column1_KeyPress);
             // The grid reuses one editing control across columns, so the numeric filter is
-            // attached only while column 1 is being edited.
-            if (dataGridView2.CurrentCell.ColumnIndex == 1) //Desired Column
+            // attached only while column 0 (the discount) is being edited.
+            if (dataGridView2.CurrentCell.ColumnIndex == 0) //Desired Column
             {
                 TextBox tb = e.Control as TextBox;
                 if (tb != null)

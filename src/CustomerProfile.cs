@@ -659,8 +659,8 @@ namespace POS
                 da = new SqlDataAdapter(jkl, con);
                 dt = new DataTable();
                 da.Fill(dt);
-                dataGridView2.Columns[0].Name = "GroupCode";
-                dataGridView2.Columns[0].DataPropertyName = "GroupCode";
+                dataGridView2.Columns[1].Name = "GroupCode";
+                dataGridView2.Columns[1].DataPropertyName = "GroupCode";
                 dataGridView2.DataSource = dt;
 
                 // The three output parameters must be declared with a size. Without a size, an
@@ -692,10 +692,11 @@ namespace POS
                 GETCUSTSERIES();
                 DataGridViewComboBoxColumn c2 = new DataGridViewComboBoxColumn();
 
-                // The tax code combo column is inserted at index 2, after the bound GroupCode
-                // column. Its list is filled only when there are active tax structures, so with
-                // none the column stays empty.
-                dataGridView2.Columns.Insert(2, c2);
+                // The tax code combo column is inserted at index 1, between the discount and the
+                // bound GroupCode column (0 discount, 1 tax code, 2 group, as the binding and the
+                // save read them). Its list is filled only when there are active tax structures,
+                // so with none the column stays empty.
+                dataGridView2.Columns.Insert(1, c2);
                 c2.HeaderText = "Tax Code";
                 c2.FlatStyle = FlatStyle.Popup;
                 string ti = "select Tax_Structure_Code from APOS_Tax_Structure where Status='A-Active' order by Tax_Structure_Code";

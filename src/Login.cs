@@ -31,6 +31,7 @@ namespace POS
             // lookup
 
             // customer
+            Item("Masters", "Customer Profile", () => { var f = new CustomerProfile(); f.SNMDATA(userlevel, userid, username); Child(f); });
 
             // items
 
