@@ -83,7 +83,7 @@ namespace POS
                 c.Text = "";
             }
             foreach (DateTimePicker d in new[] { dateDOB, dateSDOB, dateMARRIAGE, dateCustInfo, dateMemShipExp })
-                d.Text = date;
+                d.Value = Convert.ToDateTime(date);
             rtxtCustLike.Text = rtxtCustDislike.Text = rtxtComment.Text = "";
             cmbMEMSTATUS.Text = "N";
             cmbCustStatus.Text = "Active";

@@ -1,5 +1,6 @@
 using System.ComponentModel;
 using System.Drawing;
+using System.Globalization;
 using System.Windows.Forms;
 
 namespace POS
@@ -170,10 +171,13 @@ namespace POS
             Grid(tbSellMembership, dgvMEMBERDETAIL = new DataGridView { ReadOnly = true }, Column18 = Col("Receipt No."),
                 Column19 = Col("Amount"), Column20 = Col("Date"), Column21 = Col("Sett. Mode"), Column22 = Col("Status"));
 
+            // A picker takes Text only in its own format: the discount and receipt dates are set as
+            // dd/MM/yyyy text, the customer's dates as DateTime.ToString() text.
             foreach (DateTimePicker d in new[] { dateDOB, dateSDOB, dateMARRIAGE, dateCustInfo, dateMemShipExp, dateTimePicker6, dateTimePicker7, dateMEM })
             {
                 d.Format = DateTimePickerFormat.Custom;
-                d.CustomFormat = "dd/MM/yyyy";
+                d.CustomFormat = d == dateTimePicker6 || d == dateTimePicker7 || d == dateMEM ? "dd/MM/yyyy"
+                    : CultureInfo.CurrentCulture.DateTimeFormat.ShortDatePattern + " " + CultureInfo.CurrentCulture.DateTimeFormat.LongTimePattern;
             }
             cmbMS.Items.AddRange(new object[] { "Single", "Married" });
             cmbStateType.Items.AddRange(new object[] { "INTRA", "INTER" });
