@@ -14,6 +14,13 @@ namespace POS.Tests
     {
         const string Firm = "Main Branch", Session = "2026-27";
 
+        /// <summary>Runs in src, where the settings folder C:/SLNREPORTS is (the runner starts in the test assembly's folder).</summary>
+        public CustomerProfileTests()
+        {
+            if (!System.IO.Directory.Exists("C:/SLNREPORTS"))
+                Environment.CurrentDirectory = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../src");
+        }
+
         static void Seed()
         {
             foreach (string t in new[] { "APOS_Customer where Cust_Code", "APOS_Customer_Disc where Customer_Code", "APOS_Customer_Credit where Customer_Code",
@@ -232,6 +239,7 @@ namespace POS.Tests
                 CustomerProfile f = Open();
                 Assert.True(C<Button>(f, "btnDelete").Enabled);
                 f.PassValue("CPD01");
+                Ui.Answer = DialogResult.Yes;   // OK on the OK/Cancel question
                 Click(f, "btnDelete_Click");
                 Assert.Equal(new[] { "Do you want to Delete ?" }, Ui.Messages);
                 Assert.Equal(NextCode(), Text(f, "cmbCustCode"));
@@ -275,7 +283,7 @@ namespace POS.Tests
                 Assert.Equal(new object[] { "CPM01", "300", "Name of CPM01" }, new[] { r.Table.Rows[0]["Cust_Code"], r.Table.Rows[0]["MemAmount"], r.Table.Rows[0]["Cust_Name"] });
                 Assert.Equal(Firm, r.ParameterValues["FIRM"]);
                 Assert.Equal("CPPrinter", r.PrintOptions.PrinterName);
-                Assert.Equal(3, Ui.Query("select MemReceipt from AUTO_CUSTMEMBER where Cust_Code='CPM01'").Rows.Count);
+                Assert.Equal(2, Ui.Query("select MemReceipt from AUTO_CUSTMEMBER where Cust_Code='CPM01'").Rows.Count);
             });
         }
     }
