@@ -105,6 +105,7 @@ namespace POS.Tests
             Ui.Exec("insert into APOS_Customer_Disc(Customer_Code,Group_Code,Discount,Discount_Valid,Valid_To,Active,TaxActive,TaxCode,Firm) values('CPL01','CPG1','7.5',@p0,@p1,'Y','N','CPGST5',@p2)",
                 new DateTime(2026, 4, 1), new DateTime(2027, 3, 31), Firm);
             Ui.Exec("insert into APOS_OpeningBalance(OpnType,OpnSCCode,OpnBalType,OpnBal,OpnSession,OpnFirm) values('Customer','CPL01','Cr',150,@p0,@p1)", Session, Firm);
+            Ui.Exec("insert into APOS_Customer_Credit(Customer_Code,Type,Description,Credit_Limit,Status,POS_Code,Firm) values('CPL01','Group','CPG1','1000',1,'CPPOS',@p0)", Firm);
             foreach (var b in new[] { new[] { "CPB1", "Paid", "300", "100" }, new[] { "CPB2", "Cancelled", "50", "0" } })
             {
                 Ui.Exec("insert into APOS_BillPrint(Bill_No,Date,Amount,Bill_Status,Sett_Type,POS_Code,Session,Cust_Code,Firm,Cash,Credit_Card,Cheque,Cust_Credit,Transfer_Amt) " +
@@ -125,6 +126,9 @@ namespace POS.Tests
                 DataGridViewRow g1 = Row(C<DataGridView>(f, "dataGridView2"), 2, "CPG1"), g2 = Row(C<DataGridView>(f, "dataGridView2"), 2, "CPG2");
                 Assert.Equal(new object[] { "7.5", "CPGST5", "", "NT" }, new[] { g1.Cells[0].Value, g1.Cells[1].Value, g2.Cells[0].Value, g2.Cells[1].Value });
                 Assert.True(C<CheckBox>(f, "chkACTIVEDISC").Checked && !C<CheckBox>(f, "chkTAXACTIVE").Checked);
+                Tab(f, "tbGrpCatCredit");
+                Assert.Equal("1000", Row(C<DataGridView>(f, "dataGridView5"), 0, "CPG1").Cells[1].Value);
+                Assert.True(C<RadioButton>(f, "rbtnGrp").Checked);
                 Tab(f, "tbVisitDetail");
                 Assert.Equal(new[] { "CPB1", "CPB2" }, C<DataGridView>(f, "dgvVISITDETAIL").Rows.Cast<DataGridViewRow>().Select(r => r.Cells[1].Value.ToString()).OrderBy(s => s));
                 Tab(f, "tbBillHistory");
