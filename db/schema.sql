@@ -10,7 +10,6 @@ GO
 -- Lookup dialog (ListofUser), Order Booking item entry, Transfer Internal.
 CREATE TABLE APOS_Attributes (Attributes varchar(100), Active varchar(10), Machine_Name varchar(100), Firm varchar(100))
 CREATE TABLE APOS_UserHelp (User_Help varchar(20))
-CREATE TABLE APOS_Customer (Cust_Code varchar(50), Cust_Name varchar(100), Cust_Identifier varchar(50), Cust_Status varchar(20))
 CREATE TABLE APOS_Item_Master (Item_Code varchar(50), Description varchar(200), POS_Code varchar(50), Firm varchar(100), Active char(1),
     BarCode varchar(50), Short_Code varchar(50), EANCode varchar(50), Open_Rate char(1), UOM varchar(20), Expiry_Date datetime, Expire char(1), Tax varchar(20))
 CREATE TABLE AUTO_Employee (Employee_Id varchar(50), Employee_Name varchar(100), Status varchar(20))
@@ -67,6 +66,8 @@ BEGIN
     SET @n = 0
     IF @Action = 'Issue'
         SELECT @n = COUNT(*) FROM APOS_Transfer_Internal WHERE Session = @Session AND Firm = @Firm
+    IF @Action = 'Customer'
+        SELECT @n = COUNT(*) FROM APOS_Customer
     IF ISNUMERIC(@TN) = 1 AND CAST(@TN AS int) > @n
         SET @TEXTRETURN = 'Allow'
     ELSE
@@ -113,43 +114,25 @@ CREATE TABLE IXRORIO_INFO (User_Level varchar(20), Office_PhoneNo varchar(20), C
 CREATE TABLE AUTO_Location (Locality_Name varchar(80))
 CREATE TABLE APOS_Loyality (Loyality_Code varchar(20))
 CREATE TABLE APOS_Group_Master (GroupCode varchar(50), Firm varchar(100))
-CREATE TABLE APOS_Tax_Structure (Tax_Structure_Code varchar(20), Status varchar(20))
 CREATE TABLE APOS_Item_Category_Master (Item_Description varchar(100), Firm varchar(100))
 CREATE TABLE AUTO_PrinterSetup (PrinterName varchar(100), IsGeneric bit, PrintType varchar(23), PaperType varchar(13), MachineName varchar(100),
     IsDefault bit, Firm varchar(100))
-CREATE TABLE APOS_Attributes (Attributes varchar(50), Machine_Name varchar(100), Active varchar(10), Firm varchar(100))
 CREATE TABLE APOS_OpeningBalance (OpnType varchar(20), OpnSCCode varchar(20), OpnBalType varchar(10), OpnBal decimal(15,2), OpnSession varchar(10),
     OpnFirm varchar(100))
-CREATE TABLE AUTO_Series (Transaction_Description varchar(30), Transaction_Location varchar(20), Session varchar(10), Firm varchar(100),
-    Prefix varchar(10), CurrNo int)
+CREATE TABLE APOS_Series (Transaction_Description varchar(50), Curr_No int, Firm varchar(100))
 CREATE TABLE APOS_BillPaperType (BillType varchar(50), PaperType varchar(13), PrintType varchar(23))
-CREATE TABLE APOS_DBConfig (Action varchar(20), TN varchar(120), PLANTYPE varchar(120), DF varchar(120))
-INSERT INTO APOS_DBConfig (Action, TN, PLANTYPE, DF) VALUES ('Customer', '(encrypted licence count)', '', '')
-INSERT INTO AUTO_Series (Transaction_Description, Transaction_Location, Session, Firm, Prefix, CurrNo) VALUES ('Customer', '', '', 'Main Branch', 'C', 0)
+CREATE TABLE APOS_DBConfig (TN varchar(120), PLANTYPE varchar(120), DF varchar(120), Firm varchar(100))
+INSERT INTO APOS_DBConfig (TN, PLANTYPE, DF, Firm) VALUES ('(encrypted licence count)', '', '', 'Main Branch')
+INSERT INTO APOS_Series (Transaction_Description, Curr_No, Firm) VALUES ('Customer', 1000, 'Main Branch')
 INSERT INTO APOS_Settlement_Master (Description) VALUES ('Cash')
 INSERT INTO APOS_Settlement_Master (Description) VALUES ('Card')
 INSERT INTO APOS_Settlement_Master (Description) VALUES ('UPI')
 INSERT INTO APOS_Tax_Structure (Tax_Structure_Code, Status) VALUES ('NT', 'A-Active')
 GO
-CREATE PROCEDURE ATTRIBUTESRECORD @Attributes varchar(50), @Machine_Name varchar(100), @Firm varchar(100)
-AS
-SELECT Active FROM APOS_Attributes WHERE Attributes=@Attributes AND Machine_Name=@Machine_Name AND Firm=@Firm
-GO
 CREATE PROCEDURE SP_DBCONFIGCHECK @Action varchar(20), @Session varchar(10), @Firm varchar(100),
     @TN varchar(120) OUTPUT, @PLANTYPE varchar(120) OUTPUT, @DF varchar(120) OUTPUT
 AS
-SELECT @TN=TN, @PLANTYPE=PLANTYPE, @DF=DF FROM APOS_DBConfig WHERE Action=@Action
-GO
--- Allows a new record only while the count stays under the licensed (decrypted) number in @TN.
-CREATE PROCEDURE SP_CHECKDBCONFIG @Action varchar(20), @TN varchar(120), @Session varchar(10), @Firm varchar(100), @TEXTRETURN varchar(45) OUTPUT
-AS
-DECLARE @CNT int
-SET @TEXTRETURN='Limit Reached'
-SELECT @CNT=COUNT(*) FROM APOS_Customer
-IF @Action='Customer' AND ISNUMERIC(@TN)=1
-BEGIN
-    IF @CNT < CONVERT(int, @TN) SET @TEXTRETURN='Allow'
-END
+SELECT @TN=TN, @PLANTYPE=PLANTYPE, @DF=DF FROM APOS_DBConfig WHERE Firm=@Firm
 GO
 CREATE PROCEDURE SP_OPNBAL_MASTER @Action varchar(5), @OpnType varchar(20), @OpnSCCode varchar(20), @OpnBalType varchar(10) = NULL,
     @OpnBal decimal(15,2) = NULL, @OpnSession varchar(10), @OpnFirm varchar(100), @result varchar(50) OUTPUT
@@ -188,25 +171,25 @@ BEGIN
 END
 GO
 -- The next customer code, shown for a new customer; the series moves on only in GETCUSTCURRSERIES.
-CREATE PROCEDURE GETCUSTSERIES @Transaction_Description varchar(30), @Firm varchar(100), @CurrNo varchar(30) OUTPUT
+CREATE PROCEDURE GETCUSTSERIES @Transaction_Description varchar(50), @Firm varchar(100), @CurrNo varchar(30) OUTPUT
 AS
-SELECT @CurrNo=Prefix+CONVERT(varchar(20), CurrNo+1) FROM AUTO_Series WHERE Transaction_Description=@Transaction_Description AND Firm=@Firm
+SELECT @CurrNo=Curr_No+1 FROM APOS_Series WHERE Transaction_Description=@Transaction_Description AND Firm=@Firm
 GO
-CREATE PROCEDURE GETCUSTCURRSERIES @Transaction_Description varchar(30), @Firm varchar(100), @CurrNo varchar(30) OUTPUT
+CREATE PROCEDURE GETCUSTCURRSERIES @Transaction_Description varchar(50), @Firm varchar(100), @CurrNo varchar(30) OUTPUT
 AS
-UPDATE AUTO_Series SET CurrNo=CurrNo+1 WHERE Transaction_Description=@Transaction_Description AND Firm=@Firm
-SELECT @CurrNo=Prefix+CONVERT(varchar(20), CurrNo) FROM AUTO_Series WHERE Transaction_Description=@Transaction_Description AND Firm=@Firm
+UPDATE APOS_Series SET Curr_No=Curr_No+1 WHERE Transaction_Description=@Transaction_Description AND Firm=@Firm
+SELECT @CurrNo=Curr_No FROM APOS_Series WHERE Transaction_Description=@Transaction_Description AND Firm=@Firm
 GO
 -- Takes the next membership receipt number of the POS, session and firm; a new series starts at MR1.
-CREATE PROCEDURE GETMEMBERCURRSERIES @Transaction_Description varchar(30), @Transaction_Location varchar(20), @Session varchar(10), @Firm varchar(100),
+CREATE PROCEDURE GETMEMBERCURRSERIES @Transaction_Description varchar(50), @Transaction_Location varchar(50), @Session varchar(20), @Firm varchar(100),
     @CurrNo varchar(30) OUTPUT
 AS
-SET @CurrNo=NULL
-SELECT @CurrNo=Prefix FROM AUTO_Series WHERE Transaction_Description=@Transaction_Description AND Transaction_Location=@Transaction_Location AND Session=@Session AND Firm=@Firm
-IF @CurrNo IS NULL
-    INSERT INTO AUTO_Series (Transaction_Description, Transaction_Location, Session, Firm, Prefix, CurrNo) VALUES (@Transaction_Description, @Transaction_Location, @Session, @Firm, 'MR', 0)
-UPDATE AUTO_Series SET CurrNo=CurrNo+1 WHERE Transaction_Description=@Transaction_Description AND Transaction_Location=@Transaction_Location AND Session=@Session AND Firm=@Firm
-SELECT @CurrNo=Prefix+CONVERT(varchar(20), CurrNo) FROM AUTO_Series WHERE Transaction_Description=@Transaction_Description AND Transaction_Location=@Transaction_Location AND Session=@Session AND Firm=@Firm
+IF NOT EXISTS (SELECT * FROM APOS_TransactionSeries WHERE Transaction_Description=@Transaction_Description AND Transaction_Location=@Transaction_Location AND Session=@Session AND Firm=@Firm)
+    INSERT INTO APOS_TransactionSeries VALUES (@Transaction_Description, @Transaction_Location, @Session, @Firm, 'MR', 0)
+UPDATE APOS_TransactionSeries SET Last_No=Last_No+1
+    WHERE Transaction_Description=@Transaction_Description AND Transaction_Location=@Transaction_Location AND Session=@Session AND Firm=@Firm
+SELECT @CurrNo=Prefix+CAST(Last_No AS varchar(20)) FROM APOS_TransactionSeries
+    WHERE Transaction_Description=@Transaction_Description AND Transaction_Location=@Transaction_Location AND Session=@Session AND Firm=@Firm
 GO
 CREATE PROCEDURE SP_BILLPAPERTYPE_MASTER @BillType varchar(50), @PaperType varchar(13) OUTPUT, @PrintType varchar(23) OUTPUT, @TEXTRETURN varchar(35) OUTPUT
 AS

@@ -2,6 +2,7 @@ using System;
 using System.Data.SqlClient;
 using System.Windows.Forms;
 using System.Data;
+using FormList = POS.ListofUser;
 
 namespace POS
 {

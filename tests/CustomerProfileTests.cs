@@ -74,8 +74,7 @@ namespace POS.Tests
         }
         static string NextCode()
         {
-            DataRow s = Ui.Query("select Prefix,CurrNo from AUTO_Series where Transaction_Description='Customer' and Firm=@p0", Firm).Rows[0];
-            return s["Prefix"] + (Convert.ToInt32(s["CurrNo"]) + 1).ToString();
+            return (Convert.ToInt32(Ui.Query("select Curr_No from APOS_Series where Transaction_Description='Customer' and Firm=@p0", Firm).Rows[0][0]) + 1).ToString();
         }
 
         [Fact]
@@ -288,6 +287,30 @@ namespace POS.Tests
                 Assert.Equal(Firm, r.ParameterValues["FIRM"]);
                 Assert.Equal("CPPrinter", r.PrintOptions.PrinterName);
                 Assert.Equal(2, Ui.Query("select MemReceipt from AUTO_CUSTMEMBER where Cust_Code='CPM01'").Rows.Count);
+            });
+        }
+    
+
+        [Fact]
+        public void TheLookupHandsTheChosenCustomerBack()
+        {
+            Seed();
+            Customer("CPK01");
+            Customer("CPK02");
+            Ui.Run(() =>
+            {
+                CustomerProfile f = Open();
+                Click(f, "pictureBox5_Click");
+                ListofUser lu = Application.OpenForms.OfType<ListofUser>().Last();
+                Assert.Equal("Customer Profile", lu.Text);
+                Ui.Get<TextBox>(lu, "txtSearch").Text = "CPK";
+                DataGridView grid = Ui.Get<DataGridView>(lu, "dgvHELP");
+                Row(grid, 0, "CPK02").Selected = true;
+                Ui.Get<Button>(lu, "btnSelect").PerformClick();
+                Assert.True(lu.IsDisposed);
+                Assert.Equal("CPK02", Text(f, "cmbCustCode"));
+                Assert.Equal("Name of CPK02", Text(f, "txtCName"));
+                Assert.True(C<RadioButton>(f, "rbtnCUSTM").Checked);
             });
         }
     }
