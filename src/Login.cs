@@ -48,6 +48,7 @@ namespace POS
             Item("Transactions", "Transfer Internal", () => { var f = new Transfer_Internal(); f.LevelDATA(userlevel, userid); f.SNMDATA(username); Child(f); });
 
             // customer
+            Item("Masters", "Customer Profile", () => { var f = new CustomerProfile(); f.SNMDATA(userlevel, userid, username); Child(f); });
 
             // items
             Item("Masters", "Item Master", () => { var f = new ItemMaster(); f.firm = firm; f.sname = username; f.suid = userid; f.date = date; f.dlcpos = "True"; Child(f); });
