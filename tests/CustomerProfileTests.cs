@@ -52,7 +52,11 @@ namespace POS.Tests
         {
             Login login = Ui.Start();
             login.username = user;
-            return Ui.Open<CustomerProfile>(login, "Customer Profile");
+            CustomerProfile f = Ui.Open<CustomerProfile>(login, "Customer Profile");
+            // the tests' till, chosen as a user would (other tills of the firm may come first)
+            ComboBox pos = C<ComboBox>(f, "cmbPOS");
+            pos.SelectedIndex = Items(pos).IndexOf("CPPOS");
+            return f;
         }
 
         static T C<T>(CustomerProfile f, string name) { return Ui.Get<T>(f, name); }
