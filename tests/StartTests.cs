@@ -1,5 +1,5 @@
 using System;
-using System.Text.RegularExpressions;
+using System.Globalization;
 using Xunit;
 
 namespace POS.Tests
@@ -7,17 +7,17 @@ namespace POS.Tests
     public class StartTests
     {
         [Fact]
-        public void StartOpensLoginWhoseTitleCarriesSessionFirmAndDate()
+        public void StartOpensLoginAndAScreenReadsSessionFirmAndDateFromItsTitle()
         {
             Ui.Run(() =>
             {
                 Login login = Ui.Start();
                 Assert.True(login.IsMdiContainer);
-                string title = login.Text;
-                // parsed as the screens parse it
-                Assert.Equal("2026-27", new Regex(@"(\d+)[-](\d+)").Match(title.Substring(title.IndexOf("--") + 1)).Value);
-                Assert.Equal("Main Branch", Regex.Match(title, "->(.*?)-@-").Groups[1].Value.Trim());
-                Assert.Equal(DateTime.Today.ToString("dd/MM/yyyy", System.Globalization.CultureInfo.InvariantCulture), new Regex(@"(\d+)[/](\d+)[/](\d+)").Match(title).Value);
+                Transfer_Internal screen = Ui.Open<Transfer_Internal>(login, "Transfer Internal");
+                Assert.Same(login, screen.MdiParent);
+                Assert.Equal("2026-27", Ui.Get<string>(screen, "session"));
+                Assert.Equal("Main Branch", Ui.Get<string>(screen, "firm"));
+                Assert.Equal(DateTime.Today.ToString("dd/MM/yyyy", CultureInfo.InvariantCulture), Ui.Get<string>(screen, "date"));
             });
         }
     }
