@@ -44,7 +44,7 @@ namespace POS.Tests
                 OrderBooking ob = Open();
                 LK.Type(Ui.Get<TextBox>(ob, "txtCode"), "LK2");
                 MRPLIST mrps = LK.Form<MRPLIST>();
-                var list = Ui.Get<ListBox>(mrps, "lstMRP");
+                var list = mrps.Controls.OfType<ListBox>().Single();
                 Assert.Equal(new[] { "100", "120" }, list.Items.Cast<string>().ToArray());
                 list.SelectedIndex = 0;
                 LK.Press(list, Keys.Return);
@@ -56,10 +56,10 @@ namespace POS.Tests
                     RATELIST rl = LK.Form<RATELIST>();
                     if (rl == null || !rl.Visible) return;
                     timer.Stop();
-                    var rates = Ui.Get<ListBox>(rl, "lstRate");
+                    var rates = rl.Controls.OfType<ListBox>().Single();
                     Assert.Equal(new[] { "90", "85", "0" }, rates.Items.Cast<string>().ToArray());
                     rates.SelectedIndex = 1;
-                    rl.GetType().GetMethod("Pick", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(rl, null);
+                    LK.Press(rates, Keys.Return);
                 };
                 timer.Start();
                 LK.Press(Ui.Get<TextBox>(ob, "txtMRP"), Keys.Return);
