@@ -49,7 +49,7 @@ public static class Cv
     };
     public static DateTime? ToDate(object v) => v switch
     {
-        string s when TryDate(s, -1, out var d) => d,
+        string s when TryDate(s, out var d) => d,
         long l => new DateTime(1900, 1, 1).AddDays(l), double d => new DateTime(1900, 1, 1).AddDays(d),
         _ => null
     };
@@ -60,35 +60,25 @@ public static class Cv
     };
 
     static readonly string[] DayFirst = { "d/M/yyyy", "d-M-yyyy", "d.M.yyyy", "d/M/yy", "d-M-yy", "d.M.yy" };
-    static readonly string[] MonthFirst = { "M/d/yyyy", "M-d-yyyy", "M/d/yy", "M-d-yy" };
     static readonly string[] Other = { "yyyy-M-d", "yyyy/M/d", "yyyyMMdd", "d MMM yyyy", "d MMMM yyyy", "MMM d yyyy", "MMMM d yyyy", "MMM d, yyyy", "MMMM d, yyyy", "d-MMM-yyyy", "d-MMM-yy", "dd MMM yy" };
     static readonly string[] Times = { "", " H:mm", " H:mm:ss", " H:mm:ss.FFFFFFF", " H:mm:ss:FFF", " h:mm tt", " h:mm:ss tt", " h:mmtt", " h:mm:sstt", "'T'H:mm:ss", "'T'H:mm:ss.FFFFFFF" };
-    static readonly ConcurrentDictionary<long, string[]> FmtCache = new();
+    static readonly string[] Formats = DayFirst.Concat(Other).SelectMany(a => Times.Select(b => a + b)).ToArray();
 
-    /// <summary>Parses a date string; style 101/110 read month first, otherwise day first (dd/MM/yyyy) as the program's locale does.</summary>
-    public static bool TryDate(string s, long style, out DateTime d)
+    /// <summary>Parses a date string day first (dd/MM/yyyy), as the program's locale does.</summary>
+    public static bool TryDate(string s, out DateTime d)
     {
         s = s.Trim();
         if (s.Length == 0) { d = new DateTime(1900, 1, 1); return true; }
-        bool mdy = style is 1 or 101 or 10 or 110;
-        var f = FmtCache.GetOrAdd(mdy ? 1 : 0, _ => (mdy ? MonthFirst : DayFirst).Concat(Other).SelectMany(a => Times.Select(b => a + b)).ToArray());
-        return DateTime.TryParseExact(s, f, Inv, DateTimeStyles.AllowWhiteSpaces, out d);
+        return DateTime.TryParseExact(s, Formats, Inv, DateTimeStyles.AllowWhiteSpaces, out d);
     }
 
+    /// <summary>A date as text: style 103 is dd/MM/yyyy; without a style, SQL Server's default "Mon dd yyyy hh:mmAM".</summary>
     public static string FmtStyle(DateTime d, long style)
     {
         string S(string f) => d.ToString(f, Inv);
+        if (style == 103) return S("dd/MM/yyyy");
         string h12 = (d.Hour % 12 == 0 ? 12 : d.Hour % 12).ToString().PadLeft(2);
-        return style switch
-        {
-            1 => S("MM/dd/yy"), 101 => S("MM/dd/yyyy"), 3 => S("dd/MM/yy"), 103 => S("dd/MM/yyyy"), 4 => S("dd.MM.yy"), 104 => S("dd.MM.yyyy"),
-            5 => S("dd-MM-yy"), 105 => S("dd-MM-yyyy"), 6 => S("dd MMM yy"), 106 => S("dd MMM yyyy"), 7 => S("MMM dd, yy"), 107 => S("MMM dd, yyyy"),
-            8 or 108 or 24 => S("HH:mm:ss"), 10 => S("MM-dd-yy"), 110 => S("MM-dd-yyyy"), 11 => S("yy/MM/dd"), 111 => S("yyyy/MM/dd"),
-            12 => S("yyMMdd"), 112 => S("yyyyMMdd"), 13 or 113 => S("dd MMM yyyy HH:mm:ss:fff"), 14 or 114 => S("HH:mm:ss:fff"),
-            20 or 120 => S("yyyy-MM-dd HH:mm:ss"), 21 or 121 or 25 => S("yyyy-MM-dd HH:mm:ss.fff"), 23 => S("yyyy-MM-dd"), 126 or 127 => S("yyyy-MM-dd'T'HH:mm:ss.fff"),
-            9 or 109 => $"{S("MMM")} {d.Day,2} {S("yyyy")} {h12}:{S("mm:ss:fff")}{S("tt")}",
-            _ => $"{S("MMM")} {d.Day,2} {S("yyyy")} {h12}:{S("mm")}{S("tt")}"
-        };
+        return $"{S("MMM")} {d.Day,2} {S("yyyy")} {h12}:{S("mm")}{S("tt")}";
     }
 
     static SqlError Fail(object v, string ty) => v is string s
@@ -134,13 +124,13 @@ public static class Cv
         if (Parser.IsDate(ty))
         {
             DateTime d;
-            if (v is string s) { if (!TryDate(s, style, out d)) throw new SqlError(241, "Conversion failed when converting date and/or time from character string."); }
+            if (v is string s) { if (!TryDate(s, out d)) throw new SqlError(241, "Conversion failed when converting date and/or time from character string."); }
             else d = ToDate(v) ?? throw Fail(v, ty);
             return Fmt(b == "date" ? d.Date : d);
         }
         if (Parser.IsStr(ty))
         {
-            string s = v is string x && (style >= 0 || Parser.IsDate(from)) && IsoRx.IsMatch(x) && TryDate(x, -1, out var dt) ? FmtStyle(dt, style)
+            string s = v is string x && (style >= 0 || Parser.IsDate(from)) && IsoRx.IsMatch(x) && TryDate(x, out var dt) ? FmtStyle(dt, style)
                 : v is long or double && Parser.IsDec(from) && ToDec(v) is decimal dv ? dv.ToString("F" + (Parser.Base(from) is "money" or "smallmoney" ? 2 : Math.Max(Args(from).b, 0)), Inv)
                 : ToStr(v);
             int n = Args(ty).a; if (ty.EndsWith("(max)")) n = -1; else if (n < 0) n = 30;
@@ -169,14 +159,13 @@ public static class Cv
     }
 
     static readonly ConcurrentDictionary<string, Regex> Rx = new();
-    public static Regex Like(string pat, string esc, bool anchorStart = true) => Rx.GetOrAdd(pat + "\u0001" + esc + anchorStart, _ =>
+    public static Regex Like(string pat) => Rx.GetOrAdd(pat, _ =>
     {
-        var sb = new StringBuilder(anchorStart ? "^" : "");
+        var sb = new StringBuilder("^");
         for (int i = 0; i < pat.Length; i++)
         {
             char c = pat[i];
-            if (esc != null && esc.Length > 0 && c == esc[0] && i + 1 < pat.Length) sb.Append(Regex.Escape(pat[++i].ToString()));
-            else if (c == '%') sb.Append(".*");
+            if (c == '%') sb.Append(".*");
             else if (c == '_') sb.Append('.');
             else if (c == '[' && pat.IndexOf(']', i + 1) > i + 1)
             {
@@ -192,78 +181,16 @@ public static class Cv
 
     public static long PatIndex(string pat, string s)
     {
-        bool lead = pat.StartsWith('%'); var r = Like(lead ? pat[1..] : pat, null);
+        bool lead = pat.StartsWith('%'); var r = Like(lead ? pat[1..] : pat);
         for (int i = 0; i <= s.Length; i++) { if (r.IsMatch(s[i..])) return i + 1; if (!lead) break; }
         return 0;
     }
 
-    static string Part(string p) => p switch
-    {
-        "yy" or "yyyy" or "year" => "year", "qq" or "q" or "quarter" => "quarter", "mm" or "m" or "month" => "month",
-        "dy" or "y" or "dayofyear" => "dayofyear", "dd" or "d" or "day" => "day", "wk" or "ww" or "week" => "week",
-        "dw" or "w" or "weekday" => "weekday", "hh" or "hour" => "hour", "mi" or "n" or "minute" => "minute",
-        "ss" or "s" or "second" => "second", "ms" or "millisecond" => "millisecond",
-        _ => throw new SqlError(155, $"'{p}' is not a recognized datepart option.")
-    };
-    static DateTime D(object v) => v is string s ? (TryDate(s, -1, out var d) ? d : throw new SqlError(241, "Conversion failed when converting date and/or time from character string.")) : ToDate(v) ?? throw new SqlError(241, "Conversion failed when converting date and/or time.");
-
-    public static object DateAdd(string part, object n, object v)
-    {
-        if (n == null || v == null) return null;
-        var d = D(v); var k = ToDouble(n).Value; int i = (int)Math.Truncate(k);
-        return Fmt(Part(part) switch
-        {
-            "year" => d.AddYears(i), "quarter" => d.AddMonths(3 * i), "month" => d.AddMonths(i), "week" => d.AddDays(7 * i),
-            "hour" => d.AddHours(i), "minute" => d.AddMinutes(i), "second" => d.AddSeconds(i), "millisecond" => d.AddMilliseconds(i),
-            _ => d.AddDays(i)
-        });
-    }
-    public static object DateDiff(string part, object a, object b)
-    {
-        if (a == null || b == null) return null;
-        DateTime x = D(a), y = D(b);
-        return Part(part) switch
-        {
-            "year" => (long)(y.Year - x.Year), "quarter" => (long)((y.Year - x.Year) * 4 + (y.Month - 1) / 3 - (x.Month - 1) / 3),
-            "month" => (long)((y.Year - x.Year) * 12 + y.Month - x.Month),
-            "week" => (long)((y.Date.AddDays(-(int)y.DayOfWeek) - x.Date.AddDays(-(int)x.DayOfWeek)).Days / 7),
-            "hour" => (long)((y.Date.AddHours(y.Hour) - x.Date.AddHours(x.Hour)).TotalHours),
-            "minute" => (long)((y.Date.AddMinutes(Math.Floor(y.TimeOfDay.TotalMinutes)) - x.Date.AddMinutes(Math.Floor(x.TimeOfDay.TotalMinutes))).TotalMinutes),
-            "second" => (long)(Math.Floor((y - y.Date).TotalSeconds) - Math.Floor((x - x.Date).TotalSeconds) + (y.Date - x.Date).TotalSeconds),
-            "millisecond" => (long)(y - x).TotalMilliseconds,
-            _ => (long)(y.Date - x.Date).Days
-        };
-    }
-    public static object DatePart(string part, object v)
-    {
-        if (v == null) return null;
-        var d = D(v);
-        return (long)(Part(part) switch
-        {
-            "year" => d.Year, "quarter" => (d.Month - 1) / 3 + 1, "month" => d.Month, "dayofyear" => d.DayOfYear, "day" => d.Day,
-            "week" => (d.DayOfYear + (int)new DateTime(d.Year, 1, 1).DayOfWeek - 1) / 7 + 1, "weekday" => (int)d.DayOfWeek + 1,
-            "hour" => d.Hour, "minute" => d.Minute, "second" => d.Second, _ => d.Millisecond
-        });
-    }
-    public static object DateName(string part, object v) => v == null ? null
-        : Part(part) switch { "month" => D(v).ToString("MMMM", Inv), "weekday" => D(v).DayOfWeek.ToString(), _ => ToStr(DatePart(part, v)) };
-
-    public static object Round(object v, object n, object trunc)
-    {
-        if (v == null || n == null) return null;
-        int k = (int)ToLong(n).Value; bool t = trunc != null && ToLong(trunc) != 0;
-        if (v is long l) { if (k >= 0) return l; long m = (long)Math.Pow(10, -k); return t ? l / m * m : (long)Math.Round((decimal)l / m, MidpointRounding.AwayFromZero) * m; }
-        var d = ToDec(v); if (d == null) return v;
-        if (k < 0) { decimal m = (decimal)Math.Pow(10, -k); return (double)((t ? Math.Truncate(d.Value / m) : Math.Round(d.Value / m, MidpointRounding.AwayFromZero)) * m); }
-        if (t) { decimal m = (decimal)Math.Pow(10, k); return (double)(Math.Truncate(d.Value * m) / m); }
-        return (double)Math.Round(d.Value, Math.Min(k, 28), MidpointRounding.AwayFromZero);
-    }
 }
 
 public class Var { public string Type; public object Val; }
-public class Frame { public Dictionary<string, Var> Vars = new(StringComparer.OrdinalIgnoreCase); public bool InProc; public long Ret; }
-public class ProcArg { public string Name, Param, Type; public object Value; public bool Output, Default; public object Out; }
-enum Flow { Next, Break, Continue, Return }
+public class Frame { public Dictionary<string, Var> Vars = new(StringComparer.OrdinalIgnoreCase); public bool InProc; }
+public class ProcArg { public string Name, Param, Type; public object Value; public bool Output; public object Out; }
 
 public class Session : IDisposable
 {
@@ -273,8 +200,6 @@ public class Session : IDisposable
 
     readonly SqliteConnection conn; readonly sqlite3 db;
     public TdsWriter W = new();
-    public bool NoCount; public int TranCount;
-    long rowCount; int lastError; string lastErrMsg = "";
 
     public Session(string file)
     {
@@ -283,21 +208,19 @@ public class Session : IDisposable
         raw.sqlite3_db_config(db, 1013, 0, out _); raw.sqlite3_db_config(db, 1014, 0, out _); // no "strings" in double quotes
         Exec("PRAGMA journal_mode=WAL; PRAGMA busy_timeout=15000; PRAGMA synchronous=NORMAL; CREATE TABLE IF NOT EXISTS __procs(name TEXT PRIMARY KEY COLLATE NOCASE, src TEXT)");
         conn.CreateCollation("CI", (a, b) => string.Compare(a.TrimEnd(' '), b.TrimEnd(' '), StringComparison.OrdinalIgnoreCase));
-        void F(string name, Func<object[], object> f, bool det = true) =>
+        void F(string name, Func<object[], object> f) =>
             conn.CreateFunction<object>(name, a =>
             {
                 try { return f(a.Select(x => x is DBNull ? null : x).ToArray()) ?? DBNull.Value; }
                 catch (SqlError e) { throw new Exception($"#{e.Number}#{e.Message}"); }
-            }, det);
+            }, true);
         string S(object o) => Cv.ToStr(o);
         F("tadd", a => Cv.Add(a[0], a[1]));
         F("tconv", a => Cv.Conv(a[0], (string)a[1], Cv.ToLong(a[2]) ?? -1, (string)a[3]));
-        F("tlike", a => a[0] == null || a[1] == null ? null : Cv.Like(S(a[1]), S(a[2])).IsMatch(S(a[0])) ? 1L : 0L);
+        F("tlike", a => a[0] == null || a[1] == null ? null : Cv.Like(S(a[1])).IsMatch(S(a[0])) ? 1L : 0L);
         F("len", a => a[0] == null ? null : (long)S(a[0]).TrimEnd(' ').Length);
         F("tleft", a => a[0] == null || a[1] == null ? null : Cv.ToLong(a[1]) is long n && n >= 0 ? S(a[0])[..(int)Math.Min(n, S(a[0]).Length)]
             : throw new SqlError(536, "Invalid length parameter passed to the LEFT or SUBSTRING function."));
-        F("tright", a => a[0] == null || a[1] == null ? null : Cv.ToLong(a[1]) is long n && n >= 0 ? S(a[0])[(int)Math.Max(0, S(a[0]).Length - n)..]
-            : throw new SqlError(536, "Invalid length parameter passed to the RIGHT function."));
         F("tsubstr", a =>
         {
             if (a[0] == null || a[1] == null || a[2] == null) return null;
@@ -306,43 +229,17 @@ public class Session : IDisposable
             long b = Math.Clamp(st - 1, 0, s.Length), e = Math.Clamp(st - 1 + n, b, s.Length);
             return s[(int)b..(int)e];
         });
-        F("treplace", a => a[0] == null || a[1] == null || a[2] == null ? null : S(a[1]) == "" ? S(a[0])
-            : Regex.Replace(S(a[0]), Regex.Escape(S(a[1])), S(a[2]).Replace("$", "$$"), RegexOptions.IgnoreCase));
-        F("charindex", a => a[0] == null || a[1] == null ? null
-            : (long)(S(a[1]).IndexOf(S(a[0]), (int)Math.Clamp((Cv.ToLong(a.Length > 2 ? a[2] : null) ?? 1) - 1, 0, S(a[1]).Length), StringComparison.OrdinalIgnoreCase) + 1));
         F("patindex", a => a[0] == null || a[1] == null ? null : Cv.PatIndex(S(a[0]), S(a[1])));
         F("isnumeric", a => a[0] is long or double || (a[0] is string s && s.Trim() != "" &&
             double.TryParse(s.Trim(), NumberStyles.Float | NumberStyles.AllowThousands | NumberStyles.AllowCurrencySymbol, CultureInfo.InvariantCulture, out _)) ? 1L : 0L);
-        F("tround", a => Cv.Round(a[0], a[1], a.Length > 2 ? a[2] : null));
-        F("tdateadd", a => Cv.DateAdd(S(a[0]), a[1], a[2]));
-        F("tdatediff", a => Cv.DateDiff(S(a[0]), a[1], a[2]));
-        F("tdatepart", a => Cv.DatePart(S(a[0]), a[1]));
-        F("tdatename", a => Cv.DateName(S(a[0]), a[1]));
-        F("space", a => a[0] == null ? null : new string(' ', (int)Math.Max(0, Cv.ToLong(a[0]).Value)));
-        F("replicate", a => a[0] == null || a[1] == null ? null : string.Concat(Enumerable.Repeat(S(a[0]), (int)Math.Max(0, Cv.ToLong(a[1]).Value))));
-        F("reverse", a => a[0] == null ? null : new string(S(a[0]).Reverse().ToArray()));
-        F("ceiling", a => a[0] is long ? a[0] : a[0] == null ? null : Math.Ceiling(Cv.ToDouble(a[0]).Value));
-        F("floor", a => a[0] is long ? a[0] : a[0] == null ? null : Math.Floor(Cv.ToDouble(a[0]).Value));
-        F("str", a => a[0] == null ? null : Cv.ToDouble(a[0]).Value.ToString("F" + (a.Length > 2 ? Cv.ToLong(a[2]) : 0), CultureInfo.InvariantCulture).PadLeft((int)(a.Length > 1 ? Cv.ToLong(a[1]) ?? 10 : 10)));
-        F("newid", a => Guid.NewGuid().ToString().ToUpperInvariant(), false);
-        F("object_id", a =>
-        {
-            string n = S(a[0]); if (n == null) return null; n = n[(n.LastIndexOf('.') + 1)..].Trim('[', ']');
-            var r = Query("SELECT 1 FROM sqlite_master WHERE name = @n COLLATE NOCASE UNION ALL SELECT 1 FROM sqlite_temp_master WHERE name = @n COLLATE NOCASE UNION ALL SELECT 1 FROM __procs WHERE name = @n",
-                new Frame { Vars = { ["@n"] = new Var { Val = n } } });
-            return r.rows.Count > 0 ? 1L : null;
-        });
     }
 
-    public void Dispose() { try { if (TranCount > 0) Exec("ROLLBACK"); } catch { } conn.Dispose(); }
-
-    public void Reset() { NoCount = false; if (TranCount > 0) { TranCount = 0; try { Exec("ROLLBACK"); } catch { } } }
+    public void Dispose() => conn.Dispose();
 
     void Exec(string sql) { using var c = conn.CreateCommand(); c.CommandText = sql; try { c.ExecuteNonQuery(); } catch (SqliteException e) { throw Map(e.Message); } }
 
     public TInfo Table(string name)
     {
-        if (name.StartsWith('#')) return Load(name);
         return TableCache.GetOrAdd(name, Load);
         TInfo Load(string n)
         {
@@ -374,17 +271,7 @@ public class Session : IDisposable
         return new SqlError(40000, "SQLite: " + m);
     }
 
-    object VarValue(string name, Frame f)
-    {
-        switch (name.ToLowerInvariant())
-        {
-            case "@__rowcount": return rowCount;
-            case "@__trancount": return (long)TranCount;
-            case "@__error": return (long)lastError;
-            case "@__errmsg": return lastErrMsg;
-        }
-        return f.Vars.TryGetValue(name, out var v) ? v.Val : throw new SqlError(137, $"Must declare the scalar variable \"{name}\".", 15);
-    }
+    object VarValue(string name, Frame f) => f.Vars.TryGetValue(name, out var v) ? v.Val : throw new SqlError(137, $"Must declare the scalar variable \"{name}\".", 15);
 
     (List<string> names, List<string> decl, List<object[]> rows, long changes) Query(string sql, Frame f)
     {
@@ -466,16 +353,12 @@ public class Session : IDisposable
         ExecList(ps.Batch(), f);
     }
 
-    Flow ExecList(List<Stmt> l, Frame f)
-    {
-        foreach (var s in l) { var r = Exec(s, f); if (r != Flow.Next) return r; }
-        return Flow.Next;
-    }
+    void ExecList(List<Stmt> l, Frame f) { foreach (var s in l) Exec(s, f); }
 
     Var GetVar(Frame f, string n) => f.Vars.TryGetValue(n, out var v) ? v : throw new SqlError(137, $"Must declare the scalar variable \"{n}\".", 15);
     int DoneToken(Frame f) => f.InProc ? 0xFF : 0xFD;
 
-    Flow Exec(Stmt s, Frame f)
+    void Exec(Stmt s, Frame f)
     {
         switch (s.Kind)
         {
@@ -486,7 +369,6 @@ public class Session : IDisposable
                     if (q.Assign != null)
                     {
                         if (rows.Count > 0) for (int i = 0; i < q.Assign.Count; i++) { var v = GetVar(f, q.Assign[i]); v.Val = Cv.Conv(rows[^1][i], v.Type); }
-                        rowCount = rows.Count;
                     }
                     else if (q.Returns)
                     {
@@ -499,82 +381,25 @@ public class Session : IDisposable
                         W.ColMetadata(cols);
                         foreach (var r in rows) W.Row(cols, r);
                         W.Log?.Add($"ROW x{rows.Count}");
-                        W.Done(DoneToken(f), NoCount ? 1 : 0x11, 0xC1, rows.Count);
-                        rowCount = rows.Count;
+                        W.Done(DoneToken(f), 0x11, 0xC1, rows.Count);
                     }
-                    else
-                    {
-                        rowCount = changes;
-                        if (!NoCount) W.Done(DoneToken(f), 0x11, q.Cmd switch { "insert" => 0xC3, "delete" => 0xC4, _ => 0xC5 }, changes);
-                        if (q.Sql.StartsWith("CREATE")) SchemaChanged();
-                    }
+                    else W.Done(DoneToken(f), 0x11, q.Cmd switch { "insert" => 0xC3, "delete" => 0xC4, _ => 0xC5 }, changes);
                     break;
                 }
-            case "declare":
-                foreach (var (name, type, init) in s.Decls) f.Vars[name] = new Var { Type = type, Val = init == null ? null : Cv.Conv(Eval(init, f), type) };
-                break;
-            case "set": { var v = GetVar(f, s.Var); v.Val = Cv.Conv(Eval(s.Sql, f), v.Type); rowCount = 1; break; }
-            case "if": return Truth(s.Sql, f) ? ExecList(s.Body, f) : s.Else != null ? ExecList(s.Else, f) : Flow.Next;
-            case "while":
-                while (Truth(s.Sql, f)) { var r = ExecList(s.Body, f); if (r == Flow.Break) break; if (r == Flow.Return) return r; }
-                break;
-            case "block": return ExecList(s.Body, f);
-            case "return": if (s.Sql != null) f.Ret = Cv.ToLong(Eval(s.Sql, f)) ?? 0; return Flow.Return;
-            case "break": return Flow.Break;
-            case "continue": return Flow.Continue;
-            case "nocount": NoCount = s.Var == "on"; break;
-            case "tran": Tran(s.Var); break;
-            case "try":
-                try { return ExecList(s.Body, f); }
-                catch (SqlError e) { lastError = e.Number; lastErrMsg = e.Message; return ExecList(s.Else, f); }
-            case "raise":
-                {
-                    var sev = (int)(Cv.ToLong(Eval(s.Var, f)) ?? 16);
-                    if (sev > 10) throw new SqlError(50000, Cv.ToStr(Eval(s.Sql, f)) ?? "", Math.Min(sev, 16));
-                    break;
-                }
-            case "exec":
-                {
-                    var args = s.Args.Select(a => new ProcArg { Name = a.name, Default = a.sql == null, Value = a.sql == null ? null : Eval(a.sql, f), Output = a.output }).ToList();
-                    long ret = CallProc(s.Name, args);
-                    for (int i = 0; i < args.Count; i++)
-                        if (args[i].Output && s.Args[i].sql is string vn && vn.StartsWith('@')) { var v = GetVar(f, vn); v.Val = Cv.Conv(args[i].Out, v.Type); }
-                    if (s.Var != null) GetVar(f, s.Var).Val = ret;
-                    break;
-                }
+            case "declare": f.Vars[s.Var] = new Var { Type = s.Name }; break;
+            case "set": { var v = GetVar(f, s.Var); v.Val = Cv.Conv(Eval(s.Sql, f), v.Type); break; }
+            case "if": ExecList(Truth(s.Sql, f) ? s.Body : s.Else ?? new(), f); break;
+            case "block": ExecList(s.Body, f); break;
             case "ddl": Exec(s.Sql); SchemaChanged(); break;
             case "proc":
                 Query("INSERT OR REPLACE INTO __procs(name, src) VALUES (@n, @s)", new Frame { Vars = { ["@n"] = new Var { Val = s.Name }, ["@s"] = new Var { Val = s.Sql } } });
                 SchemaChanged(); break;
-            case "dropproc":
-                {
-                    var r = Query("DELETE FROM __procs WHERE name = @n", new Frame { Vars = { ["@n"] = new Var { Val = s.Name } } });
-                    if (r.changes == 0 && s.Var == null) throw new SqlError(3701, $"Cannot drop the procedure '{s.Name}', because it does not exist or you do not have permission.", 11);
-                    SchemaChanged(); break;
-                }
-        }
-        return Flow.Next;
-    }
-
-    public void Tran(string op)
-    {
-        switch (op)
-        {
-            case "begin": if (TranCount == 0) Exec("BEGIN IMMEDIATE"); TranCount++; break;
-            case "commit":
-                if (TranCount == 0) throw new SqlError(3902, "The COMMIT TRANSACTION request has no corresponding BEGIN TRANSACTION.");
-                if (--TranCount == 0) Exec("COMMIT");
-                break;
-            default:
-                if (TranCount == 0) throw new SqlError(3903, "The ROLLBACK TRANSACTION request has no corresponding BEGIN TRANSACTION.");
-                TranCount = 0; Exec("ROLLBACK"); break;
         }
     }
 
-    /// <summary>Runs a stored procedure; fills Out of OUTPUT arguments; returns its return status.</summary>
-    public long CallProc(string name, List<ProcArg> args)
+    /// <summary>Runs a stored procedure; fills Out of OUTPUT arguments.</summary>
+    public void CallProc(string name, List<ProcArg> args)
     {
-        name = name[(name.LastIndexOf('.') + 1)..];
         var r = Query("SELECT src FROM __procs WHERE name = @n", new Frame { Vars = { ["@n"] = new Var { Val = name } } });
         if (r.rows.Count == 0) throw new SqlError(2812, $"Could not find stored procedure '{name}'.");
         var def = new Parser((string)r.rows[0][0], Table).ParseProc();
@@ -587,7 +412,7 @@ public class Session : IDisposable
                 : pos < def.Params.Count ? def.Params[pos] : throw new SqlError(8144, $"Procedure or function {def.Name} has too many arguments specified.");
             if (prm.name == null) throw new SqlError(8145, $"{an} is not a parameter for procedure {def.Name}.");
             pos++; a.Param = prm.name; a.Type = prm.type;
-            if (!a.Default) f.Vars[prm.name] = new Var { Type = prm.type, Val = Cv.Conv(a.Value, prm.type) };
+            f.Vars[prm.name] = new Var { Type = prm.type, Val = Cv.Conv(a.Value, prm.type) };
         }
         foreach (var (pn, pt, pd, _) in def.Params)
             if (!f.Vars.ContainsKey(pn))
@@ -595,9 +420,7 @@ public class Session : IDisposable
                 if (pd == null) throw new SqlError(201, $"Procedure or function '{def.Name}' expects parameter '{pn}', which was not supplied.");
                 f.Vars[pn] = new Var { Type = pt, Val = Cv.Conv(Eval(pd, f), pt) };
             }
-        bool keep = NoCount;
-        try { ExecList(def.Body, f); } finally { NoCount = keep; }
+        ExecList(def.Body, f);
         foreach (var a in args) if (a.Output) a.Out = f.Vars[a.Param].Val;
-        return f.Ret;
     }
 }

@@ -13,7 +13,6 @@ public static class Program
 {
     public static readonly bool Log = Environment.GetEnvironmentVariable("TDS_LOG") is string l && l != "" && l != "0";
     static string DbFile;
-    static long tranIds;
 
     public static int Main(string[] args)
     {
@@ -87,7 +86,7 @@ public static class Program
 
     static void Serve(TcpClient c)
     {
-        Session sess = null; int pkt = 4096; long tranId = 0;
+        Session sess = null; int pkt = 4096;
         try
         {
             using var ns = c.GetStream(); c.NoDelay = true;
@@ -96,7 +95,7 @@ public static class Program
                 var (type, status, data) = ReadMessage(ns);
                 if (data == null) return;
                 var w = new TdsWriter();
-                if (sess != null) { sess.W = w; if ((status & 0x18) != 0) sess.Reset(); }
+                if (sess != null) sess.W = w;
                 try
                 {
                     switch (type)
@@ -120,20 +119,6 @@ public static class Program
                                 break;
                             }
                         case 0x03: Rpc(sess, new TdsReader(data, Headers(data))); break;
-                        case 0x0E:
-                            {
-                                var r = new TdsReader(data, Headers(data)); int req = r.U16();
-                                if (Log) Console.Error.WriteLine($"TRANSACTION MANAGER: {req}");
-                                Guard(w, 0xFD, () =>
-                                {
-                                    if (req == 5) { sess.Tran("begin"); tranId = Interlocked.Increment(ref tranIds); w.EnvChange(8, BitConverter.GetBytes(tranId), Array.Empty<byte>(), true); }
-                                    else if (req == 7) { if (sess.TranCount > 1) sess.TranCount = 1; sess.Tran("commit"); w.EnvChange(9, Array.Empty<byte>(), BitConverter.GetBytes(tranId), true); }
-                                    else if (req == 8) { if (sess.TranCount > 0) sess.Tran("rollback"); w.EnvChange(10, Array.Empty<byte>(), BitConverter.GetBytes(tranId), true); }
-                                    else throw new SqlError(40000, $"Transaction manager request {req} is not supported by this stand-in.");
-                                    w.Done(0xFD, 0, 0, 0);
-                                });
-                                break;
-                            }
                         case 0x06: w.Done(0xFD, 0x20, 0, 0); break;
                         default: throw new SqlError(40000, $"TDS message type {type} is not supported by this stand-in.");
                     }
@@ -187,7 +172,6 @@ public static class Program
             }
             if (Log) Console.Error.WriteLine($"RPC {name ?? "#" + procId}: " + string.Join(", ", ps.Select(p => $"{p.name}[{p.ti.T:X2}{((p.status & 1) != 0 ? " OUT" : "")}]={p.val}")));
             var outs = new List<(int ord, string name, string type, object v)>();
-            long ret = 0;
             if (procId == 10 || (name != null && name.EndsWith("sp_executesql", StringComparison.OrdinalIgnoreCase)))
             {
                 var f = new Frame { InProc = true };
@@ -198,11 +182,11 @@ public static class Program
             else if (name != null)
             {
                 var args = ps.Select(p => new ProcArg { Name = p.name == "" ? null : At(p.name), Value = p.val, Output = (p.status & 1) != 0 }).ToList();
-                ret = s.CallProc(name, args);
+                s.CallProc(name, args);
                 for (int i = 0; i < args.Count; i++) if (args[i].Output) outs.Add((i, args[i].Name ?? args[i].Param, args[i].Type, args[i].Out));
             }
             else throw new SqlError(2812, $"System procedure id {procId} is not supported by this stand-in.");
-            w.ReturnStatus((int)ret);
+            w.ReturnStatus(0);
             foreach (var o in outs) w.ReturnValue(o.ord, o.name, Session.Describe("", o.type, new() { new[] { o.v } }, 0), o.v);
             w.Done(0xFE, 0, 0, 0);
         });
