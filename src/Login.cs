@@ -33,15 +33,19 @@ namespace POS
             string rfrom = "01/04/" + session.Substring(0, 4);
             Item("Reports", "Appointment Status", () => { var f = new Report.APPOINTSTATUS(); f.GETDATA(session, firm, rfrom, date, "CONFIRMED", ReportsPos(), "", "", "OR"); Child(f); });
             Item("Reports", "Category Wise Service", () => { var f = new Report.CategoryWiseServiceSummaryDetailedForm(); f.GETDATA(ReportsCombo(ReportsPos()), ReportsCombo(""), ReportsCombo(""), rfrom, date, ReportsCombo("Summary"), session, firm, "Y"); Child(f); });
+            Item("Reports", "Category Wise Service Detailed", () => { var f = new Report.CategoryWiseServiceSummaryDetailedForm(); f.GETDATA(ReportsCombo(ReportsPos()), ReportsCombo(""), ReportsCombo(""), rfrom, date, ReportsCombo("Detailed"), session, firm, "Y"); Child(f); });
             Item("Reports", "Group Wise Service", () => { var f = new Report.GroupWiseServiceSummaryDetailedForm(); f.GETDATA(ReportsCombo(ReportsPos()), ReportsCombo(""), ReportsCombo(""), rfrom, date, ReportsCombo("Summary"), session, firm, "Y"); Child(f); });
+            Item("Reports", "Group Wise Service Detailed", () => { var f = new Report.GroupWiseServiceSummaryDetailedForm(); f.GETDATA(ReportsCombo(ReportsPos()), ReportsCombo(""), ReportsCombo(""), rfrom, date, ReportsCombo("Detailed"), session, firm, "Y"); Child(f); });
             Item("Reports", "Customer Package Booking", () => { var f = new Report.CustomerPackageBookingForm(); f.PACKBOOKDATA("PB", ReportsCombo(ReportsPos()), ReportsText(""), ReportsText(""), rfrom, date, session, firm); Child(f); });
             Item("Reports", "Group Wise Item Purchase", () => { var f = new Report.GroupWiseItemPurchaseReportForm(); f.GroupData(ReportsCombo(ReportsLocation()), ReportsPicker(rfrom), ReportsPicker(date), ReportsCombo(""), ReportsCombo(""), ReportsCombo("Summary"), session, firm, "Y"); Child(f); });
+            Item("Reports", "Group Wise Item Purchase Detailed", () => { var f = new Report.GroupWiseItemPurchaseReportForm(); f.GroupData(ReportsCombo(ReportsLocation()), ReportsPicker(rfrom), ReportsPicker(date), ReportsCombo(""), ReportsCombo(""), ReportsCombo("Detailed"), session, firm, "Y"); Child(f); });
             Item("Reports", "Item Used In Service", () => { var f = new Report.ItemServiceUsedSummaryForm(); f.SummaryData(ReportsPos(), rfrom, date, "", "", session, firm); Child(f); });
             Item("Reports", "Job Service Item Utilization", () => { var f = new Report.JobServiceItemUtilizationForm(); f.IUData(ReportsPos(), ReportsCombo(""), ReportsCombo(""), rfrom, date, "", session, firm, "Y"); Child(f); });
             Item("Reports", "Order Reprint", () => { var o = ReportsFirst("select POS_Code, Bill_No from APOS_BillPrint where Sett_Type='ORDER' and Session=@Session and Firm=@Firm order by Bill_No"); var f = new Report.ORDERREPRINTFORM(); f.GETDATA(o[0], ReportsCombo(o[1]), "GT3-J1", "GA5-A2-PR", "True", session, firm); Child(f); });
             Item("Reports", "Salary Voucher", () => { var e = ReportsFirst("select Employee_Id, Employee_Name from AUTO_Employee where Status='Active' order by Employee_Id"); int m = int.Parse(date.Substring(3, 2)); var f = new Report.SALARYVOUCHERREPORT(); f.DATA(date, ReportsText(e[1]), ReportsText(e[0]), "", m.ToString(), ReportsCombo(System.Globalization.CultureInfo.InvariantCulture.DateTimeFormat.GetMonthName(m)), ReportsCombo(date.Substring(6)), ReportsText(""), "", session, firm); Child(f); });
             Item("Reports", "Top Service", () => { var f = new Report.TopServiceForm(); f.TOPData(ReportsCombo(ReportsPos()), ReportsCombo(""), rfrom, date, session, firm, "Y"); Child(f); });
             Item("Reports", "Transfer Issue Transaction", () => { var f = new Report.TransferIssueTransactionForm(); f.TRIData("Summary", ReportsLocation(), "", "", "Transaction Date", "", "", rfrom, date, session, firm); Child(f); });
+            Item("Reports", "Transfer Issue Transaction Detailed", () => { var f = new Report.TransferIssueTransactionForm(); f.TRIData("Detailed", ReportsLocation(), "", "", "Transaction Date", "", "", rfrom, date, session, firm); Child(f); });
 
             // lookup
             Item("Transactions", "Order Booking", () => Child(new OrderBooking()));
@@ -58,7 +62,13 @@ namespace POS
             // gst
             Item("GST", "GSTR1 Export", () => Child(new GSTOUTPUTREPORT()));
             Item("GST", "GSTR1 Report", () => { var f = new POS.Report.GSTB2B(); f.DATA(rfrom, date, ReportsCombo("Bill"), "B2B", session, firm, ReportsPos(), "Y", "1"); Child(f); });
+            Item("GST", "GSTR1 Report B2CL", () => { var f = new POS.Report.GSTB2B(); f.DATA(rfrom, date, ReportsCombo("Bill"), "B2CL", session, firm, ReportsPos(), "Y", "1"); Child(f); });
+            Item("GST", "GSTR1 Report B2CS", () => { var f = new POS.Report.GSTB2B(); f.DATA(rfrom, date, ReportsCombo("Bill"), "B2CS", session, firm, ReportsPos(), "Y", "1"); Child(f); });
+            Item("GST", "GSTR1 Report HSN", () => { var f = new POS.Report.GSTB2B(); f.DATA(rfrom, date, ReportsCombo("Bill"), "HSN", session, firm, ReportsPos(), "Y", "1"); Child(f); });
+            Item("GST", "GSTR1 Report CDNR", () => { var f = new POS.Report.GSTB2B(); f.DATA(rfrom, date, ReportsCombo("Bill"), "CDNR", session, firm, ReportsPos(), "Y", "1"); Child(f); });
             Item("GST", "GSTR3B Report", () => { var f = new POS.Report.GSTR3BFORM(); f.DATA(rfrom, date, ReportsCombo("Bill"), "OS", session, firm, ReportsPos(), "Y"); Child(f); });
+            Item("GST", "GSTR3B IE", () => { var f = new POS.Report.GSTR3BFORM(); f.DATA(rfrom, date, ReportsCombo("Bill"), "IE", session, firm, ReportsPos(), "Y"); Child(f); });
+            Item("GST", "GSTR3B OSIS", () => { var f = new POS.Report.GSTR3BFORM(); f.DATA(rfrom, date, ReportsCombo("Bill"), "OSIS", session, firm, ReportsPos(), "Y"); Child(f); });
             Item("JOB", "Customer JOB Bills", () => { var f = new JOBARR(); string pos = ReportsPos(); f.JOBBILL(ReportsCombo(pos), pos, ReportsText(ReportsFirst("select top 1 Cust_Code from APOS_Customer order by Cust_Code")[0]), session, firm); Child(f); });
 
             // messages
