@@ -198,6 +198,13 @@ namespace POS
                     ownerForm22.txtRefNo.Focus();
                     this.Close();
                 }
+                if (this.Text == "Received Help for Transfer Internal")
+                {
+                    ownerForm22.PassValue1(id, nm);
+                    Owner.Enabled = true;
+                    ownerForm22.txtICode.Focus();
+                    this.Close();
+                }
                 if (this.Text == "Help for Transfer Receipt")
                 {
                     ownerForm23.PassValue(id, nm);

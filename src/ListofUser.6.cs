@@ -456,6 +456,13 @@ namespace POS
                         ownerForm22.txtRefNo.Focus();
                         Close();
                     }
+                    if ((Text == ("Received Help for Transfer Internal")))
+                    {
+                        ownerForm22.PassValue1(id, nm);
+                        Owner.Enabled = true;
+                        ownerForm22.txtICode.Focus();
+                        Close();
+                    }
                     if ((Text == ("Help for Transfer Receipt")))
                     {
                         ownerForm23.PassValue(id, nm);

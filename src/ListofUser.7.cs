@@ -66,7 +66,7 @@ namespace POS
                     nm = cell2;
                 }
                 // Employee titles, including "Received Help for Transfer Internal", which fills id
-                // and nm here but has no dispatch branch below.
+                // and nm here for its dispatch branch below.
                 if (Text == "Help for Employee" || Text == "Help for Employee Master" || Text == "Employee Id help for EmpISLedger" || Text == "Employee Id help for From EmpSalary" || Text == "Employee Id help for To EmpSalary" || Text == "Employee Id help for From EmpAtt" || Text == "Employee Id help for To EmpAtt" || Text == "Employee Id help for From EmpJobService" || Text == "Employee Id help for To EmpJobService" || Text == "Employee Id help for EmpAtt" || Text == "Employee Help for Purchase Order" || Text == "Employee Help for Purchase Entry" || Text == "Received Help for Transfer Internal")
                 {
                     id = cell1;
@@ -434,6 +434,13 @@ namespace POS
                     ownerForm22.PassValue2(id, nm);
                     Owner.Enabled = true;
                     ownerForm22.txtRefNo.Focus();
+                    this.Close();
+                }
+                if (Text == "Received Help for Transfer Internal")
+                {
+                    ownerForm22.PassValue1(id, nm);
+                    Owner.Enabled = true;
+                    ownerForm22.txtICode.Focus();
                     this.Close();
                 }
                 if (Text == "Help for Transfer Receipt")

@@ -446,6 +446,13 @@ namespace POS
                     this.ownerForm22.txtRefNo.Focus();
                     this.Close();
                 }
+                if (Text == "Received Help for Transfer Internal")
+                {
+                    this.ownerForm22.PassValue1(this.id, this.nm);
+                    Owner.Enabled = true;
+                    this.ownerForm22.txtICode.Focus();
+                    this.Close();
+                }
                 if (Text == "Help for Transfer Receipt")
                 {
                     this.ownerForm23.PassValue(this.id, this.nm);

@@ -69,9 +69,8 @@ namespace POS
                     id = cell1;
                     nm = cell2;
                 }
-                // "Received Help for Transfer Internal" sits in this employee group but has no
-                // dispatch block further down. Picking a row under that caption sets id and nm and
-                // does nothing else.
+                // "Received Help for Transfer Internal" sits in this employee group; its dispatch
+                // block further down hands id and nm to Transfer Internal's received-by boxes.
                 if (Text == "Help for Employee" || Text == "Help for Employee Master" || Text == "Employee Id help for EmpISLedger" || Text== "Employee Id help for From EmpSalary" || Text== "Employee Id help for To EmpSalary" || Text=="Employee Id help for From EmpAtt" || Text=="Employee Id help for To EmpAtt" ||
                     Text== "Employee Id help for From EmpJobService" || Text== "Employee Id help for To EmpJobService" || Text== "Employee Id help for EmpAtt" || Text=="Employee Help for Purchase Order" || Text== "Employee Help for Purchase Entry" || Text== "Received Help for Transfer Internal")
                 {
@@ -438,6 +437,13 @@ namespace POS
                     ownerForm22.PassValue2(id, nm);
                     Owner.Enabled = true;
                     ownerForm22.txtRefNo.Focus();
+                    this.Close();
+                }
+                if (Text == "Received Help for Transfer Internal")
+                {
+                    ownerForm22.PassValue1(id, nm);
+                    Owner.Enabled = true;
+                    ownerForm22.txtICode.Focus();
                     this.Close();
                 }
                 if (Text == "Help for Transfer Receipt")

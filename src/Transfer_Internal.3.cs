@@ -639,7 +639,8 @@ namespace POS
                         // sscode is read from the current-cell row, not from item, before that row
                         // is removed.
                         string sscode = dgvTI.Rows[index].Cells[0].Value.ToString();
-                        dgvTI.Rows.RemoveAt(item.Index);
+                        // A transfer opened by PassValue2 is bound to its table: the line leaves the table.
+                        if (dgvTI.DataSource is DataTable) ((DataTable)dgvTI.DataSource).Rows.Remove(((DataRowView)item.DataBoundItem).Row); else dgvTI.Rows.RemoveAt(item.Index);
                         subtotal = 0;
                         totdiscount = 0;
                         totnontaxamt = 0;

@@ -42,6 +42,13 @@ namespace POS
             txtICode.Text = id;
         }
 
+        /// <summary>Employee picked in "Received Help for Transfer Internal".</summary>
+        public void PassValue1(string id, string nm)
+        {
+            txtReceived.Text = id;
+            txtRecByName.Text = nm;
+        }
+
         /// <summary>The tax codes a line can carry.</summary>
         private void TAXBIND()
         {

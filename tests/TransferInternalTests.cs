@@ -140,14 +140,15 @@ namespace POS.Tests
         }
 
         [Fact]
-        public void ASavedTransferOpenedByItsReferenceIsChangedAndTheStockMovesAgain()
+        public void ASavedTransferOpenedByItsReferenceLosesALineIsChangedAndTheStockMovesAgain()
         {
             Ui.Run(() =>
             {
                 Transfer_Internal f = Open();
-                // a transfer of 4 LK1 saved earlier, its stock already moved (20 -> 16 at From, 5 -> 9 at To)
-                Ui.Exec("insert into APOS_Transfer_Internal(From_Location,To_Location,Reference_No,Date,Remark,Item_Code,Item_Description,UOM,Rate,Quantity,Amount,Tax_Code,Item_Remark,Cal_Vat,Cal_Amt,Pur_Cost,Tax_Amt,NonTax_Amt,DiscPer,DiscAmt,VT,VT_Value,ST,ST_Value,MRP,CessPer,CessAmt,BARCODE,STAX,TISTATUS,Session,Firm) "
-                    + "values(@p0,@p1,'LKT9',@p2,'','LK1','LK Soap','LKU',30,4,120,'GST18','',0,120,30,0,120,0,0,'NT',0,'NT',0,50,0,0,'BLK1','','Completed','2026-27',@p3)", LK.From, LK.To, new DateTime(2026, 12, 1), LK.Firm);
+                // a transfer of 3 + 1 LK1 saved earlier, its stock already moved (20 -> 16 at From, 5 -> 9 at To)
+                foreach (object[] line in new[] { new object[] { 3, 90, "first" }, new object[] { 1, 30, "second" } })
+                    Ui.Exec("insert into APOS_Transfer_Internal(From_Location,To_Location,Reference_No,Date,Remark,Item_Code,Item_Description,UOM,Rate,Quantity,Amount,Tax_Code,Item_Remark,Cal_Vat,Cal_Amt,Pur_Cost,Tax_Amt,NonTax_Amt,DiscPer,DiscAmt,VT,VT_Value,ST,ST_Value,MRP,CessPer,CessAmt,BARCODE,STAX,TISTATUS,Session,Firm) "
+                        + "values(@p0,@p1,'LKT9',@p2,'','LK1','LK Soap','LKU',30,@p4,@p5,'GST18',@p6,0,@p5,30,0,@p5,0,0,'NT',0,'NT',0,50,0,0,'BLK1','','Completed','2026-27',@p3)", LK.From, LK.To, new DateTime(2026, 12, 1), LK.Firm, line[0], line[1], line[2]);
                 Ui.Exec("update APOS_PurchaseMaster set QOH=QOH-4, FQOH=FQOH-4 where Item_Code='LK1' and Location=@p0 and Firm=@p1", LK.From, LK.Firm);
                 Ui.Exec("update APOS_PurchaseMaster set QOH=QOH+4, FQOH=FQOH+4 where Item_Code='LK1' and Location=@p0 and Firm=@p1", LK.To, LK.Firm);
                 Ui.Exec("update APOS_TempRate set QOH=16 where Item_Code='LK1' and Location=@p0 and Firm=@p1", LK.From, LK.Firm);
@@ -166,15 +167,19 @@ namespace POS.Tests
                 var grid = C<DataGridView>(f, "dgvTI");
                 Assert.Equal("120.00", C<TextBox>(f, "txtGTotal").Text);
                 grid.CurrentCell = grid[0, 0];
+                Ui.Answer = DialogResult.No;    // F3, No: the first line goes, the second stays
+                Ui.Call(f, "Transfer_Internal_KeyDown", f, new KeyEventArgs(Keys.F3));
+                Assert.Equal(new[] { "second" }, LK.Column(grid, 7));
+                grid.CurrentCell = grid[0, 0];
                 Ui.Answer = DialogResult.Yes;
                 Ui.Call(f, "Transfer_Internal_KeyDown", f, new KeyEventArgs(Keys.F3));
                 C<NumericUpDown>(f, "numericUpDown1").Value = 6;
                 C<Button>(f, "btnGETotal").PerformClick();
                 Ui.Call(f, "btnOk_Click", f, EventArgs.Empty);
-                Assert.Equal(new[] { "What you want to do ?", "Record Saved Successfully" }, Ui.Messages.ToArray());
-                var rows = Ui.Query("select Item_Code,Quantity,Amount,To_Location from APOS_Transfer_Internal where Reference_No='LKT9' and Firm=@p0", LK.Firm);
+                Assert.Equal(new[] { "What you want to do ?", "What you want to do ?", "Record Saved Successfully" }, Ui.Messages.ToArray());
+                var rows = Ui.Query("select Item_Code,Quantity,Amount,To_Location,Item_Remark from APOS_Transfer_Internal where Reference_No='LKT9' and Firm=@p0", LK.Firm);
                 Assert.Equal(1, rows.Rows.Count);
-                Assert.Equal(new object[] { "LK1", 6.0, 180.0, LK.To }, rows.Rows[0].ItemArray);
+                Assert.Equal(new object[] { "LK1", 6.0, 180.0, LK.To, "second" }, rows.Rows[0].ItemArray);
                 Assert.Equal(14, LK.Qoh("APOS_PurchaseMaster", "LK1", LK.From));
                 Assert.Equal(11, LK.Qoh("APOS_PurchaseMaster", "LK1", LK.To));
                 Assert.Equal(14, LK.Qoh("APOS_TempRate", "LK1", LK.From));
@@ -183,7 +188,7 @@ namespace POS.Tests
         }
 
         [Fact]
-        public void ItemHelpPickLandsInTheCodeBox()
+        public void ItemAndReceiverHelpPicksLandInTheirBoxes()
         {
             Ui.Run(() =>
             {
@@ -197,6 +202,24 @@ namespace POS.Tests
                 Ui.Get<Button>(lu, "btnSelect").PerformClick();
                 Assert.Equal("LK2", C<TextBox>(f, "txtICode").Text);
                 Assert.Equal(new[] { "20" }, LK.Column(C<DataGridView>(f, "dgvQOH"), 1));
+                // the received-by list (employees) hands back id and name, by Select, Enter or double-click
+                Ui.Exec("delete from AUTO_Employee where Employee_Id='LKE1'");
+                Ui.Exec("insert into AUTO_Employee(Employee_Id,Employee_Name,Status) values('LKE1','LK Clerk','Active')");
+                foreach (string way in new[] { "Select", "Enter", "DoubleClick" })
+                {
+                    C<TextBox>(f, "txtReceived").Text = "";
+                    Ui.Call(f, "pictureBox3_Click", f, EventArgs.Empty);
+                    lu = LK.Form<ListofUser>();
+                    Assert.Equal("Received Help for Transfer Internal", lu.Text);
+                    help = Ui.Get<DataGridView>(lu, "dgvHELP");
+                    Ui.Get<TextBox>(lu, "txtSearch").Text = "LKE1";
+                    help.Rows[0].Selected = true;
+                    if (way == "Select") Ui.Get<Button>(lu, "btnSelect").PerformClick();
+                    if (way == "Enter") LK.Press(help, Keys.Return);
+                    if (way == "DoubleClick") typeof(DataGridView).GetMethod("OnCellDoubleClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(help, new object[] { new DataGridViewCellEventArgs(0, 0) });
+                    Assert.Equal(new[] { "LKE1", "LK Clerk" }, new[] { C<TextBox>(f, "txtReceived").Text, C<TextBox>(f, "txtRecByName").Text });
+                    Assert.True(lu.IsDisposed, way);
+                }
             });
         }
 
