@@ -641,39 +641,7 @@ namespace POS
                         string sscode = dgvTI.Rows[index].Cells[0].Value.ToString();
                         // A transfer opened by PassValue2 is bound to its table: the line leaves the table.
                         if (dgvTI.DataSource is DataTable) ((DataTable)dgvTI.DataSource).Rows.Remove(((DataRowView)item.DataBoundItem).Row); else dgvTI.Rows.RemoveAt(item.Index);
-                        subtotal = 0;
-                        totdiscount = 0;
-                        totnontaxamt = 0;
-                        tottaxamt = 0;
-                        tottax = 0;
-                        totcess = 0;
-                        tamt = 0;
-                        ti = 0;
-                        tiq = 0;
-                        for (int i = 0; i < dgvTI.Rows.Count; ++i)
-                        {
-                            // The subtotal is rate column 3 times quantity column 4. The grand
-                            // total instead adds the stored amount in column 5, so the two can
-                            // differ when amount includes tax or discount.
-                            subtotal += Convert.ToDouble(dgvTI.Rows[i].Cells[3].FormattedValue) * Convert.ToDouble(dgvTI.Rows[i].Cells[4].FormattedValue);
-                            totdiscount += Convert.ToDouble(dgvTI.Rows[i].Cells[14].FormattedValue);
-                            totnontaxamt += Convert.ToDouble(dgvTI.Rows[i].Cells[12].FormattedValue);
-                            tottaxamt += Convert.ToDouble(dgvTI.Rows[i].Cells[11].FormattedValue);
-                            tottax += Convert.ToDouble(dgvTI.Rows[i].Cells[8].FormattedValue);
-                            totcess += Convert.ToDouble(dgvTI.Rows[i].Cells[21].FormattedValue);
-                            tamt += Convert.ToDouble(dgvTI.Rows[i].Cells[5].Value.ToString());
-                            ti = ti + 1;
-                            tiq += Convert.ToDouble(dgvTI.Rows[i].Cells[4].Value.ToString());
-                        }
-                        txtSTotal.Text = subtotal.ToString("0.00");
-                        txtDiscount.Text = totdiscount.ToString("0.00");
-                        txtNONTAX.Text = totnontaxamt.ToString("0.00");
-                        txtTAXAMT.Text = tottaxamt.ToString("0.00");
-                        txtGST.Text = tottax.ToString("0.00");
-                        txtCESS.Text = totcess.ToString("0.00");
-                        txtGTotal.Text = tamt.ToString("0.00");
-                        txtTOTITEM.Text = ti.ToString();
-                        txtTIQTY.Text = tiq.ToString();
+                        GETTOTAL();
 
                     }
 

@@ -60,8 +60,7 @@ namespace POS
 
         /// <summary>
         /// Puts the entered line into the grid (a new row, or the row F3 chose for change) in the
-        /// columns PassValue2 loads, works the totals out as PassValue2 does and lets the transfer
-        /// be saved.
+        /// columns PassValue2 loads, works the totals out again and lets the transfer be saved.
         /// </summary>
         private void btnGETotal_Click(object sender, EventArgs e)
         {
@@ -83,28 +82,7 @@ namespace POS
                 txtIRemark.Text = "";
                 cmbTSCode.Text = "";
             }
-            subtotal = 0; totdiscount = 0; totnontaxamt = 0; tottaxamt = 0; tottax = 0; totcess = 0; tamt = 0; ti = 0; tiq = 0;
-            for (int i = 0; i < dgvTI.Rows.Count; i++)
-            {
-                subtotal += Convert.ToDouble(dgvTI.Rows[i].Cells[3].FormattedValue) * Convert.ToDouble(dgvTI.Rows[i].Cells[4].FormattedValue);
-                totdiscount += Convert.ToDouble(dgvTI.Rows[i].Cells[14].FormattedValue);
-                totnontaxamt += Convert.ToDouble(dgvTI.Rows[i].Cells[12].FormattedValue);
-                tottaxamt += Convert.ToDouble(dgvTI.Rows[i].Cells[11].FormattedValue);
-                tottax += Convert.ToDouble(dgvTI.Rows[i].Cells[8].FormattedValue);
-                totcess += Convert.ToDouble(dgvTI.Rows[i].Cells[21].FormattedValue);
-                tamt += Convert.ToDouble(dgvTI.Rows[i].Cells[5].Value.ToString());
-                ti++;
-                tiq += Convert.ToDouble(dgvTI.Rows[i].Cells[4].Value.ToString());
-            }
-            txtSTotal.Text = subtotal.ToString("0.00");
-            txtDiscount.Text = totdiscount.ToString("0.00");
-            txtNONTAX.Text = totnontaxamt.ToString("0.00");
-            txtTAXAMT.Text = tottaxamt.ToString("0.00");
-            txtGST.Text = tottax.ToString("0.00");
-            txtCESS.Text = totcess.ToString("0.00");
-            txtGTotal.Text = tamt.ToString("0.00");
-            txtTOTITEM.Text = ti.ToString();
-            txtTIQTY.Text = tiq.ToString();
+            GETTOTAL();
             btnOk.Enabled = dgvTI.Rows.Count > 0;
             txtICode.Focus();
         }

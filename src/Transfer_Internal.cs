@@ -83,39 +83,7 @@ namespace POS
                     tamt += Convert.ToDouble(dr[5]);    //total amt for full entry
                 }
 
-                subtotal = 0;
-                totdiscount = 0;
-                totnontaxamt = 0;
-                tottaxamt = 0;
-                tottax = 0;
-                totcess = 0;
-                tamt = 0; ti = 0; tiq = 0;
-                // Subtotal is Rate times Quantity per line, for example 50 x 2 adds 100. The grand
-                // total instead sums the stored Amount column, so the two can differ by discount
-                // and tax. ti counts lines and tiq sums quantities, so lines of 2 and 3 give 2
-                // items and 5 quantity.
-                for (int i = 0; i < dgvTI.Rows.Count; i++)
-                {
-                    subtotal += Convert.ToDouble(dgvTI.Rows[i].Cells[3].FormattedValue) * Convert.ToDouble(dgvTI.Rows[i].Cells[4].FormattedValue);
-                    totdiscount += Convert.ToDouble(dgvTI.Rows[i].Cells[14].FormattedValue);
-                    totnontaxamt += Convert.ToDouble(dgvTI.Rows[i].Cells[12].FormattedValue);
-                    tottaxamt += Convert.ToDouble(dgvTI.Rows[i].Cells[11].FormattedValue);
-                    tottax += Convert.ToDouble(dgvTI.Rows[i].Cells[8].FormattedValue);
-                    totcess += Convert.ToDouble(dgvTI.Rows[i].Cells[21].FormattedValue);
-                    tamt = tamt + Convert.ToDouble(dgvTI.Rows[i].Cells[5].Value.ToString());
-
-                    ti++; // total items in cart
-                    tiq = tiq + Convert.ToDouble(dgvTI.Rows[i].Cells[4].Value.ToString()); // total items in cart
-                }
-                txtSTotal.Text = subtotal.ToString("0.00");
-                txtDiscount.Text = totdiscount.ToString("0.00");
-                txtNONTAX.Text = totnontaxamt.ToString("0.00");
-                txtTAXAMT.Text = tottaxamt.ToString("0.00");
-                txtGST.Text = tottax.ToString("0.00");
-                txtCESS.Text = totcess.ToString("0.00");
-                txtGTotal.Text = tamt.ToString("0.00");
-                txtTOTITEM.Text = ti.ToString();
-                txtTIQTY.Text = tiq.ToString();
+                GETTOTAL();
                 if (dgvTI.Rows.Count > 0)
                 {
                     // The last line is selected and made current so the grid opens at the end of
@@ -151,6 +119,44 @@ namespace POS
             catch (Exception ex) { ex.ToString(); }
             finally {  con.Close(); }
 
+        }
+
+        /// <summary>Works every total out again from the lines in the grid.</summary>
+        private void GETTOTAL()
+        {
+            subtotal = 0;
+            totdiscount = 0;
+            totnontaxamt = 0;
+            tottaxamt = 0;
+            tottax = 0;
+            totcess = 0;
+            tamt = 0; ti = 0; tiq = 0;
+            // Subtotal is Rate times Quantity per line, for example 50 x 2 adds 100. The grand
+            // total instead sums the stored Amount column, so the two can differ by discount
+            // and tax. ti counts lines and tiq sums quantities, so lines of 2 and 3 give 2
+            // items and 5 quantity.
+            for (int i = 0; i < dgvTI.Rows.Count; i++)
+            {
+                subtotal += Convert.ToDouble(dgvTI.Rows[i].Cells[3].FormattedValue) * Convert.ToDouble(dgvTI.Rows[i].Cells[4].FormattedValue);
+                totdiscount += Convert.ToDouble(dgvTI.Rows[i].Cells[14].FormattedValue);
+                totnontaxamt += Convert.ToDouble(dgvTI.Rows[i].Cells[12].FormattedValue);
+                tottaxamt += Convert.ToDouble(dgvTI.Rows[i].Cells[11].FormattedValue);
+                tottax += Convert.ToDouble(dgvTI.Rows[i].Cells[8].FormattedValue);
+                totcess += Convert.ToDouble(dgvTI.Rows[i].Cells[21].FormattedValue);
+                tamt = tamt + Convert.ToDouble(dgvTI.Rows[i].Cells[5].Value.ToString());
+
+                ti++; // total items in cart
+                tiq = tiq + Convert.ToDouble(dgvTI.Rows[i].Cells[4].Value.ToString()); // total items in cart
+            }
+            txtSTotal.Text = subtotal.ToString("0.00");
+            txtDiscount.Text = totdiscount.ToString("0.00");
+            txtNONTAX.Text = totnontaxamt.ToString("0.00");
+            txtTAXAMT.Text = tottaxamt.ToString("0.00");
+            txtGST.Text = tottax.ToString("0.00");
+            txtCESS.Text = totcess.ToString("0.00");
+            txtGTotal.Text = tamt.ToString("0.00");
+            txtTOTITEM.Text = ti.ToString();
+            txtTIQTY.Text = tiq.ToString();
         }
 
         protected override void WndProc(ref Message m)
