@@ -47,6 +47,7 @@ namespace POS.Class
             catch (Exception ex)
             {
                 ex.ToString();
+                throw;
             }
         
         }
