@@ -95,7 +95,7 @@ namespace POS.Class
             catch (Exception ex)
             {
                 Log(ex.ToString());
-                return "SMS SEND";
+                return "FAILED";
             }
         }
         /// <summary>
