@@ -496,10 +496,11 @@ namespace POS.Class
         /// Reads this machine's FTP settings for the given session and firm through CALLFTPINFO.
         /// Every output parameter must be declared with the direction and size the procedure
         /// expects, or the call fails. Errors are logged only; the caller is not told, and isexist
-        /// keeps its previous value.
+        /// stays false.
         /// </summary>
         public static void STARTFTP(string session, string firm)
         {
+            isexist = false;
             try
             {
                  cmd = new SqlCommand("CALLFTPINFO", con);
@@ -543,9 +544,8 @@ namespace POS.Class
                 cmd.ExecuteNonQuery();
                 con.Close();
                 // The FTP settings are copied only when @TEXTRETURN comes back empty. A non-empty
-                // value leaves ftphost, ftppath, ftpuid, ftppwd, pathlinkloc and isexist as an
-                // earlier call set them, so a later send can reuse settings from a previous
-                // session or firm.
+                // value leaves ftphost, ftppath, ftpuid, ftppwd and pathlinkloc as an earlier call
+                // set them, and isexist false, so those settings are not used for this send.
                 if (string.IsNullOrEmpty(cmd.Parameters["@TEXTRETURN"].Value.ToString()))
                 {
                     ftphost = cmd.Parameters["@FtpHost"].Value.ToString();
