@@ -772,6 +772,13 @@ namespace POS.Class
 
                             Thread.Sleep(waittimesmall);
 
+                            var send = wait.Until(driver =>
+                            {
+                                return driver.FindElement(By.XPath(csssend));
+                            });
+                            send.Click();
+                            Thread.Sleep(waittimesmall);
+
                             return "Success";
                         }
                         else
@@ -810,6 +817,13 @@ namespace POS.Class
                             msg.SendKeys(smsg.Text.Trim().Replace("{CustomerName}", custname).Replace("{Firm}", firm));
 
 
+                            Thread.Sleep(waittimesmall);
+
+                            var send = wait.Until(driver =>
+                            {
+                                return driver.FindElement(By.XPath(csssend));
+                            });
+                            send.Click();
                             Thread.Sleep(waittimesmall);
 
                             return "Success";
@@ -1088,6 +1102,13 @@ namespace POS.Class
 
                         Thread.Sleep(waittimesmall);
 
+                        var send = wait.Until(driver =>
+                        {
+                            return driver.FindElement(By.XPath(csssend));
+                        });
+                        send.Click();
+                        Thread.Sleep(waittimesmall);
+
                         return "Success";
                     }
                     else
@@ -1126,6 +1147,13 @@ namespace POS.Class
                         msg.SendKeys(smsg.Text.Trim().Replace("{CustomerName}", "").Replace("{Firm}", firm));
 
 
+                        Thread.Sleep(waittimesmall);
+
+                        var send = wait.Until(driver =>
+                        {
+                            return driver.FindElement(By.XPath(csssend));
+                        });
+                        send.Click();
                         Thread.Sleep(waittimesmall);
 
                         return "Success";
@@ -3830,6 +3858,7 @@ namespace POS.Class
                 cmd = new SqlCommand("CALLSMSTEXT", con);
                 cmd.CommandType = CommandType.StoredProcedure;
                 cmd.Parameters.AddWithValue("@MessageType", passdefmsgtype);
+                cmd.Parameters.AddWithValue("@SMSType", "SMS Appoint Next Sitting");
                 cmd.Parameters.AddWithValue("@SMSStatus", "Active");
                 cmd.Parameters.AddWithValue("@SMSFirm", firm);
                 cmd.Parameters.Add("@SMSText", SqlDbType.VarChar, 520);
