@@ -200,6 +200,7 @@ public class Session : IDisposable
 
     readonly SqliteConnection conn; readonly sqlite3 db;
     public TdsWriter W = new();
+    public bool InTran;
 
     public Session(string file)
     {
@@ -234,7 +235,14 @@ public class Session : IDisposable
             double.TryParse(s.Trim(), NumberStyles.Float | NumberStyles.AllowThousands | NumberStyles.AllowCurrencySymbol, CultureInfo.InvariantCulture, out _)) ? 1L : 0L);
     }
 
-    public void Dispose() => conn.Dispose();
+    public void Dispose() { Tran("rollback"); conn.Dispose(); }
+
+    /// <summary>Begins the connection's transaction (SqlTransaction), or ends an open one by "commit" or "rollback".</summary>
+    public void Tran(string op)
+    {
+        if (op == "begin") { Exec("BEGIN IMMEDIATE"); InTran = true; }
+        else if (InTran) { InTran = false; Exec(op == "commit" ? "COMMIT" : "ROLLBACK"); }
+    }
 
     void Exec(string sql) { using var c = conn.CreateCommand(); c.CommandText = sql; try { c.ExecuteNonQuery(); } catch (SqliteException e) { throw Map(e.Message); } }
 

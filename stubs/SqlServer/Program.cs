@@ -95,7 +95,7 @@ public static class Program
                 var (type, status, data) = ReadMessage(ns);
                 if (data == null) return;
                 var w = new TdsWriter();
-                if (sess != null) sess.W = w;
+                if (sess != null) { sess.W = w; if ((status & 0x08) != 0) sess.Tran("rollback"); }
                 try
                 {
                     switch (type)
@@ -119,6 +119,19 @@ public static class Program
                                 break;
                             }
                         case 0x03: Rpc(sess, new TdsReader(data, Headers(data))); break;
+                        case 0x0E:
+                            {
+                                // Transaction manager request: begin (5), commit (7), rollback (8).
+                                int req = new TdsReader(data, Headers(data)).U16();
+                                Guard(w, 0xFD, () =>
+                                {
+                                    if (req == 5) { sess.Tran("begin"); w.EnvChange(8, BitConverter.GetBytes(1L), Array.Empty<byte>(), true); }
+                                    else if (req == 7 || req == 8) { sess.Tran(req == 7 ? "commit" : "rollback"); w.EnvChange(req == 7 ? 9 : 10, Array.Empty<byte>(), BitConverter.GetBytes(1L), true); }
+                                    else throw new SqlError(40000, $"Transaction manager request {req} is not supported by this stand-in.");
+                                    w.Done(0xFD, 0, 0, 0);
+                                });
+                                break;
+                            }
                         case 0x06: w.Done(0xFD, 0x20, 0, 0); break;
                         default: throw new SqlError(40000, $"TDS message type {type} is not supported by this stand-in.");
                     }
