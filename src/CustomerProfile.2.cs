@@ -29,7 +29,7 @@ namespace POS
             cardvalue = string.IsNullOrEmpty(txtValue.Text.Trim()) ? "0" : txtValue.Text.Trim();
             // A blank point entry is stored as "0".
             cardpoint = string.IsNullOrEmpty(txtPoint.Text.Trim()) ? "0" : txtPoint.Text.Trim();
-            remail = new Regex(@"^[a-zA-Z][\w\.-]{2,28}[a-zA-Z0-9]@[a-zA-Z0-9][\w\.-]*[a-zA-Z0-9]\.[a-zA-Z][a-zA-Z\.]*[a-zA-Z]$");
+            remail = new Regex(@"^[a-zA-Z][\w\.-]{0,28}[a-zA-Z0-9]@[a-zA-Z0-9][\w\.-]*[a-zA-Z0-9]\.[a-zA-Z][a-zA-Z\.]*[a-zA-Z]$");
             // The first two characters must be 01 to 37; 00 and 38 are rejected. Then come 5
             // letters, 4 digits, 1 letter, a character from 1-9 or a letter, a Z, and one letter
             // or digit, 15 characters in all. The trailing + lets that 13-character tail repeat,
@@ -128,8 +128,9 @@ namespace POS
             {
                 if (rbtnCUSTM.Checked == true)
                 {
-                    // Each statement in this handler opens and closes the shared connection around
-                    // itself. The connection must be closed again before the next Open, which is
+                    // Each statement in this handler, apart from the discount delete and inserts,
+                    // opens and closes the shared connection around itself. The connection must be
+                    // closed again before the next Open, which is
                     // why every block pairs Open with Close. The finally block closes it after any
                     // exception.
                     con.Open();
@@ -311,16 +312,17 @@ namespace POS
                     SETOPNBAL();
                     // Discounts are replaced as a whole for this customer and firm: old rows are
                     // deleted and one row is re-inserted per grid row. An empty grid leaves the
-                    // customer with no discount rows. None of these statements share a
-                    // transaction, so a failure partway through leaves the delete and any earlier
-                    // inserts applied.
+                    // customer with no discount rows. These statements share one transaction, so
+                    // a failure partway through undoes the delete and any earlier
+                    // inserts.
                     sql = "delete from APOS_Customer_Disc where Customer_Code=@Customer_Code and Firm=@Firm";
                     cmd = new SqlCommand(sql, con);
                     cmd.Parameters.AddWithValue("Customer_Code", cmbCustCode.Text.Trim());
                     cmd.Parameters.AddWithValue("@Firm", firm);
                     con.Open();
+                    SqlTransaction disctran = con.BeginTransaction();
+                    cmd.Transaction = disctran;
                     cmd.ExecuteNonQuery();
-                    con.Close();
                     for (int i = 0; i < dataGridView2.Rows.Count; i++)
                     {
                         String date1;
@@ -369,25 +371,25 @@ namespace POS
                         }
                         sql = "insert into APOS_Customer_Disc(Customer_Code,Group_Code,Discount,Discount_Valid,Valid_To,Active,TaxActive,TaxCode,Firm)" +
                                 "values(@Customer_Code,@Group_Code,@Discount,@Discount_Valid,@Valid_To,@Active,@TaxActive,@TaxCode,@Firm)";
-                        cmd = new SqlCommand(sql, con);
+                        cmd = new SqlCommand(sql, con, disctran);
                         cmd.Parameters.AddWithValue("@Customer_Code", cmbCustCode.Text.Trim());
                         // Column 2 is bound to GroupCode, so its formatted text is the group code
                         // itself.
                         cmd.Parameters.AddWithValue("@Group_Code", dataGridView2.Rows[i].Cells[2].FormattedValue.ToString());
                         cmd.Parameters.AddWithValue("@Discount", disc);
                         // Convert.ToDateTime parses with the current culture. Unparsable text
-                        // throws FormatException, which the general handler reports, after earlier
-                        // rows are already saved.
+                        // throws FormatException, which the general handler reports, and closing
+                        // the connection rolls back the delete and earlier rows.
                         cmd.Parameters.AddWithValue("@Discount_Valid", Convert.ToDateTime(date1));
                         cmd.Parameters.AddWithValue("@Valid_To", Convert.ToDateTime(date2));
                         cmd.Parameters.AddWithValue("@Active", custactdisc);
                         cmd.Parameters.AddWithValue("@TaxActive", custacttax);
                         cmd.Parameters.AddWithValue("@TaxCode", gtaxcode);
                         cmd.Parameters.AddWithValue("@Firm", firm);
-                        con.Open();
                         cmd.ExecuteNonQuery();
-                        con.Close();
                     }
+                    disctran.Commit();
+                    con.Close();
                     //CREDIT
                     for (int i = 0; i < checkedListBox1.Items.Count; i++)
                     {
