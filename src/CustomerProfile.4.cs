@@ -390,12 +390,13 @@ namespace POS
                                         for (int j = 0; j < checkedListBox1.Items.Count; j++)
                                         {
                                             str = (string)checkedListBox1.Items[j];
-                                            // This query filters only by POS code, type and firm,
-                                            // not by customer. Items with no matching row keep
+                                            // This query filters by POS code, customer, type and
+                                            // firm. Items with no matching row keep
                                             // their previous check state.
-                                            string sqlSELAPOS = "select Status from APOS_Customer_Credit where POS_Code=@POS_Code and Type='Group' and Firm=@Firm";
+                                            string sqlSELAPOS = "select Status from APOS_Customer_Credit where POS_Code=@POS_Code and Customer_Code=@Customer_Code and Type='Group' and Firm=@Firm";
                                             da = new SqlDataAdapter(sqlSELAPOS, con);
                                             da.SelectCommand.Parameters.AddWithValue("@POS_Code", str);
+                                            da.SelectCommand.Parameters.AddWithValue("@Customer_Code", cmbCustCode.Text.Trim());
                                             da.SelectCommand.Parameters.AddWithValue("@Firm", firm);
                                             dsAPOS = new DataSet();
                                             da.Fill(dsAPOS, "APOS_Customer_Credit");
