@@ -390,13 +390,14 @@ namespace POS
                                 {
                                     // This is reached when the code and the description both exist
                                     // in this POS but on different rows, so the description
-                                    // belongs to another item. After the message, execution
-                                    // continues to the rate and discount steps below.
+                                    // belongs to another item. After the message, the method
+                                    // returns before the rate and discount steps below.
                                     MessageBox.Show("Item Description already Exist");
+                                    return;
                                 }
                             }
                             // Only Cancel returns here. OK falls through to the rate, discount and
-                            // save-message steps whether or not a record was written above.
+                            // save-message steps unless the description was refused above.
                             if (updatesame == DialogResult.Cancel)
                             {
                                 return;                          
@@ -497,6 +498,7 @@ namespace POS
                                     else
                                     {
                                         MessageBox.Show("You can't Save Item Without Tax Structure");
+                                        return;
                                     }
 
                                         con.Open();
@@ -697,6 +699,11 @@ namespace POS
                                     return;
                                 }
                             }
+                        }
+                        else
+                        {
+                            MessageBox.Show("You can't Save Item Without Tax Structure");
+                            return;
                         }
                     }
 
@@ -1304,7 +1311,7 @@ namespace POS
                                 cmd.Parameters.AddWithValue("@Discount_Status", dstatus);
                                 cmd.Parameters.AddWithValue("@Days", ddays);
                                 cmd.Parameters.AddWithValue("@Applicable_On", dappon);
-                                cmd.Parameters.AddWithValue("@Code", txtICode.Text.Trim());
+                                cmd.Parameters.AddWithValue("@Code", cmbICategory.Text.Trim());
                                 cmd.Parameters.AddWithValue("@Firm", firm);
                                 con.Open();
                                 cmd.ExecuteNonQuery();
@@ -1333,7 +1340,7 @@ namespace POS
                                 cmd.Parameters.AddWithValue("@Discount_Status", dstatus);
                                 cmd.Parameters.AddWithValue("@Days", ddays);
                                 cmd.Parameters.AddWithValue("@Applicable_On", dappon);
-                                cmd.Parameters.AddWithValue("@Code", txtICode.Text.Trim());
+                                cmd.Parameters.AddWithValue("@Code", cmbICategory.Text.Trim());
                                 cmd.Parameters.AddWithValue("@Firm", firm);
                                 con.Open();
                                 cmd.ExecuteNonQuery();
@@ -1376,7 +1383,7 @@ namespace POS
                                 cmd.Parameters.AddWithValue("@Discount_Status", dstatus);
                                 cmd.Parameters.AddWithValue("@Days", ddays);
                                 cmd.Parameters.AddWithValue("@Applicable_On", dappon);
-                                cmd.Parameters.AddWithValue("@Code", txtICode.Text.Trim());
+                                cmd.Parameters.AddWithValue("@Code", cmbIGroup.Text.Trim());
                                 cmd.Parameters.AddWithValue("@Firm", firm);
                                 con.Open();
                                 cmd.ExecuteNonQuery();
@@ -1405,7 +1412,7 @@ namespace POS
                                 cmd.Parameters.AddWithValue("@Discount_Status", dstatus);
                                 cmd.Parameters.AddWithValue("@Days", ddays);
                                 cmd.Parameters.AddWithValue("@Applicable_On", dappon);
-                                cmd.Parameters.AddWithValue("@Code", txtICode.Text.Trim());
+                                cmd.Parameters.AddWithValue("@Code", cmbIGroup.Text.Trim());
                                 cmd.Parameters.AddWithValue("@Firm", firm);
                                 con.Open();
                                 cmd.ExecuteNonQuery();
