@@ -182,7 +182,7 @@ namespace POS
                 // COUNT with ISNULL(SUM) always returns one row, so a customer with no JOB bills
                 // shows 0 and 0. Both spellings of the cancelled status are excluded. Unlike the
                 // bill list, this total is not limited to the current session.
-                string jobinfo = "select COUNT(*) occurrences, ISNULL(SUM(ISNULL(Cast(Amount as decimal), 0)), 0) as Amount from APOS_BillPrint where Cust_Code=@Cust_Code and Sett_Type=@Sett_Type and Bill_Status<>'Canceled' and Bill_Status<>'Cancelled' and POS_Code=@POS_Code and Firm=@Firm";
+                string jobinfo = "select COUNT(*) occurrences, ISNULL(SUM(ISNULL(Cast(Amount as money), 0)), 0) as Amount from APOS_BillPrint where Cust_Code=@Cust_Code and Sett_Type=@Sett_Type and Bill_Status<>'Canceled' and Bill_Status<>'Cancelled' and POS_Code=@POS_Code and Firm=@Firm";
                 da = new SqlDataAdapter(jobinfo, con);
                 da.SelectCommand.Parameters.AddWithValue("@Cust_Code", custcode);
                 da.SelectCommand.Parameters.AddWithValue("@Sett_Type", "JOB");
@@ -194,7 +194,7 @@ namespace POS
                 if (dsVisitInfo.Tables["APOS_BillPrint"].Rows.Count > 0)
                 {
                     label24.Text = dsVisitInfo.Tables["APOS_BillPrint"].Rows[0]["occurrences"].ToString();
-                    label26.Text = objRegInfo.CurrencySymbol + " " + dsVisitInfo.Tables["APOS_BillPrint"].Rows[0]["Amount"].ToString();
+                    label26.Text = objRegInfo.CurrencySymbol + " " + Convert.ToDecimal(dsVisitInfo.Tables["APOS_BillPrint"].Rows[0]["Amount"]).ToString("0.00");
                 }
                 #endregion
 
@@ -221,11 +221,11 @@ namespace POS
             }
             catch (SqlException sq)
             {
-                sq.ToString();
+                MessageBox.Show(sq.Message);
             }
             catch (Exception ex)
             {
-                ex.ToString();
+                MessageBox.Show(ex.Message);
             }
             finally
             {
@@ -351,6 +351,10 @@ namespace POS
 
                     dgvJOB.DataSource = dt;
                     dgvJOB.ClearSelection();
+                }
+                else
+                {
+                    dgvJOB.DataSource = null;
                 }
             }
             catch (SqlException sq)
