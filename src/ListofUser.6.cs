@@ -656,9 +656,11 @@ namespace POS
                     }
 
                     // The stock-item titles are not listed in any of the id/nm groups above. These
-                    // blocks therefore pass whatever id and nm already hold when Enter is pressed.
+                    // blocks therefore set id and nm from the selected row themselves.
                     if ((Text == ("From Code Help for Stock Item")))
                     {
+                        id = cell1;
+                        nm = cell2;
                         ownerForm31.PassValue(id, nm);
                         Owner.Enabled = true;
                         ownerForm31.cmbfrmCode.Focus();
@@ -666,6 +668,8 @@ namespace POS
                     }
                     if ((Text == ("To Code Help for Stock Item")))
                     {
+                        id = cell1;
+                        nm = cell2;
                         ownerForm31.PassValue1(id, nm);
                         Owner.Enabled = true;
                         ownerForm31.cmbtoCode.Focus();
@@ -787,8 +791,8 @@ namespace POS
                     }
 
 
-                    // Both the From and To titles for stock status on date call
-                    // ownerForm37.PassValue1. Only the focused combo differs between them.
+                    // The From title for stock status on date calls ownerForm37.PassValue1 and
+                    // the To title calls ownerForm37.PassValue2, each focusing its own combo.
                     if ((Text == ("From Code Help for Stock Status on Date")))
                     {
                         ownerForm37.PassValue1(id, nm);
@@ -798,7 +802,7 @@ namespace POS
                     }
                     if ((Text == ("To Code Help for Stock Status on Date")))
                     {
-                        ownerForm37.PassValue1(id, nm);
+                        ownerForm37.PassValue2(id, nm);
                         Owner.Enabled = true;
                         ownerForm37.cmbtoCode.Focus();
                         Close();
