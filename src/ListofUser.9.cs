@@ -764,8 +764,8 @@ namespace POS
                     ownerForm36.cmbtoCode.Focus();
                     this.Close();
                 }
-                // The From and To stock-status-on-date captions both call PassValue1 on
-                // ownerForm37 and differ only in which combo gets focus.
+                // The From and To stock-status-on-date captions call PassValue1 and PassValue2 on
+                // ownerForm37 and focus the matching combo.
                 if (Text== "From Code Help for Stock Status on Date")
                 {
 
@@ -777,7 +777,7 @@ namespace POS
                 if (Text == "To Code Help for Stock Status on Date")
                 {
 
-                    ownerForm37.PassValue1(id, nm);
+                    ownerForm37.PassValue2(id, nm);
                     Owner.Enabled = true;
                     ownerForm37.cmbtoCode.Focus();
                     this.Close();
