@@ -1319,10 +1319,10 @@ namespace POS
                 }
 
                 // Like the MRP test above, this sees focus after any Return move has already
-                // happened. It runs for every key pressed while the rate box has focus. So a
-                // Return on the control before the rate box, or any key typed inside it, queries
-                // APOS_TempRate again and can open the rate list or re-run the item lookups.
-                if (txtRate.Focused)
+                // happened. It runs only for Return, so a Return on the control before the rate
+                // box queries APOS_TempRate again and can open the rate list or re-run the item
+                // lookups, while keys typed inside the rate box do not.
+                if (e.KeyCode == Keys.Return && txtRate.Focused)
                 {
                     // Rates are looked up by the item in the code box and the MRP typed in the MRP
                     // box. An empty MRP box matches only rows whose MRP equals the empty text.
@@ -1766,7 +1766,7 @@ namespace POS
                         }
                         con.Close();
                         // Focus goes to the rate box for an open-rate item and to quantity
-                        // otherwise. A key typed while focus is already on the rate box can
+                        // otherwise. A Return that moves focus onto the rate box can
                         // therefore end with focus on quantity.
                         if (icode)
                         {
