@@ -24,13 +24,15 @@ namespace POS.Report
         /// <param name="disposing">true if managed resources should be disposed; otherwise, false.</param>
         protected override void Dispose(bool disposing)
         {
-            // InitializeComponent never assigns components, so it stays null here and only
-            // base.Dispose runs. The viewer sits in Controls and is disposed through that base
-            // call.
+            // InitializeComponent never assigns components, so it stays null here. The report
+            // document shown in the viewer is closed and disposed before base.Dispose. The viewer
+            // sits in Controls and is disposed through that base call.
             if (disposing && (components != null))
             {
                 components.Dispose();
             }
+            if (disposing)
+                ShownReport.Release(crystalReportViewer1);
             base.Dispose(disposing);
         }
 
