@@ -252,6 +252,8 @@ namespace POS.Report
 
         protected override void Dispose(bool disposing)
         {
+            if (disposing)
+                ShownReport.Release(crystalReportViewer1);
             if (disposing && components != null)
             {
                 components.Dispose();
