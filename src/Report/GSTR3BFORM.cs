@@ -241,7 +241,7 @@ namespace POS.Report
 
                         if (collectionType.Equals("Bill"))
                         {
-                            query3 = "select VT_Value,ST_Value,Tax_Code,Taxable_Amt,CessAmt,NonTax_Amt from APOS_Credit where ITYPE<>'N' and POS_Code=@POS_Code and Bill_Status<>'Cancelled' and Date between @FRMDATE and @TODATE and Session=@Session and Firm=@Firm";
+                            query3 = "select VT_Value,ST_Value,Tax_Code,Taxable_Amt,ISNULL(CessAmt, 0) as CessAmt,NonTax_Amt from APOS_Credit where ITYPE<>'N' and POS_Code=@POS_Code and Bill_Status<>'Cancelled' and Date between @FRMDATE and @TODATE and Session=@Session and Firm=@Firm";
                             da = new SqlDataAdapter(query3, con);
                             da.SelectCommand.Parameters.AddWithValue("@POS_Code", pcode);
                             da.SelectCommand.Parameters.AddWithValue("@FRMDATE", Convert.ToDateTime(frmdt));
