@@ -127,7 +127,7 @@ namespace POS.Report
                 }
 
                 // Package Service
-                string pck = "select SPLPCKG from APOS_BillPrint where Bill_No=@Bill_No and POS_Code=@POS_Code and Session=@Session and Firm=@Firm";
+                string pck = orderssn.Equals("True") ? "select SPLPCKG from APOS_BillPrint where Bill_No=@Bill_No and POS_Code=@POS_Code and Session=@Session and Firm=@Firm" : "select SPLPCKG from APOS_BillPrint where Bill_No=@Bill_No and POS_Code=@POS_Code and Firm=@Firm";
                 da = new SqlDataAdapter(pck, con);
                 da.SelectCommand.Parameters.AddWithValue("@Bill_No", orderno);
                 da.SelectCommand.Parameters.AddWithValue("@POS_Code", poscode);
