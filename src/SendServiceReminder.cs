@@ -666,7 +666,7 @@ namespace POS
                             if (defmsgtype.Equals("Whats App Automation"))
                             {
                                 filetype = cmbFileType.Text.Trim();
-                                if (chkINRANGE.Checked)
+                                if (chkRANGE.Checked)
                                 {
                                     // An empty From or To box counts as 0 for this bounds check.
                                     int fromCNT = txtWAFrom.Text.Trim().Length > 0 ? Convert.ToInt32(txtWAFrom.Text.Trim()) : 0;
@@ -848,7 +848,7 @@ namespace POS
                             else
                             {
                                 filetype = cmbFileType.Text.Trim();
-                                if (chkINRANGE.Checked)
+                                if (chkRANGE.Checked)
                                 {
                                     int fromCNT = txtWAFrom.Text.Trim().Length > 0 ? Convert.ToInt32(txtWAFrom.Text.Trim()) : 0;
                                     int toCNT = txtWATo.Text.Trim().Length > 0 ? Convert.ToInt32(txtWATo.Text.Trim()) : 0;
@@ -921,9 +921,9 @@ namespace POS
             }
             catch (Exception ex)
             {
-                // Any exception stops the send at the row reached without showing anything.
+                // Any exception stops the send at the row reached and shows its message.
                 // Recipients handled before that point have already been sent or queued.
-                ex.ToString();
+                MessageBox.Show(ex.Message);
             }
         }
 
@@ -1102,6 +1102,12 @@ namespace POS
                     dgvWCust.Rows[i].Cells[0].Value = false;
                 }
             }
+        }
+
+        private void chkRANGE_CheckedChanged(object sender, EventArgs e)
+        {
+            txtWAFrom.Enabled = chkRANGE.Checked;
+            txtWATo.Enabled = chkRANGE.Checked;
         }
 
         private void rbtnWAPPToday_CheckedChanged(object sender, EventArgs e)
@@ -1875,6 +1881,7 @@ namespace POS
             this.chkRANGE.TabIndex = 12;
             this.chkRANGE.Text = "RANGE";
             this.chkRANGE.UseVisualStyleBackColor = false;
+            this.chkRANGE.CheckedChanged += new EventHandler(this.chkRANGE_CheckedChanged);
             // 
             // txtWATo
             // 
