@@ -681,7 +681,7 @@ namespace POS
                     }
                     else
                     {
-                        return;
+                        continue;
                     }
                 }
  
