@@ -636,9 +636,8 @@ namespace POS
                     // rows at 2 x 5.00 and 1 x 3.00 leaves subtotal 3.00, items 1, quantity 1.
                     foreach (DataGridViewRow item in this.dgvTI.SelectedRows)
                     {
-                        // sscode is read from the current-cell row, not from item, before that row
-                        // is removed.
-                        string sscode = dgvTI.Rows[index].Cells[0].Value.ToString();
+                        // sscode is read from item before that row is removed.
+                        string sscode = item.Cells[0].Value.ToString();
                         // A transfer opened by PassValue2 is bound to its table: the line leaves the table.
                         if (dgvTI.DataSource is DataTable) ((DataTable)dgvTI.DataSource).Rows.Remove(((DataRowView)item.DataBoundItem).Row); else dgvTI.Rows.RemoveAt(item.Index);
                         GETTOTAL();
@@ -696,13 +695,14 @@ namespace POS
 
         private void numericUpDown1_ValueChanged(object sender, EventArgs e)
         {
-            if (string.IsNullOrEmpty(txtRate.Text.Trim()))
+            double rate;
+            if (!double.TryParse(txtRate.Text.Trim(), out rate))
             {
                 txtAmount.Text = "0";
             }
             else
             {
-                txtAmount.Text = (Convert.ToDouble(txtRate.Text.Trim()) * Convert.ToDouble(numericUpDown1.Value)).ToString();
+                txtAmount.Text = (rate * Convert.ToDouble(numericUpDown1.Value)).ToString();
             }
         }
 
@@ -712,13 +712,14 @@ namespace POS
         /// </summary>
         private void txtRate_TextChanged(object sender, EventArgs e)
         {
-            if (string.IsNullOrEmpty(txtRate.Text.Trim()))
+            double rate;
+            if (!double.TryParse(txtRate.Text.Trim(), out rate))
             {
                 txtAmount.Text = "0";
             }
             else
             {
-                txtAmount.Text = (Convert.ToDouble(txtRate.Text.Trim()) * Convert.ToDouble(numericUpDown1.Value)).ToString();
+                txtAmount.Text = (rate * Convert.ToDouble(numericUpDown1.Value)).ToString();
             }
 
         }
