@@ -115,8 +115,8 @@ namespace POS
                 }
             }
 
-            catch (SqlException ex) { ex.ToString(); }
-            catch (Exception ex) { ex.ToString(); }
+            catch (SqlException ex) { MessageBox.Show(ex.Message.ToString()); }
+            catch (Exception ex) { MessageBox.Show(ex.Message.ToString()); }
             finally {  con.Close(); }
 
         }
