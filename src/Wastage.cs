@@ -288,11 +288,12 @@ namespace POS
 
                             StaxStructure();
                             // DataSource is expected to be a DataTable here. If it is not, table
-                            // is null, the first write throws, and the catch at the end ends the
-                            // entry. table.Rows[rowindex] treats the grid row index as the table
-                            // row index. The two line up only while the grid shows the table rows
-                            // in their own order, unsorted and unfiltered.
+                            // is null, the next line throws, and the catch at the end ends the
+                            // entry. rowindex is first mapped from the grid row to the table row
+                            // that the grid row shows, so a sorted or filtered grid still edits
+                            // the matched line.
                             DataTable table = dgvWASTAGE.DataSource as DataTable;
+                            rowindex = table.Rows.IndexOf(((DataRowView)dgvWASTAGE.Rows[rowindex].DataBoundItem).Row);
                             table.NewRow();
                             // S_No is rewritten from txtSNo, which the end of each entry sets to
                             // the next serial. The unbound update paths leave column 0 as it was.
@@ -580,6 +581,7 @@ namespace POS
                             // then the fields it leaves are read.
                             StaxStructure();
                             DataTable table = dgvWASTAGE.DataSource as DataTable;
+                            rowindex = table.Rows.IndexOf(((DataRowView)dgvWASTAGE.Rows[rowindex].DataBoundItem).Row);
                             table.NewRow();
                             table.Rows[rowindex]["S_No"] = txtSNo.Text.Trim();
                             table.Rows[rowindex]["Item_Code"] = icode;
@@ -1767,10 +1769,10 @@ namespace POS
             }
             catch (SqlException ex)
             {
-                // The result of ex.ToString() is discarded, so any failure ends the entry without
-                // a message. Cells written before the failure stay as written, and the input boxes
-                // keep their text.
+                // Any failure ends the entry and is shown in a message. Cells written before the
+                // failure stay as written, and the input boxes keep their text.
                 ex.ToString();
+                MessageBox.Show(ex.Message);
             }
             catch (Exception ex)
             {
@@ -1778,6 +1780,11 @@ namespace POS
                 // cells, such as FormatException, NullReferenceException and
                 // IndexOutOfRangeException.
                 ex.ToString();
+                MessageBox.Show(ex.Message);
+            }
+            finally
+            {
+                con.Close();
             }
         }
     }
