@@ -787,10 +787,10 @@ namespace POS
                     ownerForm37.cmbFrmCode.Focus();
                     this.Close();
                 }
-                // Both "From" and "To" on Date call PassValue1; only the focused combo differs.
+                // "From" on Date calls PassValue1 and "To" calls PassValue2, each focusing its own combo.
                 if (Text == "To Code Help for Stock Status on Date")
                 {
-                    ownerForm37.PassValue1(id, nm);
+                    ownerForm37.PassValue2(id, nm);
                     Owner.Enabled = true;
                     ownerForm37.cmbtoCode.Focus();
                     this.Close();

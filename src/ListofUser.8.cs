@@ -741,8 +741,8 @@ namespace POS
                 }
                 if (Text == "From Code Help for Stock Status on Date")
                 {
-                    // The From and To captions for Stock Status on Date both call PassValue1 and
-                    // differ only in which combo box gets focus.
+                    // The From and To captions for Stock Status on Date call PassValue1 and
+                    // PassValue2 and focus the matching combo box.
                     this.ownerForm37.PassValue1(this.id, this.nm);
                     Owner.Enabled = true;
                     this.ownerForm37.cmbFrmCode.Focus();
@@ -750,7 +750,7 @@ namespace POS
                 }
                 if (Text == "To Code Help for Stock Status on Date")
                 {
-                    this.ownerForm37.PassValue1(this.id, this.nm);
+                    this.ownerForm37.PassValue2(this.id, this.nm);
                     Owner.Enabled = true;
                     this.ownerForm37.cmbtoCode.Focus();
                     this.Close();
