@@ -934,6 +934,10 @@ namespace POS
                 // not undone.
                 ex1.ToString();
             }
+            finally
+            {
+                con.Close();
+            }
         }
     }
 }
