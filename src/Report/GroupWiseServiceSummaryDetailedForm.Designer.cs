@@ -10,6 +10,8 @@ namespace POS.Report
             {
                 components.Dispose();
             }
+            if (disposing)
+                ShownReport.Release(crystalReportViewer1);
             base.Dispose(disposing);
         }
 

@@ -31,6 +31,13 @@ namespace POS.Report
             KeyDown += (s, e) => { if (e.KeyCode == Keys.Escape) Close(); };
         }
 
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+                ShownReport.Release(crystalReportViewer1);
+            base.Dispose(disposing);
+        }
+
         public void RDATA(string rno, ComboBox cmb, string ssn, string fm)
         {
             refno = rno;
