@@ -15,7 +15,7 @@ namespace POS.Tests
         {
             foreach (string t in new[] { "APOS_Item_Master", "APOS_PurchaseMaster", "APOS_TempRate" })
                 Ui.Exec("delete from " + t + " where Item_Code in ('87','88','89','90')");
-            Ui.Exec("delete from APOS_Discount_Master where Code in ('89','90','ITD10')");
+            Ui.Exec("delete from APOS_Discount_Master where Code in ('89','90','ITD10','ITD11','ITCAT')");
             Ui.Exec("delete from APOS_SaleInfo where POS_Code='ITP1'");
             Ui.Exec("delete from APOS_LocationAssign where POS_Code='ITP1'");
             Ui.Exec("delete from APOS_DefaultLocation where Location='ITLOC1'");
@@ -30,6 +30,7 @@ namespace POS.Tests
             Ui.Exec("insert into AUTO_UOM(UOM_Code,Description) values('ITBOX','Box')");
             Ui.Exec("insert into APOS_Tax_Structure(S_No,Tax_Structure_Code,Factor,STax,TaxOn,Tax_Serial_No,Tax_Type) values(9101,'ITGST18','18','Exclusive','On Amount','0','T-Taxable')");
             Ui.Exec("insert into APOS_Discount_Master(POS_Code,Discount_Code,Description,Type,Discount_Type,Discount,DiscAmt,Applicable_On,Code,Firm) values('ITP1','ITD10','IT ten','Item','P','10','0','Item','ITD10',@p0)", Firm);
+            Ui.Exec("insert into APOS_Discount_Master(POS_Code,Discount_Code,Description,Type,Discount_Type,Discount,DiscAmt,Applicable_On,Code,Firm) values('ITP1','ITD11','IT category','Category','P','10','0','Category','ITD11',@p0)", Firm);
         }
 
         static ItemMaster Open()
@@ -161,12 +162,24 @@ namespace POS.Tests
                 Ui.Exec("insert into APOS_Item_Master(Item_Code,Description,BarCode,Rate,QOH,POS_Code,Location,Firm) values('90','IT Oil','90','40','7','ITP1','ITLOC1',@p0)", Firm);
                 Ui.Exec("insert into APOS_PurchaseMaster(Item_Code,Item_Description,MRP,QOH,Location,Firm) values('90','IT Oil','70','7','ITLOC1',@p0)", Firm);
                 Ui.Exec("insert into APOS_TempRate(Item_Code,Item_Description,MRP,Rate_F,QOH,POS_Code,Location,Firm) values('90','IT Oil','70','40','7','ITP1','ITLOC1',@p0)", Firm);
+                Ui.Exec("insert into APOS_Item_Master(Item_Code,Description,BarCode,POS_Code,Location,Firm) values('89','IT Soap','89','ITP1','ITLOC1',@p0)", Firm);
+                // another item's description is refused and nothing is written
+                Fill(f, "90", "IT Soap");
+                Save(f);
+                Assert.Equal(new[] { "Item Code Already Exist.Do you want to Update", "Item Description already Exist" }, Ui.Messages);
+                Assert.Equal(40m, Convert.ToDecimal(Ui.Query("select Rate_F from APOS_TempRate where Item_Code='90' and Firm=@p0", Firm).Rows[0][0]));
+                Ui.Messages.Clear();
                 Fill(f, "90", "IT Oil");
+                Ui.Get<ComboBox>(f, "cmbDisc").SelectedItem = "ITD11";
+                Ui.Get<TextBox>(f, "txtDisc").Text = "5";
                 Save(f);
                 Assert.Equal("Item Code Already Exist.Do you want to Update", Ui.Messages.First());
                 Assert.Equal(new[] { 60m, 7m }, Ui.Query("select Rate,QOH from APOS_Item_Master where Item_Code='90' and Firm=@p0", Firm).Rows[0].ItemArray.Select(Convert.ToDecimal));
                 Assert.Equal(new[] { 100m, 7m }, Ui.Query("select MRP,QOH from APOS_PurchaseMaster where Item_Code='90' and Firm=@p0", Firm).Rows[0].ItemArray.Select(Convert.ToDecimal));
                 Assert.Equal(new[] { 60m, 100m }, Ui.Query("select Rate_F,MRP from APOS_TempRate where Item_Code='90' and Firm=@p0", Firm).Rows[0].ItemArray.Select(Convert.ToDecimal));
+                // a category discount is kept under the category's code
+                Assert.Equal("5", Ui.Query("select Discount from APOS_Discount_Master where Code='ITCAT' and Applicable_On='Category' and Firm=@p0", Firm).Rows[0][0]);
+                Assert.Equal(0, Ui.Query("select * from APOS_Discount_Master where Code='90'").Rows.Count);
             });
         }
     }
