@@ -110,6 +110,14 @@ namespace POS.Tests
                 Assert.Equal(new[] { "LK1" }, LK.Column(grid, 0));
                 Assert.Equal("150.00", C<TextBox>(f, "txtGTotal").Text);
                 Assert.Equal("1", C<TextBox>(f, "txtTOTITEM").Text);
+                AddLine(f, "LK2", 1);
+                grid.CurrentCell = grid[0, 1];
+                grid.Rows[0].Selected = true;
+                grid.Rows[1].Selected = true;
+                Ui.Call(f, "Transfer_Internal_KeyDown", f, new KeyEventArgs(Keys.F3));   // F3, No: both selected lines go
+                Assert.Equal(0, grid.Rows.Count);
+                C<TextBox>(f, "txtRate").Text = ".";
+                Assert.Equal("0", C<TextBox>(f, "txtAmount").Text);
             });
         }
 
@@ -145,7 +153,10 @@ namespace POS.Tests
             Ui.Run(() =>
             {
                 Transfer_Internal f = Open();
-                // a transfer of 3 + 1 LK1 saved earlier, its stock already moved (20 -> 16 at From, 5 -> 9 at To)
+                // a transfer of 3 + 1 LK1 saved earlier, its stock already moved (20 -> 16 at From, 5 -> 9 at To),
+                // after a line of LK9, which has no stock row at either location
+                Ui.Exec("insert into APOS_Transfer_Internal(From_Location,To_Location,Reference_No,Date,Remark,Item_Code,Item_Description,UOM,Rate,Quantity,Amount,Tax_Code,Item_Remark,Cal_Vat,Cal_Amt,Pur_Cost,Tax_Amt,NonTax_Amt,DiscPer,DiscAmt,VT,VT_Value,ST,ST_Value,MRP,CessPer,CessAmt,BARCODE,STAX,TISTATUS,Session,Firm) "
+                    + "values(@p0,@p1,'LKT9',@p2,'','LK9','LK Old','LKU',0,2,0,'NT','old',0,0,0,0,0,0,0,'NT',0,'NT',0,0,0,0,'BLK9','','Completed','2026-27',@p3)", LK.From, LK.To, new DateTime(2026, 12, 1), LK.Firm);
                 foreach (object[] line in new[] { new object[] { 3, 90, "first" }, new object[] { 1, 30, "second" } })
                     Ui.Exec("insert into APOS_Transfer_Internal(From_Location,To_Location,Reference_No,Date,Remark,Item_Code,Item_Description,UOM,Rate,Quantity,Amount,Tax_Code,Item_Remark,Cal_Vat,Cal_Amt,Pur_Cost,Tax_Amt,NonTax_Amt,DiscPer,DiscAmt,VT,VT_Value,ST,ST_Value,MRP,CessPer,CessAmt,BARCODE,STAX,TISTATUS,Session,Firm) "
                         + "values(@p0,@p1,'LKT9',@p2,'','LK1','LK Soap','LKU',30,@p4,@p5,'GST18',@p6,0,@p5,30,0,@p5,0,0,'NT',0,'NT',0,50,0,0,'BLK1','','Completed','2026-27',@p3)", LK.From, LK.To, new DateTime(2026, 12, 1), LK.Firm, line[0], line[1], line[2]);
@@ -166,19 +177,19 @@ namespace POS.Tests
                 Assert.Equal(LK.To, C<ComboBox>(f, "cmbTLocation").Text);
                 var grid = C<DataGridView>(f, "dgvTI");
                 Assert.Equal("120.00", C<TextBox>(f, "txtGTotal").Text);
-                grid.CurrentCell = grid[0, 0];
-                Ui.Answer = DialogResult.No;    // F3, No: the first line goes, the second stays
+                grid.CurrentCell = grid[0, 1];
+                Ui.Answer = DialogResult.No;    // F3, No: the first LK1 line goes, the second stays
                 Ui.Call(f, "Transfer_Internal_KeyDown", f, new KeyEventArgs(Keys.F3));
-                Assert.Equal(new[] { "second" }, LK.Column(grid, 7));
-                grid.CurrentCell = grid[0, 0];
+                Assert.Equal(new[] { "old", "second" }, LK.Column(grid, 7));
+                grid.CurrentCell = grid[0, 1];
                 Ui.Answer = DialogResult.Yes;
                 Ui.Call(f, "Transfer_Internal_KeyDown", f, new KeyEventArgs(Keys.F3));
                 C<NumericUpDown>(f, "numericUpDown1").Value = 6;
                 C<Button>(f, "btnGETotal").PerformClick();
                 Ui.Call(f, "btnOk_Click", f, EventArgs.Empty);
                 Assert.Equal(new[] { "What you want to do ?", "What you want to do ?", "Record Saved Successfully" }, Ui.Messages.ToArray());
-                var rows = Ui.Query("select Item_Code,Quantity,Amount,To_Location,Item_Remark from APOS_Transfer_Internal where Reference_No='LKT9' and Firm=@p0", LK.Firm);
-                Assert.Equal(1, rows.Rows.Count);
+                var rows = Ui.Query("select Item_Code,Quantity,Amount,To_Location,Item_Remark from APOS_Transfer_Internal where Reference_No='LKT9' and Firm=@p0 order by Item_Code", LK.Firm);
+                Assert.Equal(new[] { "LK1", "LK9" }, rows.Rows.Cast<System.Data.DataRow>().Select(r => r[0].ToString()));
                 Assert.Equal(new object[] { "LK1", 6.0, 180.0, LK.To, "second" }, rows.Rows[0].ItemArray);
                 Assert.Equal(14, LK.Qoh("APOS_PurchaseMaster", "LK1", LK.From));
                 Assert.Equal(11, LK.Qoh("APOS_PurchaseMaster", "LK1", LK.To));
