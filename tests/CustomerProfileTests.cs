@@ -108,6 +108,8 @@ namespace POS.Tests
             Ui.Exec("insert into APOS_Customer_Disc(Customer_Code,Group_Code,Discount,Discount_Valid,Valid_To,Active,TaxActive,TaxCode,Firm) values('CPL01','CPG1','7.5',@p0,@p1,'Y','N','CPGST5',@p2)",
                 new DateTime(2026, 4, 1), new DateTime(2027, 3, 31), Firm);
             Ui.Exec("insert into APOS_OpeningBalance(OpnType,OpnSCCode,OpnBalType,OpnBal,OpnSession,OpnFirm) values('Customer','CPL01','Cr',150,@p0,@p1)", Session, Firm);
+            // another customer's row for the same till comes first and is not this customer's
+            Ui.Exec("insert into APOS_Customer_Credit(Customer_Code,Type,Description,Credit_Limit,Status,POS_Code,Firm) values('CPL02','Group','CPG1','80',0,'CPPOS',@p0)", Firm);
             Ui.Exec("insert into APOS_Customer_Credit(Customer_Code,Type,Description,Credit_Limit,Status,POS_Code,Firm) values('CPL01','Group','CPG1','1000',1,'CPPOS',@p0)", Firm);
             foreach (var b in new[] { new[] { "CPB1", "Paid", "300", "100" }, new[] { "CPB2", "Cancelled", "50", "0" } })
             {
@@ -118,6 +120,7 @@ namespace POS.Tests
             Ui.Run(() =>
             {
                 CustomerProfile f = Open();
+                Tab(f, "tbGrpCatCredit");   // lists the tills, whose credit status the customer's load then ticks
                 f.PassValue("CPL01");
                 Assert.Equal("Name of CPL01", Text(f, "txtCName"));
                 Assert.True(C<RadioButton>(f, "rbtnCUSTM").Checked && C<RadioButton>(f, "rbtnFemale").Checked && C<CheckBox>(f, "chkSMS").Checked);
@@ -131,6 +134,8 @@ namespace POS.Tests
                 Assert.True(C<CheckBox>(f, "chkACTIVEDISC").Checked && !C<CheckBox>(f, "chkTAXACTIVE").Checked);
                 Tab(f, "tbGrpCatCredit");
                 Assert.Equal("1000", Row(C<DataGridView>(f, "dataGridView5"), 0, "CPG1").Cells[1].Value);
+                CheckedListBox pos = C<CheckedListBox>(f, "checkedListBox1");
+                Assert.True(pos.GetItemChecked(pos.Items.IndexOf("CPPOS")));
                 Assert.True(C<RadioButton>(f, "rbtnGrp").Checked);
                 Tab(f, "tbVisitDetail");
                 Assert.Equal(new[] { "CPB1", "CPB2" }, C<DataGridView>(f, "dgvVISITDETAIL").Rows.Cast<DataGridViewRow>().Select(r => r.Cells[1].Value.ToString()).OrderBy(s => s));
@@ -178,7 +183,7 @@ namespace POS.Tests
                     Tuple.Create("txtCName", "CP New", "Please Enter Correct PinCode"),
                     Tuple.Create("txtPinCode", "560001", "Enter 10 digit mobile no."),
                     Tuple.Create("txtMobileNo", "9800000302", "Please Enter Correct Email Id"),
-                    Tuple.Create("txtEmailId", "cpnew@example.com", "Please Enter Correct GSTIN No."),
+                    Tuple.Create("txtEmailId", "cp@example.com", "Please Enter Correct GSTIN No."),
                     Tuple.Create("txtTIN", "29ABCDE1234F1Z5", "Member Card No. Shouldn't Empty"),
                 };
                 C<TextBox>(f, "txtPinCode").Text = "12";
