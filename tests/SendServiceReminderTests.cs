@@ -172,6 +172,15 @@ namespace POS.Tests
                 Assert.Equal(Reminder("Gita", "Manicure"), sent["text"]);
                 Assert.Equal("SMS SEND", row.Cells[4].Value);
                 Assert.Equal(new[] { "WHATSAPP SMS SEND SUCCESSFULLY" }, Ui.Messages);
+
+                // RANGE opens From and To and sends to the rows between them
+                row.Cells[0].Value = false;
+                Ui.Get<CheckBox>(f, "chkRANGE").Checked = true;
+                TextBox from = Ui.Get<TextBox>(f, "txtWAFrom"), to = Ui.Get<TextBox>(f, "txtWATo");
+                Assert.True(from.Enabled && to.Enabled);
+                from.Text = to.Text = row.Index.ToString();
+                sent = Assert.Single(Send(f, "/wapp"));
+                Assert.Equal("9000010031", sent["mobile"]);
             });
         }
 
