@@ -287,6 +287,10 @@ namespace POS.Tests
                 Assert.Equal(new[] { "Haircut" }, Col(rd, "Item_Description"));
                 Assert.Equal(new[] { "Cash" }, Col(rd.Subreports[0], "Settlement_Mode"));
                 Assert.Equal("", rd.ParameterValues["PAMT"]);
+
+                // all sessions: the order of a session other than the working one is found too
+                f.GETDATA("RPOS", Cb("RPTO2"), "GT3-J1", "GA5-A2-PR", "False", "2099-00", F);
+                Assert.Equal(new[] { "Haircut" }, Col(Run(f, "ORDERREPRINTFORM_Load"), "Item_Description"));
             });
         }
 
