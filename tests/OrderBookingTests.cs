@@ -65,6 +65,18 @@ namespace POS.Tests
                 LK.Press(Ui.Get<TextBox>(ob, "txtMRP"), Keys.Return);
                 timer.Dispose();
                 Assert.Equal("85", Ui.Get<TextBox>(ob, "txtRate").Text);
+                // a key typed in the rate box opens no rate list again
+                bool reopened = false;
+                timer = new Timer { Interval = 100 };
+                timer.Tick += (s, e) =>
+                {
+                    RATELIST rl = LK.Form<RATELIST>();
+                    if (rl != null && rl.Visible) { reopened = true; rl.Close(); }
+                };
+                timer.Start();
+                LK.Press(Ui.Get<TextBox>(ob, "txtRate"), Keys.D5);
+                timer.Dispose();
+                Assert.False(reopened);
             });
         }
 
