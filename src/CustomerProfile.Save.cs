@@ -130,9 +130,8 @@ namespace POS
                 {
                     // Each statement in this handler, apart from the discount delete and inserts,
                     // opens and closes the shared connection around itself. The connection must be
-                    // closed again before the next Open, which is
-                    // why every block pairs Open with Close. The finally block closes it after any
-                    // exception.
+                    // closed again before the next Open, which is why every block pairs Open with
+                    // Close. The finally block closes it after any exception.
                     con.Open();
                     if (string.IsNullOrEmpty(txtIdentifier.Text.Trim()))
                     {

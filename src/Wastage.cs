@@ -1771,7 +1771,6 @@ namespace POS
             {
                 // Any failure ends the entry and is shown in a message. Cells written before the
                 // failure stay as written, and the input boxes keep their text.
-                ex.ToString();
                 MessageBox.Show(ex.Message);
             }
             catch (Exception ex)
@@ -1779,7 +1778,6 @@ namespace POS
                 // This also covers parse and index errors raised while reading the inputs and grid
                 // cells, such as FormatException, NullReferenceException and
                 // IndexOutOfRangeException.
-                ex.ToString();
                 MessageBox.Show(ex.Message);
             }
             finally
