@@ -1,85 +1,87 @@
 using System;
 using System.Windows.Forms;
-using System.Data.OleDb;
-using System.Data.SqlClient;
-using Microsoft.Win32.SafeHandles;
-using CrystalDecisions.Shared;
-using CrystalDecisions.CrystalReports.Engine;
 
 namespace POS
 {
     public partial class ListofUser : Form
-	{
+    {
         /// <summary>
-        /// Runs when a grid cell's content is clicked. The window's title, set by whichever screen
-        /// opened it, decides which owner form gets the picked code and name and which of its
-        /// controls gets focus. Titles are compared exactly and are case-sensitive, so a caller
-        /// must use one of the strings below word for word. A title that matches nothing leaves the
-        /// window open and changes nothing.
+        /// Handles a double-click on a row header. The form's own caption (Text) works as a routing
+        /// key: the opener sets it, and the exact, case-sensitive string picks both the values to
+        /// copy and the owner form that receives them. A caption that matches none of the strings
+        /// below leaves id and nm unchanged, passes nothing on and does not close the window.
         /// </summary>
-        private void dgvHELP_CellContentClick(object sender, DataGridViewCellEventArgs e)
+        private void dgvHELP_RowHeaderMouseDoubleClick(object sender, DataGridViewCellMouseEventArgs e)
         {
-            // Any exception from an owner's Pass method, Focus or Close is caught below and
-            // discarded. The lookup then stays open, and if the failure came before Owner.Enabled
-            // was set, the owner stays disabled.
+            // Any exception thrown while passing values or focusing the owner is caught and
+            // dropped below. A failed hand-off therefore leaves this window open and shows no
+            // message.
             try
             {
-                // This first half only copies cell1 and cell2 into id and nm; the second half
-                // reads those fields. Every title handled further down has to appear in one of
-                // these lists, or it passes on whatever id and nm already held from an earlier
-                // click. The lists are grouped by kind of lookup, but they all do the same
-                // assignment, so a title can go in any of them.
-                if (Text == "Customer Profile" || Text == "Supplier Code Help for AR Settlement" || Text == "Customer Code Help for AR Settlement" || Text == "Customer Code for Bill Cancellation" || Text == "Customer Code help for Undo Bill" || Text == "From Customer Help" || Text == "To Customer Help" || Text == "Customer Ledger Help" || Text == "Cust Code Help For GC" || Text == "Cust Code Help For ToGC" || Text == "From Customer Help For CPBW" || Text == "To Customer Help For CPBW" || Text == "Cust Code Help For FCUSTAMT" || Text == "Cust Code Help For TCUSTAMT")
+                // Every caption group from here through the reference-number checks below does the
+                // same thing: it copies cell1 into id and cell2 into nm. These copies must run
+                // before the dispatch blocks further down, because those blocks read only id and
+                // nm.
+                if (Text == "Customer Profile" || Text == "Supplier Code Help for AR Settlement" || Text == "Customer Code Help for AR Settlement" || Text == "Customer Code for Bill Cancellation" || Text == "Customer Code help for Undo Bill" ||
+                    Text == "From Customer Help" || Text == "To Customer Help" || Text == "Customer Ledger Help" || Text == "Cust Code Help For GC" || Text == "Cust Code Help For ToGC" || Text == "From Customer Help For CPBW" || Text == "To Customer Help For CPBW" ||
+                    Text== "Cust Code Help For FCUSTAMT"|| Text=="Cust Code Help For TCUSTAMT")
                 {
                     id = cell1;
                     nm = cell2;
                 }
-
-                // Titles in this group whose owner takes only a code (POS Billing, APPOINTMENT,
-                // JOB, Bill Modify) still fill nm; it is simply not passed on.
+                // This group copies both cells. Still, "POS Billing", "APPOINTMENT" and "JOB"
+                // later pass only id, so for those captions nm is set but never handed over.
                 if (Text == "POS Billing" || Text == "APPOINTMENT" || Text == "JOB" || Text == "Customer Code for Bill Modify" || Text == "Customer Code for Bill Operation" || Text == "Help for Reference No")
                 {
                     id = cell1;
                     nm = cell2;
                 }
-
-                // This is kept as its own block although it does the same assignment as the
-                // others.
                 if (Text == "Order Booking")
                 {
                     id = cell1;
                     nm = cell2;
                 }
-                // The item-code titles. The stock status titles in this list are shared by two
-                // report screens, and pos picks between them below.
-                if (Text == "Code" || Text == "Item Code" || Text == "Item Code Help" || Text == "Help on From Item Supplier Wise Code" || Text == "Help on To Item Supplier Wise Code" || Text == "Item Code Help Combo" || Text == "Help on Settlement Mode" || Text == "Item Code for Bill Modify" || Text == "SR Code" || Text == "Item Code for Bill Refund" || Text == "Help for Change Item Code" || Text == "Help for From Item" || Text == "Help for To Item" || Text == "Help for Physical Stock" || Text == "Help for MRN" || Text == "Help for Gate Entry" || Text == "Help for Wastage" || Text == "Help for Return" || Text == "Help for From Item Code" || Text == "Help for To Item Code" || Text == "Help for From Item Service Use Code" || Text == "Help for To Item Service Use Code" || Text == "Help Purchase From Item Code" || Text == "Help Purchase To Item Code" || Text == "Help RI From Item Code" || Text == "Help RI To Item Code" || Text == "Help for Bar Printing" || Text == "Help for Transfer Internal" || Text == "Help for Transfer Receipt" || Text == "Help for Transfer Issue" || Text == "Item Help for Purchase Order" || Text == "Item Help for Purchase Entry" || Text == "From Item Help for Stock Status" || Text == "To Item Help for Stock Status" || Text == "From Code Help for Quantity on Hand" || Text == "To Code Help for Quantity on Hand" || Text == "From Code Help for Stock Item" || Text == "To Code Help for Stock Item" || Text == "From Code Help for Stock Register" || Text == "To Code Help for Stock Register" || Text == "From Item Code Help For CheckList" || Text == "To Item Code Help For CheckList" || Text == "From Item Help for Item Quantity" || Text == "To Item Help for Item Quantity" || Text == "Help BH From Item Code" || Text == "Help BH To Item Code" || Text == "Help SH From Item Code Use Service" || Text == "Help SH To Item Code Use Service")
-                {
+                // A caption in this list that has no dispatch block of its own further down still
+                // gets id and nm set. The window then stays open, because only a dispatch block
+                // calls Close.
+                if (Text == "Code" || Text == "Item Code" || Text == "Item Code Help" || Text == "Help on From Item Supplier Wise Code" || Text == "Help on To Item Supplier Wise Code" || Text == "Item Code Help Combo" || Text == "Help on Settlement Mode" || Text == "Item Code for Bill Modify" ||
+                    Text == "SR Code" || Text == "Item Code for Bill Refund" || Text == "Help for Change Item Code" || Text == "Help for From Item" || Text == "Help for To Item" || Text == "Help for Physical Stock" || Text == "Help for MRN" ||
+                    Text == "Help for Gate Entry" || Text == "Help for Wastage" || Text == "Help for Return" || Text == "Help for From Item Code" || Text == "Help for To Item Code" || Text== "Help for From Item Service Use Code" ||
+                    Text== "Help for To Item Service Use Code" || Text== "Help Purchase From Item Code" ||Text=="Help Purchase To Item Code" || Text== "Help RI From Item Code" || Text == "Help RI To Item Code" ||
+                    Text == "Help for Bar Printing" || Text == "Help for Transfer Internal" || Text == "Help for Transfer Receipt" || Text == "Help for Transfer Issue" || Text == "Item Help for Purchase Order" ||
+                    Text == "Item Help for Purchase Entry" || Text == "From Item Help for Stock Status" || Text == "To Item Help for Stock Status" || Text == "From Code Help for Quantity on Hand" || Text == "To Code Help for Quantity on Hand" ||
+                    Text == "From Code Help for Stock Item" || Text == "To Code Help for Stock Item" || Text == "From Code Help for Stock Register" || Text == "To Code Help for Stock Register" || Text == "From Item Code Help For Sale/Purchase" ||
+                    Text == "To Item Code Help For Sale/Purchase" || Text == "From Item Code Help For CheckList" || Text == "To Item Code Help For CheckList" || Text == "From Code Help for Item Wise Ledger" ||Text=="To Code Help for Item Wise Ledger" ||
+                    Text == "From Code Help for Stock Status on Date" || Text == "To Code Help for Stock Status on Date" || Text== "From Item Help for Item Quantity" || Text== "To Item Help for Item Quantity" || Text=="Help BH From Item Code" || Text== "Help BH To Item Code" ||
+                    Text== "Help SH From Item Code Use Service" || Text== "Help SH To Item Code Use Service")
+               {
                     id = cell1;
                     nm = cell2;
                 }
+                // Supplier, category and UOM captions. A caption appears in only one of these copy
+                // groups, so the order of the groups does not change the outcome.
+                if (Text == "Category" || Text == "Help on Category Code" || Text == "Help on UOM Code" || Text == "Help for Category Code" || Text == "Help on Supplier Code" ||
+                    Text == "PARTY LEDGER HELP" || Text == "Help for Supplier" || Text == "Supplier Help for Purchase Order" || Text == "Supplier Help for Purchase Entry" || Text == "Supplier Code on Item Master" || Text == "From Supplier Code Help For CheckList" ||
+                    Text == "To Supplier Code Help For CheckList" || Text == "Help on From Supplier Code" || Text == "Help on To Supplier Code" || Text == "Help on From Supplier Wise Code" || Text == "Help on To Supplier Wise Code"
 
-                // Category, unit of measure, supplier and party ledger titles.
-                if (Text == "Category" || Text == "Help on Category Code" || Text == "Help on UOM Code" || Text == "Help for Category Code" || Text == "Help on Supplier Code" || Text == "PARTY LEDGER HELP" || Text == "Help for Supplier" || Text == "Supplier Help for Purchase Order" || Text == "Supplier Help for Purchase Entry" || Text == "Supplier Code on Item Master")
-
+                    )
                 {
                     id = cell1;
                     nm = cell2;
                 }
-                // Employee titles, including "Received Help for Transfer Internal", which fills id
-                // and nm here for its dispatch branch below.
-                if (Text == "Help for Employee" || Text == "Help for Employee Master" || Text == "Employee Id help for EmpISLedger" || Text == "Employee Id help for From EmpSalary" || Text == "Employee Id help for To EmpSalary" || Text == "Employee Id help for From EmpAtt" || Text == "Employee Id help for To EmpAtt" || Text == "Employee Id help for From EmpJobService" || Text == "Employee Id help for To EmpJobService" || Text == "Employee Id help for EmpAtt" || Text == "Employee Help for Purchase Order" || Text == "Employee Help for Purchase Entry" || Text == "Received Help for Transfer Internal")
+                // "Received Help for Transfer Internal" sits in this employee group; its dispatch
+                // block further down hands id and nm to Transfer Internal's received-by boxes.
+                if (Text == "Help for Employee" || Text == "Help for Employee Master" || Text == "Employee Id help for EmpISLedger" || Text== "Employee Id help for From EmpSalary" || Text== "Employee Id help for To EmpSalary" || Text=="Employee Id help for From EmpAtt" || Text=="Employee Id help for To EmpAtt" ||
+                    Text== "Employee Id help for From EmpJobService" || Text== "Employee Id help for To EmpJobService" || Text== "Employee Id help for EmpAtt" || Text=="Employee Help for Purchase Order" || Text== "Employee Help for Purchase Entry" || Text== "Received Help for Transfer Internal")
                 {
                     id = cell1;
                     nm = cell2;
                 }
-                // Each reference-number title has its own block. Order does not matter, because
-                // every block assigns the same two cells.
                 if (Text == "Help Ref No for Transfer Issue")
                 {
                     id = cell1;
                     nm = cell2;
                 }
-
                 if (Text == "Help Ref No for Transfer Receipt")
                 {
                     id = cell1;
@@ -90,7 +92,7 @@ namespace POS
                     id = cell1;
                     nm = cell2;
                 }
-                if (Text == "Reference No Help for Purchase Entry" || Text == "Reference No Help for Purchase Entry Report")
+                if (Text == "Reference No Help for Purchase Entry" || Text== "Reference No Help for Purchase Entry Report")
                 {
                     id = cell1;
                     nm = cell2;
@@ -100,7 +102,7 @@ namespace POS
                     id = cell1;
                     nm = cell2;
                 }
-                if (Text == "Reference No Help for Purchase Order" || Text == "Reference No Help for Purchase Order in Purchase Entry")
+                if (Text == "Reference No Help for Purchase Order" || Text== "Reference No Help for Purchase Order in Purchase Entry")
                 {
                     id = cell1;
                     nm = cell2;
@@ -110,29 +112,27 @@ namespace POS
                     id = cell1;
                     nm = cell2;
                 }
-
-                // From here on, each branch hands the values to one owner form. The steps come in
-                // a fixed order: pass the value, re-enable the owner, focus a field, then close.
-                // Focus on a control inside a disabled form does not take effect in Windows Forms,
-                // so the owner must be enabled before Focus is called. Close comes last, so the
-                // owner is already usable and focused when this window goes away.
+                // From here on, each block sends the chosen values to one owner form and moves
+                // focus to the matching field on it. Inside a block the order matters. First the
+                // owner receives the value. Next it is re-enabled, since a disabled form cannot
+                // take focus. Then its field is focused, and this window closes last.
                 if (Text == "Customer Profile")
                 {
-                    // Customer-code screens get only the code through the single-argument
-                    // PassValue.
+                    // Customer Profile takes only the code. Its PassValue overload has one
+                    // argument.
                     ownerForm.PassValue(id);
                     Owner.Enabled = true;
                     ownerForm.cmbCustCode.Focus();
-                    // There is no return after Close, so the remaining title checks still run.
-                    // Text is still readable after Close, and the titles are distinct, so no
-                    // second branch matches.
                     this.Close();
                 }
+                // "POS Billing" and "Code" both report to ownerForm1 and both focus
+                // numericUpDown1. The difference is that "Code" also sends the name through
+                // PassValue1.
                 if (Text == "POS Billing")
                 {
                     ownerForm1.PassValue(id);
                     Owner.Enabled = true;
-                    ownerForm1.txtCode.Focus();
+                    ownerForm1.numericUpDown1.Focus();
                     this.Close();
                 }
                 if (Text == "APPOINTMENT")
@@ -149,6 +149,9 @@ namespace POS
                     ownerForm9.txtCode.Focus();
                     this.Close();
                 }
+                // "Order Booking" and "Item Code" share ownerForm2. The caption decides which
+                // field is filled: PassValue fills the customer code and PassValue1 fills the item
+                // code and name.
                 if (Text == "Order Booking")
                 {
                     ownerForm2.PassValue(id);
@@ -156,11 +159,6 @@ namespace POS
                     ownerForm2.txtCode.Focus();
                     this.Close();
                 }
-
-                // "Code" and "Item Code" go to different owners (ownerForm1 and ownerForm2) and to
-                // different overloads from the customer lookups on the same forms. The focus moves
-                // to the quantity spinner, so the next input after picking an item is its
-                // quantity.
                 if (Text == "Code")
                 {
                     ownerForm1.PassValue1(id, nm);
@@ -196,13 +194,15 @@ namespace POS
                     ownerForm3.txtICode.Focus();
                     this.Close();
                 }
-                if (Text == "Supplier Code on Item Master")
+                if (Text=="Supplier Code on Item Master")
                 {
                     ownerForm3.PassValue3(id, nm);
                     Owner.Enabled = true;
                     ownerForm3.txtSUPPCODE.Focus();
                     this.Close();
                 }
+                // The From and To supplier-wise item captions call different methods, PassValue2
+                // and PassValue4, yet both focus txtFItem.
                 if (Text == "Help on From Item Supplier Wise Code")
                 {
                     ownerForm42.PassValue2(id, nm);
@@ -210,8 +210,6 @@ namespace POS
                     ownerForm42.txtFItem.Focus();
                     this.Close();
                 }
-                // The "To" lookup passes through PassValue4, but the focus goes back to txtFItem,
-                // the same field the "From" lookup focuses.
                 if (Text == "Help on To Item Supplier Wise Code")
                 {
                     ownerForm42.PassValue4(id, nm);
@@ -289,8 +287,8 @@ namespace POS
                     ownerForm10.txtBCId.Focus();
                     this.Close();
                 }
-                // Undo Bill passes the code and name but sets no focus; the owner is only
-                // re-enabled.
+                // This block moves no focus. The owner is re-enabled and this window closes, so
+                // focus goes wherever Windows puts it next.
                 if (Text == "Customer Code help for Undo Bill")
                 {
                     ownerForm10.PassCustCode(id, nm);
@@ -325,24 +323,21 @@ namespace POS
                     ownerForm14.txtCCode.Focus();
                     this.Close();
                 }
-
-                // This branch and the "To" branch below pass the value and focus a field on
-                // ownerForm20 without touching Owner.Enabled.
+                // This block does not re-enable Owner before focusing. If the opener disabled its
+                // owner, the focus call here can fail and the owner can stay disabled after this
+                // window closes.
                 if (Text == "Help for From Item Code")
                 {
-
                     ownerForm20.PassValue(id, nm);
                     ownerForm20.cmbFICode.Focus();
                     this.Close();
-
                 }
+                // Owner is not re-enabled here, the same as for the From Item Code caption above.
                 if (Text == "Help for To Item Code")
                 {
-
                     ownerForm20.PassValue1(id, nm);
                     ownerForm20.cmbTICode.Focus();
                     this.Close();
-
                 }
                 if (Text == "Help for Physical Stock")
                 {
@@ -351,7 +346,8 @@ namespace POS
                     ownerForm15.txtCode.Focus();
                     this.Close();
                 }
-                // MRN and Gate Entry re-enable the owner but set no focus.
+                // MRN and Gate Entry pass the values and close without focusing any field on the
+                // owner.
                 if (Text == "Help for MRN")
                 {
                     ownerForm16.PassValue(id, nm);
@@ -364,10 +360,11 @@ namespace POS
                     Owner.Enabled = true;
                     this.Close();
                 }
+                // Owner is not re-enabled before the focus call. Compare "Reference No Help for
+                // Wastage", which sends to the same ownerForm18 and does re-enable it.
                 if (Text == "Help for Wastage")
                 {
                     ownerForm18.PassValue(id, nm);
-                    Owner.Enabled = true;
                     ownerForm18.numericUpDown1.Focus();
                     this.Close();
                 }
@@ -382,11 +379,14 @@ namespace POS
                 {
                     ownerForm19.PassValue(id, nm);
                     Owner.Enabled = true;
-                    ownerForm19.txtCode.Focus();
+                    ownerForm19.numericUpDown1.Focus();
                     this.Close();
                 }
+                // The employee caption also goes to ownerForm18, the wastage owner, through
+                // PassValue1. One owner form can open this window under several captions.
                 if (Text == "Help for Employee")
                 {
+
                     ownerForm18.PassValue1(id, nm);
                     Owner.Enabled = true;
                     ownerForm18.cmbECode.Focus();
@@ -394,6 +394,7 @@ namespace POS
                 }
                 if (Text == "Help for Employee Master")
                 {
+
                     ownerForm49.PassValue1(id, nm);
                     Owner.Enabled = true;
                     ownerForm49.cmbEID.Focus();
@@ -408,6 +409,7 @@ namespace POS
                 }
                 if (Text == "Reference No Help for Return")
                 {
+
                     ownerForm19.PassValue2(id, nm);
                     Owner.Enabled = true;
                     ownerForm19.txtRefNo.Focus();
@@ -415,6 +417,7 @@ namespace POS
                 }
                 if (Text == "Help for Bar Printing")
                 {
+
                     ownerForm21.PassValue(id, nm);
                     Owner.Enabled = true;
                     ownerForm21.textBox1.Focus();
@@ -427,10 +430,10 @@ namespace POS
                     Owner.Enabled = true;
                     ownerForm22.txtICode.Focus();
                     this.Close();
-
                 }
                 if (Text == "Reference No Help for Transfer Internal")
                 {
+
                     ownerForm22.PassValue2(id, nm);
                     Owner.Enabled = true;
                     ownerForm22.txtRefNo.Focus();
@@ -450,7 +453,6 @@ namespace POS
                     Owner.Enabled = true;
                     ownerForm23.txtICode.Focus();
                     this.Close();
-
                 }
                 if (Text == "Help Ref No for Transfer Receipt")
                 {
@@ -459,16 +461,14 @@ namespace POS
                     Owner.Enabled = true;
                     ownerForm23.txtRefNo.Focus();
                     this.Close();
-
                 }
                 if (Text == "Help for Transfer Issue")
                 {
+
                     ownerForm24.PassValue(id, nm);
                     Owner.Enabled = true;
                     ownerForm24.numericUpDown1.Focus();
                     this.Close();
-
-
                 }
                 if (Text == "Help Ref No for Transfer Issue")
                 {
@@ -477,16 +477,16 @@ namespace POS
                     Owner.Enabled = true;
                     ownerForm24.txtRefNo.Focus();
                     this.Close();
-
                 }
                 if (Text == "From Customer Help")
                 {
-
+                    // The CustomerWiseSale built here is never stored or shown. The values go to
+                    // ownerForm25.
+                    new CustomerWiseSale();
                     ownerForm25.PassValue(id, nm);
                     Owner.Enabled = true;
                     ownerForm25.txtFCust.Focus();
                     this.Close();
-
                 }
                 if (Text == "To Customer Help")
                 {
@@ -495,7 +495,6 @@ namespace POS
                     Owner.Enabled = true;
                     ownerForm25.txtTCust.Focus();
                     this.Close();
-
                 }
                 if (Text == "Customer Ledger Help")
                 {
@@ -504,7 +503,6 @@ namespace POS
                     Owner.Enabled = true;
                     ownerForm26.txtCustCode.Focus();
                     this.Close();
-
                 }
                 if (Text == "Supplier Help for Purchase Order")
                 {
@@ -513,10 +511,10 @@ namespace POS
                     Owner.Enabled = true;
                     ownerForm27.txtSupplier.Focus();
                     this.Close();
-
                 }
                 if (Text == "Employee Help for Purchase Order")
                 {
+
                     ownerForm27.PassValue1(id, nm);
                     Owner.Enabled = true;
                     ownerForm27.txtEmpCode.Focus();
@@ -529,7 +527,6 @@ namespace POS
                     Owner.Enabled = true;
                     ownerForm27.txtRate.Focus();
                     this.Close();
-
                 }
                 if (Text == "Reference No Help for Purchase Order")
                 {
@@ -538,17 +535,14 @@ namespace POS
                     Owner.Enabled = true;
                     ownerForm27.txtRefNo.Focus();
                     this.Close();
-
                 }
-                // When the purchase-order number is picked from inside Purchase Entry, it goes to
-                // ownerForm28 through PassValue4, not to the Purchase Order form. Owner.Enabled is
-                // not changed here.
+                // Owner is not re-enabled in this block, unlike the other ownerForm28 captions.
                 if (Text == "Reference No Help for Purchase Order in Purchase Entry")
                 {
+
                     ownerForm28.PassValue4(id, nm);
                     ownerForm28.txtPONO.Focus();
                     this.Close();
-
                 }
                 if (Text == "Supplier Help for Purchase Entry")
                 {
@@ -557,7 +551,6 @@ namespace POS
                     Owner.Enabled = true;
                     ownerForm28.txtSupCode.Focus();
                     this.Close();
-
                 }
                 if (Text == "Item Help for Purchase Entry")
                 {
@@ -566,7 +559,6 @@ namespace POS
                     Owner.Enabled = true;
                     ownerForm28.txtCode.Focus();
                     this.Close();
-
                 }
                 if (Text == "Reference No Help for Purchase Entry")
                 {
@@ -575,7 +567,6 @@ namespace POS
                     Owner.Enabled = true;
                     ownerForm28.txtRefNo.Focus();
                     this.Close();
-
                 }
                 if (Text == "Reference No Help for Purchase Entry Report")
                 {
@@ -584,21 +575,19 @@ namespace POS
                     Owner.Enabled = true;
                     ownerForm45.cmbRefNo.Focus();
                     this.Close();
-
                 }
-                // Two stock screens open this lookup with the same title. pos tells them apart:
-                // "Stock Status" goes to ownerForm29 and "Stock Status On Sale Rate" goes to
-                // ownerForm43. If pos holds any other value, nothing is passed and the window
-                // stays open.
+                // One caption serves two reports. The pos field, set by the opener, picks the
+                // owner: "Stock Status" goes to ownerForm29 and "Stock Status On Sale Rate" goes
+                // to ownerForm43. Any other pos value sends nothing and leaves this window open.
                 if (Text == "From Item Help for Stock Status")
                 {
+
                     if (pos == "Stock Status")
                     {
                         ownerForm29.PassValue1(id, nm);
                         Owner.Enabled = true;
                         ownerForm29.cmbFrmCode.Focus();
                         this.Close();
-
                     }
                     if (pos == "Stock Status On Sale Rate")
                     {
@@ -606,14 +595,13 @@ namespace POS
                         Owner.Enabled = true;
                         ownerForm43.cmbFrmCode.Focus();
                         this.Close();
-
-
                     }
                 }
-                // The same pos split as above, but for the upper bound of the range through
-                // PassValue2.
+                // The To-side counterpart uses the same pos routing. Here PassValue2 fills the
+                // upper bound of the range.
                 if (Text == "To Item Help for Stock Status")
                 {
+
                     if (pos == "Stock Status")
                     {
                         ownerForm29.PassValue2(id, nm);
@@ -627,7 +615,6 @@ namespace POS
                         Owner.Enabled = true;
                         ownerForm43.cmbtoCode.Focus();
                         this.Close();
-
                     }
                 }
                 if (Text == "From Code Help for Quantity on Hand")
@@ -637,7 +624,6 @@ namespace POS
                     Owner.Enabled = true;
                     ownerForm30.cmbfrmcode.Focus();
                     this.Close();
-
                 }
                 if (Text == "To Code Help for Quantity on Hand")
                 {
@@ -646,7 +632,6 @@ namespace POS
                     Owner.Enabled = true;
                     ownerForm30.cmbtocode.Focus();
                     this.Close();
-
                 }
                 if (Text == "From Code Help for Stock Item")
                 {
@@ -655,7 +640,6 @@ namespace POS
                     Owner.Enabled = true;
                     ownerForm31.cmbfrmCode.Focus();
                     this.Close();
-
                 }
                 if (Text == "To Code Help for Stock Item")
                 {
@@ -664,7 +648,6 @@ namespace POS
                     Owner.Enabled = true;
                     ownerForm31.cmbtoCode.Focus();
                     this.Close();
-
                 }
                 if (Text == "From Code Help for Stock Register")
                 {
@@ -673,20 +656,15 @@ namespace POS
                     Owner.Enabled = true;
                     ownerForm32.cmbfrmCode.Focus();
                     this.Close();
-
                 }
                 if (Text == "To Code Help for Stock Register")
                 {
+
                     ownerForm32.PassValue1(id, nm);
                     Owner.Enabled = true;
                     ownerForm32.cmbtoCode.Focus();
                     this.Close();
-
                 }
-                // The Sale/Purchase and Supplier CheckList titles, "Help on From/To Supplier
-                // Code", "Help on From/To Supplier Wise Code", Item Wise Ledger and Stock Status
-                // on Date titles below are dispatched here but are not in the assignment lists
-                // above. They pass the id and nm left from an earlier assignment.
                 if (Text == "From Item Code Help For Sale/Purchase")
                 {
 
@@ -694,18 +672,19 @@ namespace POS
                     Owner.Enabled = true;
                     ownerForm33.cmbfrmitem.Focus();
                     this.Close();
-
                 }
                 if (Text == "To Item Code Help For Sale/Purchase")
                 {
+
                     ownerForm33.PassValue1(id, nm);
                     Owner.Enabled = true;
                     ownerForm33.cmbtoitem.Focus();
                     this.Close();
-
                 }
+
                 if (Text == "From Supplier Code Help For CheckList")
                 {
+
                     ownerForm34.PassValue(id, nm);
                     Owner.Enabled = true;
                     ownerForm34.txtfrmsupplier.Focus();
@@ -713,47 +692,49 @@ namespace POS
                 }
                 if (Text == "To Supplier Code Help For CheckList")
                 {
+
                     ownerForm34.PassValue1(id, nm);
                     Owner.Enabled = true;
                     ownerForm34.txttoSupplier.Focus();
                     this.Close();
-
                 }
                 if (Text == "From Item Code Help For CheckList")
                 {
+
                     ownerForm34.PassValue2(id, nm);
                     Owner.Enabled = true;
                     ownerForm34.txtfrmItem.Focus();
                     this.Close();
-
                 }
                 if (Text == "To Item Code Help For CheckList")
                 {
+
                     ownerForm34.PassValue3(id, nm);
                     Owner.Enabled = true;
                     ownerForm34.txttoItem.Focus();
                     this.Close();
-
                 }
                 if (Text == "Help on From Supplier Code")
                 {
+
                     ownerForm35.PassValue1(id, nm);
                     Owner.Enabled = true;
                     ownerForm35.txtFSCode.Focus();
                     this.Close();
                 }
+                // The From and To supplier-wise captions both call PassValue1 and both focus
+                // cmbFSupp, so they fill the same owner field.
                 if (Text == "Help on From Supplier Wise Code")
                 {
+
                     ownerForm42.PassValue1(id, nm);
                     Owner.Enabled = true;
                     ownerForm42.cmbFSupp.Focus();
                     this.Close();
                 }
-
-                // The "To" supplier-wise lookup calls the same PassValue1 and focuses the same
-                // cmbFSupp as the "From" lookup above.
                 if (Text == "Help on To Supplier Wise Code")
                 {
+
                     ownerForm42.PassValue1(id, nm);
                     Owner.Enabled = true;
                     ownerForm42.cmbFSupp.Focus();
@@ -761,6 +742,7 @@ namespace POS
                 }
                 if (Text == "Help on To Supplier Code")
                 {
+
                     ownerForm35.PassValue2(id, nm);
                     Owner.Enabled = true;
                     ownerForm35.txtTSCode.Focus();
@@ -768,6 +750,7 @@ namespace POS
                 }
                 if (Text == "From Code Help for Item Wise Ledger")
                 {
+
                     ownerForm36.PassValue(id, nm);
                     Owner.Enabled = true;
                     ownerForm36.cmbFrmCode.Focus();
@@ -775,132 +758,151 @@ namespace POS
                 }
                 if (Text == "To Code Help for Item Wise Ledger")
                 {
+
                     ownerForm36.PassValue1(id, nm);
                     Owner.Enabled = true;
                     ownerForm36.cmbtoCode.Focus();
                     this.Close();
                 }
-                if (Text == "From Code Help for Stock Status on Date")
+                // The From and To stock-status-on-date captions call PassValue1 and PassValue2 on
+                // ownerForm37 and focus the matching combo.
+                if (Text== "From Code Help for Stock Status on Date")
                 {
+
                     ownerForm37.PassValue1(id, nm);
                     Owner.Enabled = true;
                     ownerForm37.cmbFrmCode.Focus();
                     this.Close();
                 }
-                // Both "From" and "To" on Date call PassValue1; only the focused combo differs.
                 if (Text == "To Code Help for Stock Status on Date")
                 {
-                    ownerForm37.PassValue1(id, nm);
+
+                    ownerForm37.PassValue2(id, nm);
                     Owner.Enabled = true;
                     ownerForm37.cmbtoCode.Focus();
                     this.Close();
                 }
+                // The customer code for GC goes in through PassValue, but focus moves to
+                // cmbToCust, the next field to fill.
                 if (Text == "Cust Code Help For GC")
                 {
+
                     ownerForm38.PassValue(id, nm);
                     Owner.Enabled = true;
                     ownerForm38.cmbToCust.Focus();
                     this.Close();
                 }
-                // After the upper customer code is picked, focus moves on to the start date, the
-                // next input on that screen.
+                // After the To customer is picked, focus jumps to the date field, dateFrom.
                 if (Text == "Cust Code Help For ToGC")
                 {
+
                     ownerForm38.PassValue1(id, nm);
                     Owner.Enabled = true;
                     ownerForm38.dateFrom.Focus();
                     this.Close();
                 }
-                // Both item-quantity branches focus cmbToItem.
-                if (Text == "From Item Help for Item Quantity")
 
+                // The From item is passed, yet focus lands on cmbToItem, which leads the user on
+                // to the To-side pick.
+                if (Text == "From Item Help for Item Quantity")
                 {
+
                     ownerForm39.PassValue(id, nm);
                     Owner.Enabled = true;
                     ownerForm39.cmbToItem.Focus();
                     this.Close();
                 }
-                if (Text == "To Item Help for Item Quantity")
 
+                // The To item is passed through PassValue1 and focus stays on cmbToItem.
+                if (Text == "To Item Help for Item Quantity")
                 {
+
                     ownerForm39.PassValue1(id, nm);
                     Owner.Enabled = true;
                     ownerForm39.cmbToItem.Focus();
                     this.Close();
                 }
-                if (Text == "Cust Code Help For FCUSTAMT")
+               
 
+                //FROM Customer Code Help For Customer Amount
+
+                if (Text == "Cust Code Help For FCUSTAMT")
                 {
+
                     ownerForm40.PassValue(id, nm);
                     Owner.Enabled = true;
                     ownerForm40.cmbFrmCust.Focus();
                     this.Close();
                 }
-                if (Text == "Cust Code Help For TCUSTAMT")
 
+                //To Customer Code Help For Customer Amount
+
+
+                if (Text == "Cust Code Help For TCUSTAMT")
                 {
+
                     ownerForm40.PassValue1(id, nm);
                     Owner.Enabled = true;
                     ownerForm40.cmbToCust.Focus();
                     this.Close();
                 }
-                if (Text == "Help Purchase From Item Code")
 
+                
+                if (Text == "Help Purchase From Item Code")
                 {
 
                     ownerForm46.PassValue(id, nm);
                     Owner.Enabled = true;
                     ownerForm46.cmbFICode.Focus();
                     this.Close();
-
                 }
-                if (Text == "Help Purchase To Item Code")
 
+                
+                if (Text == "Help Purchase To Item Code")
                 {
+
                     ownerForm46.PassValue1(id, nm);
                     Owner.Enabled = true;
                     ownerForm46.cmbTICode.Focus();
                     this.Close();
-
                 }
                 if (Text == "Help RI From Item Code")
-
                 {
 
                     ownerForm47.PassValue(id, nm);
                     Owner.Enabled = true;
                     ownerForm47.cmbfrmItem.Focus();
                     this.Close();
-
                 }
-                if (Text == "Help RI To Item Code")
 
+
+                if (Text == "Help RI To Item Code")
                 {
+
                     ownerForm47.PassValue1(id, nm);
                     Owner.Enabled = true;
                     ownerForm47.cmbtoItem.Focus();
                     this.Close();
-
                 }
                 if (Text == "Employee Id help for From EmpSalary")
-
                 {
+
                     ownerForm51.PassFEmpId(id, nm);
                     Owner.Enabled = true;
                     ownerForm51.txtfrmEMP.Focus();
                     this.Close();
-
                 }
                 if (Text == "Employee Id help for To EmpSalary")
                 {
+
                     ownerForm51.PassTEmpId(id, nm);
                     Owner.Enabled = true;
                     ownerForm51.txttoEMP.Focus();
                     this.Close();
-
                 }
                 if (Text == "Employee Id help for From EmpAtt")
                 {
+
                     ownerForm52.PassFEmpId(id, nm);
                     Owner.Enabled = true;
                     ownerForm52.cmbFrmCode.Focus();
@@ -908,6 +910,7 @@ namespace POS
                 }
                 if (Text == "Employee Id help for To EmpAtt")
                 {
+
                     ownerForm52.PassTEmpId(id, nm);
                     Owner.Enabled = true;
                     ownerForm52.cmbToCode.Focus();
@@ -915,6 +918,7 @@ namespace POS
                 }
                 if (Text == "Employee Id help for From EmpJobService")
                 {
+
                     ownerForm53.PassFEmpId(id, nm);
                     Owner.Enabled = true;
                     ownerForm53.cmbFrmCode.Focus();
@@ -922,6 +926,7 @@ namespace POS
                 }
                 if (Text == "Employee Id help for To EmpJobService")
                 {
+
                     ownerForm53.PassTEmpId(id, nm);
                     Owner.Enabled = true;
                     ownerForm53.cmbToCode.Focus();
@@ -929,6 +934,7 @@ namespace POS
                 }
                 if (Text == "Employee Id help for EmpAtt")
                 {
+
                     ownerForm54.PassEmpId(id, nm);
                     Owner.Enabled = true;
                     ownerForm54.txtEMPID.Focus();
@@ -936,6 +942,7 @@ namespace POS
                 }
                 if (Text == "From Customer Help For CPBW")
                 {
+
                     ownerForm55.PassFCust(id, nm);
                     Owner.Enabled = true;
                     ownerForm55.txtFromCust.Focus();
@@ -943,12 +950,21 @@ namespace POS
                 }
                 if (Text == "To Customer Help For CPBW")
                 {
+
                     ownerForm55.PassTCust(id, nm);
                     Owner.Enabled = true;
                     ownerForm55.txtToCust.Focus();
                     this.Close();
                 }
-                // JOB, like APPOINTMENT, receives only the customer code.
+                // The SR Code block does not re-enable Owner before focusing txtCode.
+                if (Text == "SR Code")
+                {
+                    ownerForm59.PassValue1(id, nm);
+                    ownerForm59.txtCode.Focus();
+                    this.Close();
+
+                }
+                // JOB passes only the code, like POS Billing and APPOINTMENT.
                 if (Text == "JOB")
                 {
                     ownerForm56.PassValue(id);
@@ -956,8 +972,10 @@ namespace POS
                     ownerForm56.txtCustCode.Focus();
                     this.Close();
                 }
+
                 if (Text == "Help BH From Item Code")
                 {
+
                     ownerForm57.PassValue(id, nm);
                     Owner.Enabled = true;
                     ownerForm57.cmbFrmCode.Focus();
@@ -965,74 +983,61 @@ namespace POS
                 }
                 if (Text == "Help BH To Item Code")
                 {
+
                     ownerForm57.PassValue1(id, nm);
                     Owner.Enabled = true;
                     ownerForm57.cmbToCode.Focus();
                     this.Close();
                 }
-                if (Text == "Employee Id help for EmpISLedger")
-                {
-                    ownerForm58.PassEmpId(id, nm);
-                    Owner.Enabled = true;
-                    ownerForm58.txtEMP.Focus();
-                    this.Close();
-                }
 
-                if (Text == "SR Code")
-                {
-                    ownerForm59.PassValue1(id, nm);
-                    Owner.Enabled = true;
-                    ownerForm59.txtCode.Focus();
-                    this.Close();
-                }
-
-                // The item service use report and service history owners are held in named fields
-                // rather than numbered ones. These four branches do not set Owner.Enabled.
+                // The item-service-use and service-history reports are reached through named
+                // fields rather than ownerFormN fields. They are not re-enabled before focusing,
+                // so the opener must leave them enabled.
                 if (Text == "Help for From Item Service Use Code")
-
                 {
 
                     itemServiceUseReport.PassValue(id, nm);
                     itemServiceUseReport.cmbFICode.Focus();
                     this.Close();
-
                 }
-
                 if (Text == "Help for To Item Service Use Code")
-
                 {
+
                     itemServiceUseReport.PassValue1(id, nm);
                     itemServiceUseReport.cmbTICode.Focus();
                     this.Close();
-
                 }
 
-                if (Text == "Help SH From Item Code Use Service")
 
+                if (Text == "Help SH From Item Code Use Service")
                 {
+
                     itemUsedServiceHistory.PassValue(id, nm);
                     itemUsedServiceHistory.cmbFrmCode.Focus();
                     this.Close();
                 }
                 if (Text == "Help SH To Item Code Use Service")
-
                 {
+
                     itemUsedServiceHistory.PassValue1(id, nm);
                     itemUsedServiceHistory.cmbToCode.Focus();
                     this.Close();
                 }
+                if (Text == "Employee Id help for EmpISLedger")
+                {
+
+                    ownerForm58.PassEmpId(id, nm);
+                    Owner.Enabled = true;
+                    ownerForm58.txtEMP.Focus();
+                    this.Close();
+                }
             }
 
-            catch (SqlException obj)
+            catch (Exception ex)
             {
-                // The string from ToString is thrown away, so a database error leaves no trace and
-                // the lookup simply stays open.
-                obj.ToString();
-            }
-            catch (Exception obj)
-            {
-                // Any other exception is dropped the same way as the SqlException above.
-                obj.ToString();
+                // Calling ToString on the exception discards it. Nothing is logged or shown, and
+                // control returns to the grid with this window still open.
+                ex.ToString();
             }
         }
     }
