@@ -695,19 +695,11 @@ namespace POS
 
         private void numericUpDown1_ValueChanged(object sender, EventArgs e)
         {
-            double rate;
-            if (!double.TryParse(txtRate.Text.Trim(), out rate))
-            {
-                txtAmount.Text = "0";
-            }
-            else
-            {
-                txtAmount.Text = (rate * Convert.ToDouble(numericUpDown1.Value)).ToString();
-            }
+            txtRate_TextChanged(sender, e);
         }
 
         /// <summary>
-        /// Same formula as the quantity handler, so amount follows whichever of the two changed
+        /// The quantity handler runs this too, so amount follows whichever of the two changed
         /// last.
         /// </summary>
         private void txtRate_TextChanged(object sender, EventArgs e)
