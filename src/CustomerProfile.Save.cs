@@ -311,9 +311,8 @@ namespace POS
                     SETOPNBAL();
                     // Discounts are replaced as a whole for this customer and firm: old rows are
                     // deleted and one row is re-inserted per grid row. An empty grid leaves the
-                    // customer with no discount rows. These statements share one transaction, so
-                    // a failure partway through undoes the delete and any earlier
-                    // inserts.
+                    // customer with no discount rows. These statements share one transaction, so a
+                    // failure partway through undoes the delete and any earlier inserts.
                     sql = "delete from APOS_Customer_Disc where Customer_Code=@Customer_Code and Firm=@Firm";
                     cmd = new SqlCommand(sql, con);
                     cmd.Parameters.AddWithValue("Customer_Code", cmbCustCode.Text.Trim());

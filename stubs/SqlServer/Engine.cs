@@ -200,7 +200,7 @@ public class Session : IDisposable
 
     readonly SqliteConnection conn; readonly sqlite3 db;
     public TdsWriter W = new();
-    public bool InTran;
+    bool InTran;
 
     public Session(string file)
     {
