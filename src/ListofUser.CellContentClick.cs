@@ -750,11 +750,11 @@ namespace POS
                     this.Close();
                 }
 
-                // The "To" supplier-wise lookup calls the same PassValue1 and focuses the same
-                // cmbFSupp as the "From" lookup above.
+                // The "To" supplier-wise lookup calls PassValue5 and focuses the same cmbFSupp as
+                // the "From" lookup above.
                 if (Text == "Help on To Supplier Wise Code")
                 {
-                    ownerForm42.PassValue1(id, nm);
+                    ownerForm42.PassValue5(id, nm);
                     Owner.Enabled = true;
                     ownerForm42.cmbFSupp.Focus();
                     this.Close();

@@ -750,7 +750,8 @@ namespace POS
                         ownerForm35.txtFSCode.Focus();
                         Close();
                     }
-                    // Both supplier-wise titles call ownerForm42.PassValue1 and focus cmbFSupp.
+                    // The supplier-wise titles call ownerForm42.PassValue1 (From) and PassValue5 (To);
+                    // both focus cmbFSupp.
                     if ((Text == "Help on From Supplier Wise Code"))
                     {
                         ownerForm42.PassValue1(id, nm);
@@ -760,7 +761,7 @@ namespace POS
                     }
                     if ((Text == "Help on To Supplier Wise Code"))
                     {
-                        ownerForm42.PassValue1(id, nm);
+                        ownerForm42.PassValue5(id, nm);
                         Owner.Enabled = true;
                         ownerForm42.cmbFSupp.Focus();
                         Close();

@@ -722,8 +722,8 @@ namespace POS
                     ownerForm35.txtFSCode.Focus();
                     this.Close();
                 }
-                // The From and To supplier-wise captions both call PassValue1 and both focus
-                // cmbFSupp, so they fill the same owner field.
+                // The From and To supplier-wise captions call PassValue1 and PassValue5, and both
+                // focus cmbFSupp.
                 if (Text == "Help on From Supplier Wise Code")
                 {
 
@@ -735,7 +735,7 @@ namespace POS
                 if (Text == "Help on To Supplier Wise Code")
                 {
 
-                    ownerForm42.PassValue1(id, nm);
+                    ownerForm42.PassValue5(id, nm);
                     Owner.Enabled = true;
                     ownerForm42.cmbFSupp.Focus();
                     this.Close();

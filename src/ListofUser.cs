@@ -353,10 +353,8 @@ namespace POS
                         dgvHELP.ClearSelection();
                     }
 
-                    // Supplier lookups, unfiltered. The "From/To Supplier Wise Code" and CheckList
-                    // titles are handled only in the code-mode branch, so in description mode
-                    // those titles get no data.
-                    if (this.Text == "Help on Supplier Code" || this.Text == "Supplier Code Help for AR Settlement" || this.Text == "Help for Supplier" || this.Text == "Supplier Help for Purchase Order" || this.Text == "Supplier Help for Purchase Entry" || this.Text == "Supplier Code on Item Master" || this.Text == "Help on From Supplier Code" || this.Text == "Help on To Supplier Code")
+                    // Supplier lookups, unfiltered.
+                    if (this.Text == "Help on Supplier Code" || this.Text == "Supplier Code Help for AR Settlement" || this.Text == "Help for Supplier" || this.Text == "Supplier Help for Purchase Order" || this.Text == "Supplier Help for Purchase Entry" || this.Text == "Supplier Code on Item Master" || this.Text == "From Supplier Code Help For CheckList" || this.Text == "To Supplier Code Help For CheckList" || this.Text == "Help on From Supplier Code" || this.Text == "Help on To Supplier Code" || this.Text == "Help on From Supplier Wise Code" || this.Text == "Help on To Supplier Wise Code")
                     {
                         this.ActiveControl = txtSearch;
                         q = "select count(*) from APOS_Supplier_Master";

@@ -148,6 +148,47 @@ namespace POS.Tests
             });
         }
 
+        /// <summary>The supplier-wise report's To lookup hands the pick to its To end, by every way of picking, and lists in description order too.</summary>
+        [Fact]
+        public void SupplierWiseToPickReachesTheToEnd()
+        {
+            Ui.Run(() =>
+            {
+                Ui.Exec("delete from APOS_Supplier_Master where Supplier_Code='LKS1'");
+                Ui.Exec("insert into APOS_Supplier_Master(Supplier_Code,Supplier_Name) values('LKS1','LK Supplier')");
+                try
+                {
+                    foreach (string way in new[] { "Select", "Enter", "RowHeader", "Description" })
+                    {
+                        if (way == "Description") Ui.Exec("insert into APOS_UserHelp(User_Help) values('Description')");
+                        string from = null, to = null;
+                        dynamic report = new ExpandoObject();
+                        report.PassValue1 = new Action<string, string>((c, n) => from = c);
+                        report.PassValue5 = new Action<string, string>((c, n) => to = c);
+                        report.cmbFSupp = new ComboBox();
+                        var lu = new ListofUser { Owner = LK.Start() };
+                        lu.GetType().GetField("ownerForm42", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(lu, (object)report);
+                        lu.TXTData("Help on To Supplier Wise Code", new ComboBox());
+                        lu.Show();
+                        var grid = Ui.Get<DataGridView>(lu, "dgvHELP");
+                        int row = grid.Rows.Cast<DataGridViewRow>().First(r => r.Cells.Cast<DataGridViewCell>().Any(c => "LKS1".Equals(c.Value))).Index;
+                        grid.Rows[row].Selected = true;
+                        if (way == "Select" || way == "Description") Ui.Get<Button>(lu, "btnSelect").PerformClick();
+                        if (way == "Enter") LK.Press(grid, Keys.Return);
+                        if (way == "RowHeader") typeof(DataGridView).GetMethod("OnRowHeaderMouseDoubleClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(grid, new object[] { new DataGridViewCellMouseEventArgs(-1, row, 0, 0, new MouseEventArgs(MouseButtons.Left, 2, 0, 0, 0)) });
+                        Assert.Null(from);
+                        Assert.Equal("LKS1", to);
+                        Assert.True(lu.IsDisposed, way);
+                    }
+                }
+                finally
+                {
+                    Ui.Exec("delete from APOS_UserHelp where User_Help='Description'");
+                    Ui.Exec("delete from APOS_Supplier_Master where Supplier_Code='LKS1'");
+                }
+            });
+        }
+
         /// <summary>With the customer-identifier search on, a pick in Cust. ID order hands back the code.</summary>
         [Fact]
         public void CustomerIdOrderStillHandsBackTheCode()
