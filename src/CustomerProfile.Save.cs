@@ -424,14 +424,15 @@ namespace POS
                             }
                             #region "CREDIT"
                             con.Open();
-                            sql = "select Customer_Code,Description,Type,POS_Code from APOS_Customer_Credit where Customer_Code=@Customer_Code and Description=@Description and Type=@Type and Firm=@Firm";
+                            sql = "select Customer_Code,Description,Type,POS_Code from APOS_Customer_Credit where Customer_Code=@Customer_Code and Description=@Description and Type=@Type and POS_Code=@POS_Code and Firm=@Firm";
                             cmd = new SqlCommand(sql, con);
+                            cmd.Parameters.AddWithValue("@POS_Code", str);
                             cmd.Parameters.AddWithValue("@Customer_Code", cmbCustCode.Text.Trim());
                             cmd.Parameters.AddWithValue("@Description", dataGridView5.Rows[j].Cells[0].FormattedValue.ToString());
                             cmd.Parameters.AddWithValue("@Type", type);
                             cmd.Parameters.AddWithValue("@Firm", firm);
                             cr = cmd.ExecuteReader();
-                            // An existing row for this customer, description, type and firm is
+                            // An existing row for this customer, description, type, till and firm is
                             // updated in place. Otherwise a new row is inserted. This keeps at
                             // most one row per key from this path.
                             Boolean cdcheck = cr != null && cr.HasRows ? true : false;
@@ -439,8 +440,9 @@ namespace POS
                             if (cdcheck == true)
                             {
                                 #region "Update"
-                                sql = "update APOS_Customer_Credit set Credit_Limit=@Credit_Limit , Status=@Status where Customer_Code=@Customer_Code and Description=@Description and Type=@Type and Firm=@Firm";
+                                sql = "update APOS_Customer_Credit set Credit_Limit=@Credit_Limit , Status=@Status where Customer_Code=@Customer_Code and Description=@Description and Type=@Type and POS_Code=@POS_Code and Firm=@Firm";
                                 cmd = new SqlCommand(sql, con);
+                                cmd.Parameters.AddWithValue("@POS_Code", str);
                                 cmd.Parameters.AddWithValue("@Credit_Limit", credit);
                                 cmd.Parameters.AddWithValue("@Status", checkpos);
                                 cmd.Parameters.AddWithValue("@Customer_Code", cmbCustCode.Text.Trim());
@@ -455,14 +457,15 @@ namespace POS
                             else
                             {
                                 #region "Insert"
-                                sql = "insert into APOS_Customer_Credit(Customer_Code,Type,Description,Credit_Limit,Status,Firm)" +
-                                    "values(@Customer_Code,@Type,@Description,@Credit_Limit,@Status,@Firm)";
+                                sql = "insert into APOS_Customer_Credit(Customer_Code,Type,Description,Credit_Limit,Status,POS_Code,Firm)" +
+                                    "values(@Customer_Code,@Type,@Description,@Credit_Limit,@Status,@POS_Code,@Firm)";
                                 cmd = new SqlCommand(sql, con);
                                 cmd.Parameters.AddWithValue("@Customer_Code", cmbCustCode.Text.Trim());
                                 cmd.Parameters.AddWithValue("@Type", type);
                                 cmd.Parameters.AddWithValue("@Description", dataGridView5.Rows[j].Cells[0].FormattedValue.ToString());
                                 cmd.Parameters.AddWithValue("@Credit_Limit", credit);
                                 cmd.Parameters.AddWithValue("@Status", checkpos);
+                                cmd.Parameters.AddWithValue("@POS_Code", str);
                                 cmd.Parameters.AddWithValue("@Firm", firm);
                                 con.Open();
                                 cmd.ExecuteNonQuery();
@@ -667,9 +670,9 @@ namespace POS
                             cmd.ExecuteNonQuery();
                             con.Close();
                         }
-                        // On a new customer every credit row is inserted once per list item, with
-                        // no existence check. With 2 items and 3 grid rows that is 6 inserts: each
-                        // description appears twice, once with each item's Status.
+                        // On a new customer every credit row is inserted once per list item (till),
+                        // with no existence check: one row per till and description, with that
+                        // till's Status.
                         for (int i = 0; i < checkedListBox1.Items.Count; i++)
                         {
                             if (checkedListBox1.GetItemChecked(i) == true)
@@ -702,14 +705,15 @@ namespace POS
                                     type = "Category";
                                 }
                                 #region "CREDIT"
-                                sql = "insert into APOS_Customer_Credit(Customer_Code,Type,Description,Credit_Limit,Status,Firm)" +
-                                    "values(@Customer_Code,@Type,@Description,@Credit_Limit,@Status,@Firm)";
+                                sql = "insert into APOS_Customer_Credit(Customer_Code,Type,Description,Credit_Limit,Status,POS_Code,Firm)" +
+                                    "values(@Customer_Code,@Type,@Description,@Credit_Limit,@Status,@POS_Code,@Firm)";
                                 cmd = new SqlCommand(sql, con);
                                 cmd.Parameters.AddWithValue("@Customer_Code", cmbCustCode.Text.Trim());
                                 cmd.Parameters.AddWithValue("@Type", type);
                                 cmd.Parameters.AddWithValue("@Description", dataGridView5.Rows[j].Cells[0].FormattedValue.ToString());
                                 cmd.Parameters.AddWithValue("@Credit_Limit", credit);
                                 cmd.Parameters.AddWithValue("@Status", checkpos);
+                                cmd.Parameters.AddWithValue("@POS_Code", str);
                                 cmd.Parameters.AddWithValue("@Firm", firm);
                                 con.Open();
                                 cmd.ExecuteNonQuery();
