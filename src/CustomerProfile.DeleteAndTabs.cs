@@ -803,13 +803,13 @@ namespace POS
             }
             catch (SqlException q1)
             {
-                // Errors on tab load are swallowed without a message. Controls filled before the
-                // failure keep their values.
-                q1.ToString();
+                // An error on tab load is shown. Controls filled before the failure keep their
+                // values.
+                MessageBox.Show(q1.Message);
             }
             catch (Exception q1)
             {
-                q1.ToString();
+                MessageBox.Show(q1.Message);
             }
             finally
             {

@@ -144,6 +144,11 @@ namespace POS.Tests
                 Assert.Equal("550.00", Text(f, "label6"));   // the tab counts every bill of APOS_CustBill, cancelled too
                 Assert.Equal(new[] { "CPB1", "CPB2" }, Items(C<ListBox>(f, "listBill")).OrderBy(s => s));
                 Assert.Empty(Ui.Messages);
+                // a listed bill with no bill row ends the tab's load, and the user is told
+                Ui.Exec("insert into APOS_CustBill(Bill_No,Cust_Code,POS_Code,Session,Firm) values('CPB3','CPL01','CPPOS',@p0,@p1)", Session, Firm);
+                Tab(f, "tbVisitDetail");
+                Tab(f, "tbBillHistory");
+                Assert.Equal(new[] { "There is no row at position 0." }, Ui.Messages);
             });
         }
 
@@ -212,6 +217,7 @@ namespace POS.Tests
         {
             Seed();
             Customer("CPU01");
+            Ui.Exec("insert into APOS_SaleInfo(POS_Code,Firm) values('CPPOS2',@p0)", Firm);
             Ui.Run(() =>
             {
                 CustomerProfile f = Open();
@@ -234,8 +240,10 @@ namespace POS.Tests
             DataRow d = Ui.Query("select Discount,TaxCode,Active from APOS_Customer_Disc where Customer_Code='CPU01' and Group_Code='CPG2'").Rows[0];
             Assert.Equal(new object[] { "12", "CPGST5", "Y" }, d.ItemArray);
             Assert.Equal("NT", Ui.Query("select TaxCode from APOS_Customer_Disc where Customer_Code='CPU01' and Group_Code='CPG1'").Rows[0][0]);
-            DataRow c = Ui.Query("select Credit_Limit,Type,Status from APOS_Customer_Credit where Customer_Code='CPU01' and Description='CPG2'").Rows[0];
+            // one row a till: the ticked till's is active, the other till's is not
+            DataRow c = Ui.Query("select Credit_Limit,Type,Status from APOS_Customer_Credit where Customer_Code='CPU01' and Description='CPG2' and POS_Code='CPPOS'").Rows[0];
             Assert.Equal(new object[] { "500", "Group", true }, c.ItemArray);
+            Assert.Equal(false, Ui.Query("select Status from APOS_Customer_Credit where Customer_Code='CPU01' and Description='CPG2' and POS_Code='CPPOS2'").Rows[0][0]);
             Assert.Equal(75m, Convert.ToDecimal(Ui.Query("select OpnBal from APOS_OpeningBalance where OpnSCCode='CPU01'").Rows[0][0]));
         }
 
