@@ -227,6 +227,10 @@ namespace POS.Tests
 
                 f.SummaryData("RPOS2", From, To, "9", "10", S, F);
                 Assert.Equal(new[] { "9", "10" }, Col(Run(f, "ItemServiceUsedSummaryForm_Load"), "Item_Code"));
+                // codes with a letter prefix, as the sort expects them
+                f.SummaryData("RPOS", From, To, "RI2", "RI10", S, F);
+                Assert.Equal(new[] { "RI2", "RI10" }, Col(Run(f, "ItemServiceUsedSummaryForm_Load"), "Item_Code"));
+                Assert.Empty(Ui.Messages);
             });
         }
 

@@ -126,11 +126,12 @@ namespace POS.Report
                 }
                 else
                 {
-                    string query4 = "SELECT AUTO_OJUSEPRODUCT.Item_Code, AUTO_OJUSEPRODUCT.Item_Description,AUTO_OJUSEPRODUCT.Item_Rate, AUTO_OJUSEPRODUCT.Quantity,AUTO_OJUSEPRODUCT.SUOM,AUTO_OJUSEPRODUCT.MUOM,AUTO_OJUSEPRODUCT.UC,AUTO_OJUSEPRODUCT.UnitType, AUTO_OJUSEPRODUCT.NetAmount,AUTO_OJUSEPRODUCT.Date FROM AUTO_OJUSEPRODUCT where AUTO_OJUSEPRODUCT.ITYPE<>'N' and AUTO_OJUSEPRODUCT.POS_Code=@POS_Code and AUTO_OJUSEPRODUCT.Date between @FROMDATE and @TODATE and AUTO_OJUSEPRODUCT.Item_Code between Cast(@FROMCODE as Int) and Cast(@TOCODE as Int) and AUTO_OJUSEPRODUCT.Bill_Status<>'Cancelled' and AUTO_OJUSEPRODUCT.Bill_Status<>'Refund' and AUTO_OJUSEPRODUCT.Bill_Status<>'Finished' and AUTO_OJUSEPRODUCT.Session=@Session and AUTO_OJUSEPRODUCT.Firm=@Firm order by LEFT(AUTO_OJUSEPRODUCT.Item_Code,PATINDEX('%[0-9]%',AUTO_OJUSEPRODUCT.Item_Code)-1), CONVERT(INT,SUBSTRING(AUTO_OJUSEPRODUCT.Item_Code,PATINDEX('%[0-9]%',AUTO_OJUSEPRODUCT.Item_Code),LEN(AUTO_OJUSEPRODUCT.Item_Code)))";
+                    string query4 = "SELECT AUTO_OJUSEPRODUCT.Item_Code, AUTO_OJUSEPRODUCT.Item_Description,AUTO_OJUSEPRODUCT.Item_Rate, AUTO_OJUSEPRODUCT.Quantity,AUTO_OJUSEPRODUCT.SUOM,AUTO_OJUSEPRODUCT.MUOM,AUTO_OJUSEPRODUCT.UC,AUTO_OJUSEPRODUCT.UnitType, AUTO_OJUSEPRODUCT.NetAmount,AUTO_OJUSEPRODUCT.Date FROM AUTO_OJUSEPRODUCT where AUTO_OJUSEPRODUCT.ITYPE<>'N' and AUTO_OJUSEPRODUCT.POS_Code=@POS_Code and AUTO_OJUSEPRODUCT.Date between @FROMDATE and @TODATE and CONVERT(INT,SUBSTRING(AUTO_OJUSEPRODUCT.Item_Code,PATINDEX('%[0-9]%',AUTO_OJUSEPRODUCT.Item_Code),LEN(AUTO_OJUSEPRODUCT.Item_Code))) between CONVERT(INT,SUBSTRING(@FROMCODE,PATINDEX('%[0-9]%',@FROMCODE),LEN(@FROMCODE))) and CONVERT(INT,SUBSTRING(@TOCODE,PATINDEX('%[0-9]%',@TOCODE),LEN(@TOCODE))) and AUTO_OJUSEPRODUCT.Bill_Status<>'Cancelled' and AUTO_OJUSEPRODUCT.Bill_Status<>'Refund' and AUTO_OJUSEPRODUCT.Bill_Status<>'Finished' and AUTO_OJUSEPRODUCT.Session=@Session and AUTO_OJUSEPRODUCT.Firm=@Firm order by LEFT(AUTO_OJUSEPRODUCT.Item_Code,PATINDEX('%[0-9]%',AUTO_OJUSEPRODUCT.Item_Code)-1), CONVERT(INT,SUBSTRING(AUTO_OJUSEPRODUCT.Item_Code,PATINDEX('%[0-9]%',AUTO_OJUSEPRODUCT.Item_Code),LEN(AUTO_OJUSEPRODUCT.Item_Code)))";
                     da = new SqlDataAdapter(query4, con);
                     da.SelectCommand.Parameters.AddWithValue("@POS_Code", poscode);
-                    // Both codes must parse as integers, or the Cast in the query fails and the
-                    // error is shown in a message box.
+                    // The codes are compared by the number after their letter prefix, as the
+                    // sort splits them. A code with no digit fails the query, and the error is
+                    // shown in a message box.
                     da.SelectCommand.Parameters.AddWithValue("@FromCode", fromcode);
                     da.SelectCommand.Parameters.AddWithValue("@ToCode", tocode);
                     da.SelectCommand.Parameters.AddWithValue("@FromDate", Convert.ToDateTime(frmdate));
