@@ -255,7 +255,7 @@ namespace POS.Tests
                 f.IUData("RDP", Cb("RJ2"), Cb("RJ10"), From, To, "", S, F, "N");
                 rd = Run(f, "JobServiceItemUtilizationForm_Load");
                 Assert.Equal(new[] { "RJ2", "RJ10" }, Col(rd, "Bill_No"));
-                Assert.False(rd.Table.Columns.Contains("SUOM"));
+                Assert.Equal(new[] { "ml", "ml" }, Col(rd, "SUOM"));
             });
         }
 
