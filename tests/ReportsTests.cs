@@ -72,6 +72,11 @@ namespace POS.Tests
                 rd = Run(f, "APPOINTSTATUS_Load");
                 Assert.Equal(@"C:\SLNREPORTS\APPOINTSALE.rpt", rd.FileName);
                 Assert.Equal(new[] { "RPTO1", "RPTO2" }, Col(rd, "Bill_No").OrderBy(b => b));
+                // as a collection too: one row a bill, in the sale layout
+                f.GETDATA(S, F, From, To, "SALE/SERVICE", "RPOS", "", "", "CL");
+                rd = Run(f, "APPOINTSTATUS_Load");
+                Assert.Equal(@"C:\SLNREPORTS\APPOINTSALE.rpt", rd.FileName);
+                Assert.Equal(new[] { "RPTO1", "RPTO2" }, Col(rd, "Bill_No").OrderBy(b => b));
 
                 f.GETDATA(S, F, From, To, "COMPLETED", "RPOS", "RPTO2", "RPTO2", "CL");
                 rd = Run(f, "APPOINTSTATUS_Load");

@@ -456,12 +456,9 @@ APOS_BillPrint.Bal_Amt,APOS_BillPrint.Bill_Status,APOS_BillPrint.Sett_Mode,APOS_
                 else
                 {
                     // Collection layouts. The filters are the same as in the status block, but
-                    // every branch here renders APPOINTCOLLECTION.rpt except a ranged
-                    // SALE/SERVICE.
+                    // every branch here renders APPOINTCOLLECTION.rpt except SALE/SERVICE.
                     if (string.IsNullOrEmpty(frmorder) || string.IsNullOrEmpty(toorder))
                     {
-                        // SALE/SERVICE is not tested in this block, so it reaches the final else
-                        // and lists every status with item rows in APPOINTCOLLECTION.rpt.
                         if (type == "CONFIRMED")
                         {
                             string ord;
@@ -541,6 +538,24 @@ APOS_BillPrint.Bal_Amt,APOS_BillPrint.Bill_Status,APOS_BillPrint.Sett_Mode,APOS_
                             CrystalDecisions.CrystalReports.Engine.ReportDocument rd;
                             rd = new CrystalDecisions.CrystalReports.Engine.ReportDocument();
                             rd.Load(@"C:\SLNREPORTS\APPOINTCOLLECTION.rpt");
+                            rd.SetDataSource(dt);
+                            rd.SetParameterValue("FIRM", firm);
+                            rd.SetParameterValue("HEADER", header);
+                            crystalReportViewer1.ReportSource = rd;
+                        }
+                        else if (type == "SALE/SERVICE")
+                        {
+                            // One row per bill, as in the unranged SALE/SERVICE status branch.
+                            string ord = "select APOS_BillPrint.Bill_No,APOS_BillPrint.Cust_Code,APOS_BillPrint.MobileNo,APOS_BillPrint.Amount as BPAMT,APOS_BillPrint.Paid_Amt,APOS_BillPrint.Bal_Amt,APOS_BillPrint.Bill_Status,APOS_BillPrint.Sett_Mode,APOS_BillPrint.DiscCoupon,APOS_BillPrint.DiscCouponCode,APOS_BillPrint.Date,APOS_Customer.Cust_Name,APOS_Customer.Cust_Address,APOS_Customer.Cust_City from APOS_BillPrint  INNER JOIN APOS_Customer on APOS_BillPrint.Cust_Code=APOS_Customer.Cust_Code where APOS_BillPrint.Date between Convert(DateTime,@frmdate,103) and Convert(DateTime,@todate,103) and APOS_BillPrint.Sett_Type='ORDER' and APOS_BillPrint.Session=@session and APOS_BillPrint.Firm=@firm and APOS_BillPrint.POS_Code=@poscode";
+
+                            da = new System.Data.SqlClient.SqlDataAdapter(ord, con);
+                            AddFilterParameters(da);
+                            dt = new System.Data.DataTable();
+                            da.Fill(dt);
+
+                            CrystalDecisions.CrystalReports.Engine.ReportDocument rd;
+                            rd = new CrystalDecisions.CrystalReports.Engine.ReportDocument();
+                            rd.Load(@"C:\SLNREPORTS\APPOINTSALE.rpt");
                             rd.SetDataSource(dt);
                             rd.SetParameterValue("FIRM", firm);
                             rd.SetParameterValue("HEADER", header);
@@ -651,8 +666,7 @@ APOS_BillPrint.Bal_Amt,APOS_BillPrint.Bill_Status,APOS_BillPrint.Sett_Mode,APOS_
                         }
                         else if (type == "SALE/SERVICE")
                         {
-                            // The only branch in the collection block that switches layout: a
-                            // ranged SALE/SERVICE uses APPOINTSALE.rpt.
+                            // As in the unranged branch, SALE/SERVICE uses APPOINTSALE.rpt.
                             string ord = "select APOS_BillPrint.Bill_No,APOS_BillPrint.Cust_Code,APOS_BillPrint.MobileNo,APOS_BillPrint.Amount as BPAMT,APOS_BillPrint.Paid_Amt,APOS_BillPrint.Bal_Amt,APOS_BillPrint.Bill_Status,APOS_BillPrint.Sett_Mode,APOS_BillPrint.DiscCoupon,APOS_BillPrint.DiscCouponCode,APOS_BillPrint.Date,APOS_Customer.Cust_Name,APOS_Customer.Cust_Address,APOS_Customer.Cust_City from APOS_BillPrint  INNER JOIN APOS_Customer on APOS_BillPrint.Cust_Code=APOS_Customer.Cust_Code where APOS_BillPrint.Date between Convert(DateTime,@frmdate,103) and Convert(DateTime,@todate,103) and APOS_BillPrint.Sett_Type='ORDER' and APOS_BillPrint.Session=@session and APOS_BillPrint.Firm=@firm and APOS_BillPrint.POS_Code=@poscode  and APOS_BillPrint.Bill_No between @frmorder and @toorder";
 
                             da = new System.Data.SqlClient.SqlDataAdapter(ord, con);
