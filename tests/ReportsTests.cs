@@ -280,6 +280,8 @@ namespace POS.Tests
                     Ins("APOS_DayBook_Management", "POS_Code,Session,Firm,Narration,Date,Amount,Settlement_Mode", "RPOS", S, F, o[0], Today, "400", "Cash");
                 }
                 Ins("APOS_Billing", "Bill_No,POS_Code,Session,Firm,Item_Description,Item_Rate", "RPTO1", "RPOS", S, F, "Spa", "700");
+                // a payment of another session's bill of the same number
+                Ins("APOS_DayBook_Management", "POS_Code,Session,Firm,Narration,Date,Amount,Settlement_Mode", "RPOS", "2025-26", F, "RPTO2", Today, "90", "Card");
                 var f = Ui.Open<ORDERREPRINTFORM>(Ui.Start(), "Order Reprint");
 
                 f.GETDATA("RPOS", Cb("RPTO1"), "GT3-J1", "GA5-A2-PR", "True", S, F);

@@ -168,14 +168,13 @@ namespace POS.Report
                         string paydet = "";
                         if (orderssn.Equals("True"))
                         {
-                            // Payments are matched by Narration holding the bill number. In the
-                            // package layout this join does not include Session, unlike the
-                            // standard layout's payment query.
-                            paydet = "select APOS_DayBook_Management.Date as VDate,APOS_DayBook_Management.Amount,APOS_DayBook_Management.Reference_No,APOS_DayBook_Management.Settlement_Mode from APOS_BillPrint INNER JOIN APOS_DayBook_Management ON APOS_BillPrint.POS_Code=APOS_DayBook_Management.POS_Code and APOS_BillPrint.Bill_No=APOS_DayBook_Management.Narration and APOS_BillPrint.Firm=APOS_DayBook_Management.Firm where APOS_BillPrint.Bill_No=@Bill_No and APOS_BillPrint.POS_Code=@POS_Code and APOS_BillPrint.Session=@Session and APOS_BillPrint.Firm=@Firm";
+                            // Payments are matched by Narration holding the bill number, in the
+                            // bill's own session.
+                            paydet = "select APOS_DayBook_Management.Date as VDate,APOS_DayBook_Management.Amount,APOS_DayBook_Management.Reference_No,APOS_DayBook_Management.Settlement_Mode from APOS_BillPrint INNER JOIN APOS_DayBook_Management ON APOS_BillPrint.POS_Code=APOS_DayBook_Management.POS_Code and APOS_BillPrint.Bill_No=APOS_DayBook_Management.Narration and APOS_BillPrint.Firm=APOS_DayBook_Management.Firm and APOS_BillPrint.Session=APOS_DayBook_Management.Session where APOS_BillPrint.Bill_No=@Bill_No and APOS_BillPrint.POS_Code=@POS_Code and APOS_BillPrint.Session=@Session and APOS_BillPrint.Firm=@Firm";
                         }
                         else
                         {
-                            paydet = "select APOS_DayBook_Management.Date as VDate,APOS_DayBook_Management.Amount,APOS_DayBook_Management.Reference_No,APOS_DayBook_Management.Settlement_Mode from APOS_BillPrint INNER JOIN APOS_DayBook_Management ON APOS_BillPrint.POS_Code=APOS_DayBook_Management.POS_Code and APOS_BillPrint.Bill_No=APOS_DayBook_Management.Narration and APOS_BillPrint.Firm=APOS_DayBook_Management.Firm where APOS_BillPrint.Bill_No=@Bill_No and APOS_BillPrint.POS_Code=@POS_Code and APOS_BillPrint.Firm=@Firm";
+                            paydet = "select APOS_DayBook_Management.Date as VDate,APOS_DayBook_Management.Amount,APOS_DayBook_Management.Reference_No,APOS_DayBook_Management.Settlement_Mode from APOS_BillPrint INNER JOIN APOS_DayBook_Management ON APOS_BillPrint.POS_Code=APOS_DayBook_Management.POS_Code and APOS_BillPrint.Bill_No=APOS_DayBook_Management.Narration and APOS_BillPrint.Firm=APOS_DayBook_Management.Firm and APOS_BillPrint.Session=APOS_DayBook_Management.Session where APOS_BillPrint.Bill_No=@Bill_No and APOS_BillPrint.POS_Code=@POS_Code and APOS_BillPrint.Firm=@Firm";
                         }
                         da = new SqlDataAdapter(paydet, con);
                         da.SelectCommand.Parameters.AddWithValue("@Bill_No", orderno);
@@ -249,8 +248,8 @@ namespace POS.Report
                         string paydet = "";
                         if (orderssn.Equals("True"))
                         {
-                            // Unlike the package branch, this payment join also matches Session
-                            // and filters on Sett_Type "ORDER".
+                            // Unlike the package branch, this payment query also filters on
+                            // Sett_Type "ORDER".
                             paydet = "select APOS_DayBook_Management.Date as VDate,APOS_DayBook_Management.Amount,APOS_DayBook_Management.Reference_No,APOS_DayBook_Management.Settlement_Mode from APOS_BillPrint INNER JOIN APOS_DayBook_Management ON APOS_BillPrint.POS_Code=APOS_DayBook_Management.POS_Code and APOS_BillPrint.Bill_No=APOS_DayBook_Management.Narration and APOS_BillPrint.Firm=APOS_DayBook_Management.Firm and APOS_BillPrint.Session=APOS_DayBook_Management.Session where APOS_BillPrint.Bill_No=@Bill_No and APOS_BillPrint.Sett_Type=@Sett_Type and APOS_BillPrint.POS_Code=@POS_Code and APOS_BillPrint.Session=@Session and APOS_BillPrint.Firm=@Firm";
 
                         }
