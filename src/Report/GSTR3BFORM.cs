@@ -194,7 +194,8 @@ namespace POS.Report
                         {
                             // Tax codes are matched exactly and case-sensitively. A row whose code
                             // is in neither list, and is not "NT", adds only its cess. VT_Value is
-                            // added to the SGST total and ST_Value to the CGST total.
+                            // added to the SGST total and ST_Value to the CGST total; an IGST line
+                            // adds both to the IGST total.
                             if (row["Tax_Code"].ToString().Equals("GST5") || row["Tax_Code"].ToString().Equals("GST12") || row["Tax_Code"].ToString().Equals("GST18") || row["Tax_Code"].ToString().Equals("GST28"))
                             {
                                 bsgst += Convert.ToDouble(row["VT_Value"].ToString());
@@ -202,7 +203,7 @@ namespace POS.Report
                             }
                             if (row["Tax_Code"].ToString().Equals("IGST5") || row["Tax_Code"].ToString().Equals("IGST12") || row["Tax_Code"].ToString().Equals("IGST18") || row["Tax_Code"].ToString().Equals("IGST28"))
                             {
-                                bigst += Convert.ToDouble(row["Taxable_Amt"].ToString());
+                                bigst += Convert.ToDouble(row["VT_Value"].ToString()) + Convert.ToDouble(row["ST_Value"].ToString());
                             }
                             bcessamt += Convert.ToDouble(row["CessAmt"].ToString());
                             if (row["Tax_Code"].ToString().Equals("NT"))
@@ -259,7 +260,7 @@ namespace POS.Report
                                 }
                                 if (row["Tax_Code"].ToString().Equals("IGST5") || row["Tax_Code"].ToString().Equals("IGST12") || row["Tax_Code"].ToString().Equals("IGST18") || row["Tax_Code"].ToString().Equals("IGST28"))
                                 {
-                                    cigst += Convert.ToDouble(row["Taxable_Amt"].ToString());
+                                    cigst += Convert.ToDouble(row["VT_Value"].ToString()) + Convert.ToDouble(row["ST_Value"].ToString());
                                 }
                                 ccessamt += Convert.ToDouble(row["CessAmt"].ToString());
                                 if (row["Tax_Code"].ToString().Equals("NT"))
