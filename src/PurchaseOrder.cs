@@ -145,8 +145,9 @@ namespace POS
                                 sfact = (vat1 + vat2).ToString();
                             }
                             // The non-stacked case inside "On Tax". Only the item's own structure
-                            // counts, and its factor is used as is. If this lookup finds no row,
-                            // sfact and Structaxtype keep their earlier values.
+                            // counts, and its factor is used as is (vat2, with a base vat1 of 0).
+                            // If this lookup finds no row, sfact and Structaxtype keep their
+                            // earlier values.
                             if (tsn == "0" || tsn == "")
                             {
                                 string sqlq4 = "select Factor,TaxOn,STax,Cummulative_Type,Tax_Type from APOS_Tax_Structure where Tax_Structure_Code=@Tax_Structure_Code";
@@ -170,6 +171,8 @@ namespace POS
                                     {
                                         sfact = vat;
                                     }
+                                    vat1 = 0;
+                                    vat2 = Convert.ToDouble(sfact);
                                 }
                             }
                         }
@@ -473,6 +476,8 @@ namespace POS
                                         {
                                             sfact = vat;
                                         }
+                                        vat1 = 0;
+                                        vat2 = Convert.ToDouble(sfact);
                                     }
                                 }
                             }
@@ -741,6 +746,8 @@ namespace POS
                                         {
                                             sfact = vat;
                                         }
+                                        vat1 = 0;
+                                        vat2 = Convert.ToDouble(sfact);
                                     }
                                 }
                             }

@@ -187,8 +187,8 @@ namespace POS
                                     else
                                     {
                                         // Without a base structure, the factor and flags all come
-                                        // from the structure itself. vat1 and vat2 are not
-                                        // assigned on this path.
+                                        // from the structure itself: vat1 (the base) is 0 and vat2
+                                        // is the structure's own factor.
                                         string cal1 = "select Factor,TaxOn,STax,Cummulative_Type,Tax_Type from APOS_Tax_Structure where Tax_Structure_Code=@Tax_Structure_Code";
                                         da = new SqlDataAdapter(cal1, con);
                                         da.SelectCommand.Parameters.AddWithValue("@Tax_Structure_Code", itax ?? "");
@@ -212,6 +212,8 @@ namespace POS
                                             {
                                                 sfact = factor;
                                             }
+                                            vat1 = 0;
+                                            vat2 = Convert.ToDouble(sfact);
                                         }
                                     }
                                 }
@@ -521,6 +523,8 @@ namespace POS
                                             {
                                                 sfact = factor;
                                             }
+                                            vat1 = 0;
+                                            vat2 = Convert.ToDouble(sfact);
                                         }
                                     }
                                 }
@@ -789,6 +793,8 @@ namespace POS
                                             {
                                                 sfact = factor;
                                             }
+                                            vat1 = 0;
+                                            vat2 = Convert.ToDouble(sfact);
                                         }
                                     }
                                 }
@@ -1044,6 +1050,8 @@ namespace POS
                                             {
                                                 sfact = factor;
                                             }
+                                            vat1 = 0;
+                                            vat2 = Convert.ToDouble(sfact);
                                         }
                                     }
                                 }
@@ -1319,6 +1327,8 @@ namespace POS
                                         {
                                             sfact = factor;
                                         }
+                                        vat1 = 0;
+                                        vat2 = Convert.ToDouble(sfact);
                                     }
                                 }
                             }
@@ -1584,6 +1594,8 @@ namespace POS
                                         {
                                             sfact = factor;
                                         }
+                                        vat1 = 0;
+                                        vat2 = Convert.ToDouble(sfact);
                                     }
                                 }
                             }

@@ -7,21 +7,24 @@ namespace POS.Tests
     /// <summary>
     /// PurchaseOrder and Wastage through Login's menu: PassEntry called as the screens that enter
     /// items would call it, on tax structures ITPGST18 (18% exclusive) and ITSGST18 (9% "On Tax" a 9%
-    /// inclusive base).
+    /// inclusive base), and ITOGST5 (5% "On Tax" with no base).
     /// </summary>
     public class LineEntryTests
     {
         static void Seed()
         {
-            Ui.Exec("delete from APOS_Tax_Structure where Tax_Structure_Code in ('ITPGST18','ITSGST18','ITCGST9')");
+            Ui.Exec("delete from APOS_Tax_Structure where Tax_Structure_Code in ('ITPGST18','ITSGST18','ITCGST9','ITOGST5')");
             Ui.Exec("insert into APOS_Tax_Structure(S_No,Tax_Structure_Code,Factor,STax,TaxOn,Tax_Serial_No,Tax_Type) values(9201,'ITPGST18','18','Exclusive','On Amount','0','T-Taxable')");
             Ui.Exec("insert into APOS_Tax_Structure(S_No,Tax_Structure_Code,Factor,STax,TaxOn,Tax_Serial_No,Tax_Type) values(9202,'ITCGST9','9','Inclusive','On Amount','0','T-Taxable')");
             Ui.Exec("insert into APOS_Tax_Structure(S_No,Tax_Structure_Code,Factor,STax,TaxOn,Tax_Serial_No,Tax_Type,TaxOnDiscount) values(9203,'ITSGST18','9','Inclusive','On Tax','9202','T-Taxable','N')");
+            Ui.Exec("insert into APOS_Tax_Structure(S_No,Tax_Structure_Code,Factor,STax,TaxOn,Tax_Serial_No,Tax_Type) values(9204,'ITOGST5','5','Exclusive','On Tax','0','T-Taxable')");
         }
 
-        static string[] Line(DataGridView g, params int[] cols)
+        static string[] Line(DataGridView g, params int[] cols) { return LineAt(g, 0, cols); }
+
+        static string[] LineAt(DataGridView g, int row, params int[] cols)
         {
-            return cols.Select(c => System.Convert.ToString(g.Rows[0].Cells[c].Value)).ToArray();
+            return cols.Select(c => System.Convert.ToString(g.Rows[row].Cells[c].Value)).ToArray();
         }
 
         [Fact]
@@ -41,6 +44,10 @@ namespace POS.Tests
                 Assert.Equal(1, g.Rows.Count);
                 Assert.Equal(new[] { "1", "3", "300.00", "54.00", "354.00" }, Line(g, 0, 5, 6, 9, 12));
                 Assert.Equal(new[] { "3.00", "54.00", "354.00" }, new[] { "txtTQty", "txtTTax", "txtCESS" }.Select(b => Ui.Get<TextBox>(f, b).Text));
+                // after a stacked line, an "On Tax" line with no base keeps no base factor of the one before
+                f.PassEntry("2", "118", "IT Jar", "IT2", "236", "NOS", "ITSGST18");
+                f.PassEntry("1", "100", "IT Cup", "IT3", "100", "NOS", "ITOGST5");
+                Assert.Equal(new[] { "0", "0.00", "5", "5.00" }, LineAt(g, 2, 16, 17, 18, 19));
             });
         }
 
@@ -62,6 +69,8 @@ namespace POS.Tests
                 Assert.Equal(1, g.Rows.Count);
                 Assert.Equal(new[] { "1", "100.00", "18.00", "9.00" }, Line(g, 5, 6, 9, 17));
                 Assert.Equal(new[] { "1.00", "18.00", "118.00" }, new[] { "txtTQty", "txtTTax", "txtBTotal" }.Select(b => Ui.Get<TextBox>(f, b).Text));
+                f.PassEntry("1", "100", "IT Cup", "IT3", "100", "NOS", "ITOGST5");
+                Assert.Equal(new[] { "0", "0.00", "5", "5.00" }, LineAt(g, 1, 16, 17, 18, 19));
             });
         }
     }
