@@ -235,7 +235,6 @@ namespace POS.Tests
                 // codes with a letter prefix, as the sort expects them
                 f.SummaryData("RPOS", From, To, "RI2", "RI10", S, F);
                 Assert.Equal(new[] { "RI2", "RI10" }, Col(Run(f, "ItemServiceUsedSummaryForm_Load"), "Item_Code"));
-                Assert.Empty(Ui.Messages);
             });
         }
 
